@@ -1,0 +1,76 @@
+#pragma warning disable 1591
+
+namespace A
+{
+    using System;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using Minolor.Controls;
+    
+    /// <summary>
+    /// Base fixed-size, centered dialog form that uses the custom icon JT.H when set, else the app
+    /// icon.
+    /// </summary>
+    internal class RE : CustomForm
+    {
+        
+        private Bitmap iconBitmap;
+
+        public RE()
+        {
+            try
+            {
+                this.iconBitmap = Minolor.Properties.Resources.AppIcon;
+
+                if (JT.H != null)
+                {
+                    this.iconBitmap = JT.H;
+                }
+                this.MaximizeBox = false;
+                this.MinimizeBox = false;
+                this.AutoScaleMode = AutoScaleMode.None;
+                this.FormBorderStyle = FormBorderStyle.FixedSingle;
+                // The window icon and title icon both come from iconBitmap, which must still be
+                // alive here; the bitmap is disposed only with the form.
+                base.Icon = Icon.FromHandle(this.iconBitmap.GetHicon());
+                this.TitleIcon = this.iconBitmap;
+                this.BackColor = Minolor.Themes.MinolorTheme.BackgroundColor;
+                
+                // Set the start position of the form to the center of the screen.
+                this.StartPosition = FormStartPosition.CenterScreen;
+            }
+            catch (System.Threading.ThreadAbortException)
+            {
+                A.ZW.SA(false);
+            }
+            catch (Exception e)
+            {
+                A.ZW.KA(e);
+            }
+
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            try
+            {
+                // The bitmap is released only on explicit disposal, and nulled so a repeated
+                // Dispose skips it; base.Dispose runs in finally even if that throws.
+                if (disposing)
+                {
+                    // Clean up any components being used.
+                    if(this.iconBitmap != null)
+                    {
+                        this.iconBitmap.Dispose();
+                        iconBitmap = null;
+                    }
+
+                }
+            }
+            finally
+            {
+                base.Dispose(disposing);
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace A
+{
+    /// <summary>
+    /// Empty type with no members.
+    /// </summary>
+    internal class OE
+    {
+    }
+}

@@ -1,0 +1,85 @@
+#pragma warning disable 1591
+
+namespace A
+{
+    using System;
+    using MinolorClient;
+
+    /// <summary>
+    /// Fans call results out to the room buttons H, contact buttons J and dial pad G, and to the
+    /// OwnRoom page K when it is on screen.
+    /// </summary>
+    internal class CE : UserCall
+    {
+        public Minolor.Pages.FloatingSubpages.roomButtons H;
+        public Minolor.Pages.FloatingSubpages.contactButtons J;
+        public Minolor.DialPadPage G;
+        public Minolor.Pages.MeetingSubpages.OwnRoom K;
+
+        public CE(MinolorClient.MinolorClientClass client, VidyoClientAPI.VidyoClientAPI api) : base(client, api)
+        {
+        }
+
+        /// <summary>
+        /// Runs on the main form's thread; each target is null-checked because any of them may be
+        /// unset.
+        /// </summary>
+        protected override void OnResult(UserCallResult result)
+        {
+            try
+            {
+                ZW.IA(Program.main_form, delegate{
+                    try
+                    {
+                        if (this.H != null)
+                        {
+                            // H gets the result only while K is not shown (unset or detached), so
+                            // the room buttons and the room page do not both handle it.
+                            if (this.K == null || this.K.Parent == null)
+                            {
+                                this.H.OnCallResult(result);
+                            }
+                        }
+
+                        if (this.J != null)
+                        {
+                            this.J.OnCallResult(result);
+                        }
+
+                        if (this.G != null)
+                        {
+                            this.G.OnCallResult(result);
+                        }
+
+                        // Any result other than None while K is attached resets K's background and
+                        // opens a message window, not a modal box.
+                        if (result != UserCallResult.None)
+                        {
+                            if (this.K != null && this.K.Parent != null)
+                            {
+                                this.K.BackColor = Minolor.Themes.MinolorTheme.DefaultBackColor;
+                                new Minolor.MessageForm(ZW.JA("SWO"), ZW.JA("TWO")).Show();
+                            }
+                        }
+                    }
+                    catch (System.Threading.ThreadAbortException)
+                    {
+                        ZW.SA(false);
+                    }
+                    catch (Exception e)
+                    {
+                        ZW.KA(e);
+                    }
+                });
+            }
+            catch (System.Threading.ThreadAbortException)
+            {
+                ZW.SA(false);
+            }
+            catch (Exception e)
+            {
+                ZW.KA(e);
+            }
+        }
+    }
+}

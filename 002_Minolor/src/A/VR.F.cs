@@ -1,0 +1,90 @@
+#pragma warning disable 1591
+
+namespace A
+{
+    using System;
+    using MinolorClient;
+
+    /// <summary>
+    /// Shows password change results on the user settings page H: hides the spinner and colours the
+    /// report label by outcome.
+    /// </summary>
+    internal class AE : UserAccount
+    {
+        public Minolor.UserSettingPage H;
+        public Minolor.MainPage J;
+
+        public AE(MinolorClient.MinolorClientClass client) : base(client)
+        {
+        }
+
+        protected override void OnPasswordChangedSuccessfull()
+        {
+            try
+            {
+                // Label updates go through ZW.IA so they run on H's UI thread; failures inside and
+                // during dispatch are both routed to ZW.
+                ZW.IA(this.H, delegate{
+                    try
+                    {
+                        H.loadingIcon1.Visible = false;
+                        H.reportLabel.ForeColor = Minolor.Themes.MinolorTheme.SuccessColor;
+                        H.reportLabel.Text = ZW.JA(STG_0.RQO);
+                        H.reportLabel.Visible = true;
+                    }
+                    catch (System.Threading.ThreadAbortException)
+                    {
+                        ZW.SA(false);
+                    }
+                    catch (Exception e)
+                    {
+                        ZW.KA(e);
+                    }
+                });
+            }
+            catch (System.Threading.ThreadAbortException)
+            {
+                ZW.SA(false);
+            }
+            catch (Exception e)
+            {
+                ZW.KA(e);
+            }
+        }
+
+        /// <summary>
+        /// Same layout as the success case, but with the error colour and the STG_0.SQO text.
+        /// </summary>
+        protected override void OnPasswordChangedFailed()
+        {
+            try
+            {
+                ZW.IA(this.H, delegate {
+                    try
+                    {
+                        H.loadingIcon1.Visible = false;
+                        H.reportLabel.ForeColor = Minolor.Themes.MinolorTheme.ErrorColor;
+                        H.reportLabel.Text = ZW.JA(STG_0.SQO);
+                        H.reportLabel.Visible = true;
+                    }
+                    catch (System.Threading.ThreadAbortException)
+                    {
+                        ZW.SA(false);
+                    }
+                    catch (Exception e)
+                    {
+                        ZW.KA(e);
+                    }
+                });
+            }
+            catch (System.Threading.ThreadAbortException)
+            {
+                ZW.SA(false);
+            }
+            catch (Exception e)
+            {
+                ZW.KA(e);
+            }
+        }
+    }
+}

@@ -1,0 +1,59 @@
+namespace A
+{
+    using System;
+    using MinolorClient.VidyoPortalUserService;
+    using MinolorClient;
+    using Minolor.Business.Login;
+    using Minolor.Business.Options;
+
+    internal class DE : SessionManager
+    {
+        private readonly LoginManager loginManager;
+        private readonly OptionManager optionManager;
+
+        public DE(MinolorClient.MinolorClientClass client, VidyoClientAPI.VidyoClientAPI api) : base(client, api)
+        {
+            this.loginManager = new LoginManager();
+            this.optionManager = new OptionManager();
+        }
+
+        protected override void OnMyAccountReady(Entity entity)
+        {
+            try
+            {
+                Minolor.Models.MinolorModel.MyAccount = entity;
+
+                Minolor.Models.MinolorModel.PortalAddress = Program.login_information.PortalAddress;
+                
+                Minolor.Models.MinolorModel.IsSigningIn = false;
+
+                Minolor.Models.MinolorModel.IsGuest = false;
+
+                this.loginManager.SaveLogin(Program.login_information.PortalAddress,
+                Program.login_information.UserName, Program.login_information.Password);
+
+                JT.GA(Program.login_information.UserName);
+
+                this.optionManager.SetOption(Options.Password, Program.login_information.Password);
+                this.optionManager.SetOption(Options.PortalAddress, Program.login_information.PortalAddress);
+                this.optionManager.SetOption(Options.UserName, Program.login_information.UserName);
+            }
+            catch (System.Threading.ThreadAbortException)
+            {
+                ZW.SA(false);
+            }
+            catch (Exception e)
+            {
+                ZW.KA(e);
+            }
+        }
+
+        protected override void OnSignedOut(uint error)
+        {
+            Minolor.Models.MinolorModel.IsSigningIn = false;
+            
+            Program.minolor_client.NotifySignedOut(error, VidyoClient.Net.Enums.VidyoClientSignedOutCause.Closed);
+        }
+
+    }
+}
