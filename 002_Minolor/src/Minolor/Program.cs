@@ -10,10 +10,21 @@ using System.Management;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using Minolor.Infrastructure.Log;
+using Minolor.Infrastructure.Threads;
+using GUISessionManager = A.DE;
+using GUIUserCall = A.CE;
+using GUIUserAccount = A.AE;
+using GUIRoomControl = A.FE;
+using GUIControlConference = A.NW;
+using GUI_IMManager = A.LE;
+using GUIRecorder = A.YW;
+using NetworkTest = A.VZ;
+using SplashForm = A.RE;
 
 namespace Minolor
 {
-    static class Program
+    static partial class Program
     {
         public const string voiceCallMessage = "@ Voice Call Mode @";
 
@@ -119,9 +130,9 @@ namespace Minolor
                 }
 
                 //read the brand option
-                BrandManager.ReadMinolorBrand();
+                A.JT.EA();
 
-                icon = BrandManager.icon == null ? Minolor.Properties.Resources.icon : BrandManager.icon;
+                icon = A.JT.HO == null ? Minolor.Properties.Resources.icon : A.JT.HO;
 
 
                 Application.EnableVisualStyles();
@@ -250,7 +261,7 @@ namespace Minolor
 
 
                 //initialize vidyoClientAPI. proccess the request for config
-                vidyoClientAPI = new GUI_VidyoClientAPI();
+                vidyoClientAPI = new GUI_VidyoClientAPI(client);
                 // Video rendering goes into the conference form's panel, so that form must be
                 // created first. A failed start is thrown and ends in the generic handler.
                 if (!vidyoClientAPI.Start(conferenceForm.pnlVideoArea, DataDirectory, CurrentDirectory, "Minolor Desktop", 43457))
@@ -287,6 +298,7 @@ namespace Minolor
                 controlConference = new GUIControlConference(client);
                 contactManager = new ContactManager(client);
                 recentCallsManager = new GUIRecentCallsManager(client);
+                iMManager = new GUI_IMManager(client, vidyoClientAPI);
                 conferenceManager = new ConferenceManager(client, vidyoClientAPI);
 
                 //roll call form
@@ -769,9 +781,11 @@ namespace Minolor
                 BugReportForm.ShowDialogAsync("");
         }
 
-        public static void HandleThreadException()
+        public static void HandleThreadException(bool silent = false)
         {
             LogManager.Log(LogSender.Program, "Thread Abort Exception.", LogType.Delicate, LoggedFor.Administrator);
+            if (silent)
+                return;
 
             if (bugReport && QuestionForm.ShowDialog(Lang("Error_Handle_Exception"), Lang("Caption_Handle_Exception")) == DialogResult.Yes)
                 BugReportForm.ShowDialogAsync("");

@@ -61,6 +61,7 @@ namespace Minolor.Infrastructure.Participants
             this.AudioState = audioState;
             this.ShareAbility = shareAbility;
             this.VideoAbility = videoAbility;
+            this.VideoState = videoState;
             this.RecordAbility = recordAbility;
             this.HandStatus = handStauts;
             this.SpeakerAbility = speakerAbility;
