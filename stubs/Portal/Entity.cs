@@ -14,6 +14,7 @@ namespace MinolorClient.VidyoPortalUserService
         public string owner;
         public string ownerName;
         public string roomURL;
+        public string roomPIN;
         public int maxUserCount;
         public bool IsVendor;
         public UserType UserType;

@@ -18,6 +18,7 @@ namespace MinolorClient.VidyoPortalUserService
         internal readonly List<PortalUser> Users = new List<PortalUser>();
         internal readonly List<PortalRoom> Rooms = new List<PortalRoom>();
         internal readonly List<PortalRecord> Records = new List<PortalRecord>();
+        internal readonly List<Recorder> Recorders = new List<Recorder>();
         internal readonly Dictionary<string, string> Tokens = new Dictionary<string, string>();
         internal readonly object Lock = new object();
 
@@ -82,6 +83,10 @@ namespace MinolorClient.VidyoPortalUserService
                     Members = e.Elements("member").Select(m => m.Value).ToList()
                 });
             }
+            foreach (XElement e in root.Elements("recorder"))
+            {
+                directory.Recorders.Add(new Recorder { id = (string)e.Attribute("id"), name = (string)e.Attribute("name") });
+            }
             foreach (XElement e in root.Elements("record"))
             {
                 directory.Records.Add(new PortalRecord
@@ -119,7 +124,7 @@ namespace MinolorClient.VidyoPortalUserService
             lock (Lock)
             {
                 PortalRoom room = Rooms.FirstOrDefault(r => Same(r.Name, nameOrExtension) || r.Extension == nameOrExtension || r.EntityID == nameOrExtension);
-                return room == null ? null : room.ToEntity(this);
+                return room == null ? null : room.ToEntity(this, null);
             }
         }
 
@@ -173,9 +178,10 @@ namespace MinolorClient.VidyoPortalUserService
         public List<string> Members;
         public List<string> Participants = new List<string>();
         public int RecorderId = -1;
+        public DateTime RecordingStarted;
         public string WebcastUrl;
 
-        public Entity ToEntity(PortalDirectory directory)
+        public Entity ToEntity(PortalDirectory directory, string viewer)
         {
             PortalUser owner = directory.FindPortalUser(Owner);
             return new Entity
@@ -192,7 +198,8 @@ namespace MinolorClient.VidyoPortalUserService
                 id = Participants.Count > 0 ? RoomStatus.InConference : RoomStatus.Free,
                 roomStatus = RoomStatus.Disconnected,
                 GroupPresence_User_Personal_Status = Locked ? RoomStatus.Locked : RoomStatus.Unlocked,
-                extensionObject = new EntityExtension { isPin = Pin.Length > 0 }
+                extensionObject = new EntityExtension { isPin = Pin.Length > 0 },
+                roomPIN = PortalDirectory.Same(viewer, Owner) ? Pin : null
             };
         }
     }

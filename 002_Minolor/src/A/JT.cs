@@ -12,6 +12,10 @@ using Minolor.Infrastructure.Log;
 
 using Minolor.Infrastructure;
 
+using Program = Minolor.Program;
+
+using Properties = Minolor.Properties;
+
 namespace A
 {
 	internal static class JT
@@ -111,11 +115,11 @@ namespace A
 			bool c = false;
 			try
 			{
-				Logger.Log(LogSender.Client, StringTable.Get(3397) + H, LogType.Info, LoggedFor.Developer);
+				LogManager.Log(LogSender.Client, EmbeddedStrings.Get(3397) + H, LogType.Info, LoggedFor.Developer);
 				// Strips three substrings from the organisation name and appends a suffix to form
 				// the file name; the same transformation is repeated in WA, EA and GA and must
 				// stay identical in all four.
-				H = H.Replace(StringTable.Get(3454), "").Replace(StringTable.Get(3469), "").Replace(StringTable.Get(3486), "") + StringTable.Get(3489);
+				H = H.Replace(EmbeddedStrings.Get(3454), "").Replace(EmbeddedStrings.Get(3469), "").Replace(EmbeddedStrings.Get(3486), "") + EmbeddedStrings.Get(3489);
 				string path = Path.Combine(Environment.CurrentDirectory, H);
 				// Empty version when no local copy exists or it cannot be read, so any server
 				// version counts as newer.
@@ -140,8 +144,8 @@ namespace A
 				}
 				using (WebClient webClient = new WebClient())
 				{
-					webClient.Proxy = ConnectionSettings.Get().Proxy;
-					using (Stream input2 = webClient.OpenRead(StringTable.Get(3498) + H))
+					webClient.Proxy = WebRequest.DefaultWebProxy;
+					using (Stream input2 = webClient.OpenRead(EmbeddedStrings.Get(3498) + H))
 					{
 						using (BinaryReader binaryReader2 = new BinaryReader(input2))
 						{
@@ -159,22 +163,22 @@ namespace A
 			catch (Exception ex)
 			{
 				string text2 = ex.Message;
-				if (text2.Contains(StringTable.Get(3575)))
+				if (text2.Contains(EmbeddedStrings.Get(3575)))
 				{
-					Logger.Log(LogSender.Client, StringTable.Get(3682), LogType.Warning, LoggedFor.Developer);
+					LogManager.Log(LogSender.Client, EmbeddedStrings.Get(3682), LogType.Warning, LoggedFor.Developer);
 				}
 				else
 				{
-					Logger.Log(LogSender.Client, ex.ToString(), LogType.Error, LoggedFor.Developer);
+					LogManager.Log(LogSender.Client, ex.ToString(), LogType.Error, LoggedFor.Developer);
 				}
 			}
 			if (c)
 			{
-				Logger.Log(LogSender.Client, StringTable.Get(3769), LogType.Info, LoggedFor.Developer);
+				LogManager.Log(LogSender.Client, EmbeddedStrings.Get(3769), LogType.Info, LoggedFor.Developer);
 			}
 			else
 			{
-				Logger.Log(LogSender.Client, StringTable.Get(3820), LogType.Info, LoggedFor.Developer);
+				LogManager.Log(LogSender.Client, EmbeddedStrings.Get(3820), LogType.Info, LoggedFor.Developer);
 			}
 			return c;
 		}
@@ -187,24 +191,24 @@ namespace A
 		{
 			try
 			{
-				Logger.Log(LogSender.Client, StringTable.Get(3877), LogType.Info, LoggedFor.Developer);
-				H = H.Replace(StringTable.Get(3454), "").Replace(StringTable.Get(3469), "").Replace(StringTable.Get(3486), "") + StringTable.Get(3489);
+				LogManager.Log(LogSender.Client, EmbeddedStrings.Get(3877), LogType.Info, LoggedFor.Developer);
+				H = H.Replace(EmbeddedStrings.Get(3454), "").Replace(EmbeddedStrings.Get(3469), "").Replace(EmbeddedStrings.Get(3486), "") + EmbeddedStrings.Get(3489);
 				string text = Path.Combine(Environment.CurrentDirectory, H);
-				Uri uri = new Uri(StringTable.Get(3498) + H);
+				Uri uri = new Uri(EmbeddedStrings.Get(3498) + H);
 				using (WebClient webClient = new WebClient())
 				{
-					webClient.Proxy = ConnectionSettings.Get().Proxy;
-					webClient.DownloadFile(StringTable.Get(3498) + H, text);
+					webClient.Proxy = WebRequest.DefaultWebProxy;
+					webClient.DownloadFile(EmbeddedStrings.Get(3498) + H, text);
 				}
-				Logger.Log(LogSender.Client, StringTable.Get(3924), LogType.Info, LoggedFor.Developer);
+				LogManager.Log(LogSender.Client, EmbeddedStrings.Get(3924), LogType.Info, LoggedFor.Developer);
 			}
 			catch (ThreadAbortException)
 			{
-				AppState.SetBusy(false);
+				Program.HandleThreadException(false);
 			}
 			catch (Exception ex)
 			{
-				Logger.Log(LogSender.Client, ex.ToString(), LogType.Error, LoggedFor.Developer);
+				LogManager.Log(LogSender.Client, ex.ToString(), LogType.Error, LoggedFor.Developer);
 			}
 		}
 
@@ -212,11 +216,11 @@ namespace A
 		{
 			try
 			{
-				Logger.Log(LogSender.Client, StringTable.Get(3983), LogType.Info, LoggedFor.Developer);
+				LogManager.Log(LogSender.Client, EmbeddedStrings.Get(3983), LogType.Info, LoggedFor.Developer);
 				// The file named by 4043 overrides the downloaded theme copy named by 4022 when it
 				// exists.
-				string text = Path.Combine(Environment.CurrentDirectory, StringTable.Get(4022));
-				string text2 = Path.Combine(Environment.CurrentDirectory, StringTable.Get(4043));
+				string text = Path.Combine(Environment.CurrentDirectory, EmbeddedStrings.Get(4022));
+				string text2 = Path.Combine(Environment.CurrentDirectory, EmbeddedStrings.Get(4043));
 				if (File.Exists(text2))
 				{
 					text = text2;
@@ -290,11 +294,11 @@ namespace A
 							}
 							catch (EndOfStreamException ex)
 							{
-								Logger.Log(LogSender.Client, ex.Message, LogType.Warning, LoggedFor.Developer);
+								LogManager.Log(LogSender.Client, ex.Message, LogType.Warning, LoggedFor.Developer);
 							}
 							catch (Exception ex2)
 							{
-								Logger.Log(LogSender.Client, ex2.ToString(), LogType.Error, LoggedFor.Developer);
+								LogManager.Log(LogSender.Client, ex2.ToString(), LogType.Error, LoggedFor.Developer);
 							}
 						}
 					}
@@ -313,7 +317,7 @@ namespace A
 					}
 					if (b2 == b)
 					{
-						Logger.Log(LogSender.Client, StringTable.Get(4064), LogType.Info, LoggedFor.Developer);
+						LogManager.Log(LogSender.Client, EmbeddedStrings.Get(4064), LogType.Info, LoggedFor.Developer);
 						JT.GO = text3;
 						JT.KO = text4;
 						JT.H = JT.HA(array);
@@ -387,24 +391,24 @@ namespace A
 						}
 						// Bit 7 is read regardless of bit 6.
 						JT.AA = JT.JA(flags, 7);
-						Logger.Log(LogSender.Client, StringTable.Get(4103), LogType.Info, LoggedFor.Developer);
+						LogManager.Log(LogSender.Client, EmbeddedStrings.Get(4103), LogType.Info, LoggedFor.Developer);
 					}
 					else
 					{
-						Logger.Log(LogSender.Client, StringTable.Get(4142), LogType.Warning, LoggedFor.Developer);
+						LogManager.Log(LogSender.Client, EmbeddedStrings.Get(4142), LogType.Warning, LoggedFor.Developer);
 						// Only the downloaded copy is deleted and refetched; the local override
 						// file is never deleted, which also keeps a bad override from triggering a
 						// download loop.
 						if (text != text2)
 						{
 							File.Delete(text);
-							if ((object)Form1.CurrentOrganization != null)
+							if ((object)Program.login_information != null)
 							{
-								string path = Form1.CurrentOrganization.Name.Replace(StringTable.Get(3454), "").Replace(StringTable.Get(3469), "").Replace(StringTable.Get(3486), "") + StringTable.Get(3489);
+								string path = Program.login_information.UserName.Replace(EmbeddedStrings.Get(3454), "").Replace(EmbeddedStrings.Get(3469), "").Replace(EmbeddedStrings.Get(3486), "") + EmbeddedStrings.Get(3489);
 								File.Delete(Path.Combine(Environment.CurrentDirectory, path));
 								// Runs the refetch again, so a checksum that keeps failing on the
 								// server causes a fresh check each time this path is reached.
-								JT.GA(Form1.CurrentOrganization.Name);
+								JT.GA(Program.login_information.UserName);
 							}
 						}
 					}
@@ -416,16 +420,16 @@ namespace A
 					JT.G = (JT.J = (JT.H = null));
 					JT.GO = string.Empty;
 					JT.NO = false;
-					Logger.Log(LogSender.Client, StringTable.Get(4185), LogType.Info, LoggedFor.Developer);
+					LogManager.Log(LogSender.Client, EmbeddedStrings.Get(4185), LogType.Info, LoggedFor.Developer);
 				}
 			}
 			catch (ThreadAbortException)
 			{
-				AppState.SetBusy(false);
+				Program.HandleThreadException(false);
 			}
 			catch (Exception ex3)
 			{
-				Logger.Log(LogSender.Client, ex3.ToString(), LogType.Error, LoggedFor.Developer);
+				LogManager.Log(LogSender.Client, ex3.ToString(), LogType.Error, LoggedFor.Developer);
 			}
 		}
 
@@ -490,7 +494,7 @@ namespace A
 		{
 			try
 			{
-				if (!File.Exists(Path.Combine(Environment.CurrentDirectory, StringTable.Get(4043))))
+				if (!File.Exists(Path.Combine(Environment.CurrentDirectory, EmbeddedStrings.Get(4043))))
 				{
 					Thread thread = new Thread(delegate()
 					{
@@ -500,9 +504,9 @@ namespace A
 							{
 								JT.WA(H);
 							}
-							H = H.Replace(StringTable.Get(3454), "").Replace(StringTable.Get(3469), "").Replace(StringTable.Get(3486), "") + StringTable.Get(3489);
+							H = H.Replace(EmbeddedStrings.Get(3454), "").Replace(EmbeddedStrings.Get(3469), "").Replace(EmbeddedStrings.Get(3486), "") + EmbeddedStrings.Get(3489);
 							string path = Path.Combine(Environment.CurrentDirectory, H);
-							string text = Path.Combine(Environment.CurrentDirectory, StringTable.Get(4022));
+							string text = Path.Combine(Environment.CurrentDirectory, EmbeddedStrings.Get(4022));
 							if (File.Exists(path))
 							{
 								File.Copy(path, text, true);
@@ -515,11 +519,11 @@ namespace A
 						}
 						catch (ThreadAbortException)
 						{
-							AppState.SetBusy(false);
+							Program.HandleThreadException(false);
 						}
 						catch (Exception ex)
 						{
-							Logger.Log(LogSender.Client, ex.ToString(), LogType.Error, LoggedFor.Developer);
+							LogManager.Log(LogSender.Client, ex.ToString(), LogType.Error, LoggedFor.Developer);
 						}
 					});
 					thread.IsBackground = true;
@@ -536,11 +540,11 @@ namespace A
 			}
 			catch (ThreadAbortException)
 			{
-				AppState.SetBusy(false);
+				Program.HandleThreadException(false);
 			}
 			catch (Exception ex2)
 			{
-				Logger.Log(LogSender.Client, ex2.ToString(), LogType.Error, LoggedFor.Developer);
+				LogManager.Log(LogSender.Client, ex2.ToString(), LogType.Error, LoggedFor.Developer);
 			}
 		}
 	}

@@ -2,6 +2,7 @@
 
 namespace A
 {
+    using Program = Minolor.Program;
     using MinolorClient;
 
     /// <summary>
@@ -18,21 +19,21 @@ namespace A
 
         public override void onAllowedToTalk(string DisplayName)
         {
-            ZW.IA(this.H, delegate {
+            Program.Invoke(this.H, delegate {
                 this.H.Refresh();
             });
         }
 
         protected override void OnMuteAllSuccessfull()
         {
-            ZW.IA(this.H, delegate {
+            Program.Invoke(this.H, delegate {
                 this.H.Refresh();
             });
         }
 
         protected override void OnMuteSuccessfull()
         {
-            ZW.IA(this.H, delegate {
+            Program.Invoke(this.H, delegate {
                 this.H.Refresh();
             });
         }

@@ -2,6 +2,7 @@
 
 namespace A
 {
+    using Program = Minolor.Program;
     using System;
     using System.Drawing;
     using System.Windows.Forms;
@@ -20,7 +21,7 @@ namespace A
         {
             try
             {
-                this.iconBitmap = Minolor.Properties.Resources.AppIcon;
+                this.iconBitmap = Minolor.Properties.Resources.AppIcon.ToBitmap();
 
                 if (JT.H != null)
                 {
@@ -34,18 +35,18 @@ namespace A
                 // alive here; the bitmap is disposed only with the form.
                 base.Icon = Icon.FromHandle(this.iconBitmap.GetHicon());
                 this.TitleIcon = this.iconBitmap;
-                this.BackColor = Minolor.Themes.MinolorTheme.BackgroundColor;
+                this.BackColor = Minolor.Properties.Settings.Default.BackgroundColor;
                 
                 // Set the start position of the form to the center of the screen.
                 this.StartPosition = FormStartPosition.CenterScreen;
             }
             catch (System.Threading.ThreadAbortException)
             {
-                A.ZW.SA(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                A.ZW.KA(e);
+                Program.HandleException(e);
             }
 
         }

@@ -2,6 +2,7 @@
 
 namespace A
 {
+    using Program = Minolor.Program;
     using System;
     using MinolorClient;
     using MinolorClient.VidyoReplayService;
@@ -31,28 +32,28 @@ namespace A
         {
             try
             {
-                ZW.IA(this.G, delegate {
+                Program.Invoke(this.G, delegate {
                     try
                     {
                         this.G.Refresh();
                     }
                     catch (System.Threading.ThreadAbortException)
                     {
-                        ZW.SA(false);
+                        Program.HandleThreadException(false);
                     }
                     catch (Exception e)
                     {
-                        ZW.KA(e);
+                        Program.HandleException(e);
                     }
                 });
             }
             catch (System.Threading.ThreadAbortException)
             {
-                ZW.SA(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                ZW.KA(e);
+                Program.HandleException(e);
             }
         }
 
@@ -66,7 +67,7 @@ namespace A
             {
                 System.String backLink = System.String.Empty;
 
-                var portalInfo = Program.minolor_client.RequestConfiguration;
+                var portalInfo = Program.client.RequestConfiguration;
                 var host = portalInfo.portalAddress.Trim().ToLower();
                 // If the marker is missing IndexOf gives -1, so Substring(0) keeps the whole url
                 // as the conference id.
@@ -95,18 +96,18 @@ namespace A
                 url = backLink;
             }
             
-            ZW.IA(this.K, delegate {
+            Program.Invoke(this.K, delegate {
                 try
                 {
-                    this.K.ShowWebcast(url);
+                    this.K.LoadWebcastURL(url);
                 }
                 catch (System.Threading.ThreadAbortException)
                 {
-                    ZW.SA(false);
+                    Program.HandleThreadException(false);
                 }
                 catch (Exception e)
                 {
-                    ZW.KA(e);
+                    Program.HandleException(e);
                 }
             });
         }
@@ -115,7 +116,7 @@ namespace A
         {
             try
             {
-                ZW.IA(this.K, delegate {
+                Program.Invoke(this.K, delegate {
                     try
                     {
                         this.K.IsRecording = true;
@@ -123,11 +124,11 @@ namespace A
                     }
                     catch (System.Threading.ThreadAbortException)
                     {
-                        ZW.SA(false);
+                        Program.HandleThreadException(false);
                     }
                     catch (Exception e)
                     {
-                        ZW.KA(e);
+                        Program.HandleException(e);
                     }
                 });
 
@@ -135,7 +136,7 @@ namespace A
                 // recordName stays as before.
                 if (!String.IsNullOrEmpty(this.optionManager.GetOption(Minolor.Business.Options.Options.RecordName)))
                 {
-                    Minolor.RecordNameForm recordForm = Minolor.MainForm.FormMain.NewRecordForm();
+                    Minolor.RecordNameForm recordForm = Program.mainForm.NewRecordForm();
                     // ShowDialog blocks this event thread until the name form closes.
                     recordForm.ShowDialog();
                     this.recordName = recordForm.RecordName;
@@ -143,11 +144,11 @@ namespace A
             }
             catch (System.Threading.ThreadAbortException)
             {
-                ZW.SA(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                ZW.KA(e);
+                Program.HandleException(e);
             }
         }
 
@@ -161,21 +162,21 @@ namespace A
             {
                 String home_path = this.optionManager.GetOption(Minolor.Business.Options.Options.RecordFolder);
 
-                MinolorClient.ReplayManager.DownloadRecord(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), home_path), records[0].id, this.recordName, Program.FormMenu);
+                MinolorClient.ReplayManager.DownloadRecord(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), home_path), records[0].id, this.recordName, Program.mainForm);
             }
             catch (System.Threading.ThreadAbortException)
             {
-                ZW.SA(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                ZW.KA(e);
+                Program.HandleException(e);
             }
         }
 
         public override void OnRecordStoped()
         {
-            ZW.IA(this.K, delegate {
+            Program.Invoke(this.K, delegate {
                 try
                 {
                     this.K.IsRecording = false;
@@ -183,11 +184,11 @@ namespace A
                 }
                 catch (System.Threading.ThreadAbortException)
                 {
-                    ZW.SA(false);
+                    Program.HandleThreadException(false);
                 }
                 catch (Exception e)
                 {
-                    ZW.KA(e);
+                    Program.HandleException(e);
                 }
             });
 

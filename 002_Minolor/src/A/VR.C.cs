@@ -2,6 +2,7 @@
 
 namespace A
 {
+    using Program = Minolor.Program;
     using System;
     using System.Threading;
     using System.Windows.Forms;
@@ -25,7 +26,7 @@ namespace A
         /// </summary>
         public void LA()
         {
-            Program.recorder.HO = new Minolor.ProgressDialog(ZW.JA(String_0.CQO), "");
+            Program.recorder.HO = new Minolor.ProgressDialog(Program.Lang(String_0.CQO), "");
             // The dialog's green button is hidden, so the window only reports progress.
             Program.recorder.HO.greenButton1.Visible = false;
             Program.recorder.HO.Show();
@@ -33,8 +34,8 @@ namespace A
 
         protected override void RecordingStarted()
         {
-            ZW.IA(Program.home_form, delegate{
-                Program.home_form.Refresh();
+            Program.Invoke(Program.mainForm, delegate{
+                Program.mainForm.Refresh();
             });
         }
 
@@ -44,7 +45,7 @@ namespace A
         /// </summary>
         protected override void RecordingStopped()
         {
-            ZW.IA(Program.home_form, delegate{
+            Program.Invoke(Program.mainForm, delegate{
                 CloseProgressDialog();
             });
         }
@@ -55,7 +56,7 @@ namespace A
         /// </summary>
         protected override void Progress(int percent)
         {
-            ZW.IA(Program.main_form, delegate{
+            Program.Invoke(Program.mainForm, delegate{
                 if (percent <= HO.progressBar1.Maximum)
                 {
                     HO.progressBar1.Value = percent;
@@ -65,23 +66,23 @@ namespace A
 
         protected override void ErrorOccured()
         {
-            ZW.IA(Program.main_form, delegate{
+            Program.Invoke(Program.mainForm, delegate{
                 try
                 {
                     // Only an OK answer opens the link; any other button just dismisses the
                     // prompt.
-                    if (MessageBox.Show(ZW.JA(String_0.XR), ZW.JA(String_0.VR)) == DialogResult.OK)
+                    if (MessageBox.Show(Program.Lang(String_0.XR), Program.Lang(String_0.VR)) == DialogResult.OK)
                     {
                         System.Diagnostics.Process.Start(String_0.WOO);
                     }
                 }
                 catch (System.Threading.ThreadAbortException)
                 {
-                    ZW.SA(false);
+                    Program.HandleThreadException(false);
                 }
                 catch (Exception e)
                 {
-                    ZW.KA(e);
+                    Program.HandleException(e);
                 }
             });
         }
@@ -97,7 +98,7 @@ namespace A
                 HO = null;
             }
             
-            Program.home_form.Activate();
+            Program.mainForm.Activate();
         }
     }
 

@@ -2,6 +2,7 @@
 
 namespace A
 {
+    using Program = Minolor.Program;
     using System;
     using MinolorClient;
 
@@ -28,7 +29,7 @@ namespace A
         {
             try
             {
-                ZW.IA(Program.main_form, delegate{
+                Program.Invoke(Program.mainForm, delegate{
                     try
                     {
                         if (this.H != null)
@@ -37,18 +38,18 @@ namespace A
                             // the room buttons and the room page do not both handle it.
                             if (this.K == null || this.K.Parent == null)
                             {
-                                this.H.OnCallResult(result);
+                                this.H.JoinResult(result);
                             }
                         }
 
                         if (this.J != null)
                         {
-                            this.J.OnCallResult(result);
+                            this.J.CallResult(result);
                         }
 
                         if (this.G != null)
                         {
-                            this.G.OnCallResult(result);
+                            this.G.CallResult(result);
                         }
 
                         // Any result other than None while K is attached resets K's background and
@@ -57,28 +58,28 @@ namespace A
                         {
                             if (this.K != null && this.K.Parent != null)
                             {
-                                this.K.BackColor = Minolor.Themes.MinolorTheme.DefaultBackColor;
-                                new Minolor.MessageForm(ZW.JA("SWO"), ZW.JA("TWO")).Show();
+                                this.K.BackColor = System.Windows.Forms.Control.DefaultBackColor;
+                                new Minolor.MessageForm(Program.Lang("SWO"), Program.Lang("TWO")).Show();
                             }
                         }
                     }
                     catch (System.Threading.ThreadAbortException)
                     {
-                        ZW.SA(false);
+                        Program.HandleThreadException(false);
                     }
                     catch (Exception e)
                     {
-                        ZW.KA(e);
+                        Program.HandleException(e);
                     }
                 });
             }
             catch (System.Threading.ThreadAbortException)
             {
-                ZW.SA(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                ZW.KA(e);
+                Program.HandleException(e);
             }
         }
     }

@@ -2,6 +2,7 @@
 
 namespace A
 {
+    using Program = Minolor.Program;
     using System;
     using MinolorClient;
 
@@ -24,31 +25,31 @@ namespace A
             {
                 // Label updates go through ZW.IA so they run on H's UI thread; failures inside and
                 // during dispatch are both routed to ZW.
-                ZW.IA(this.H, delegate{
+                Program.Invoke(this.H, delegate{
                     try
                     {
                         H.loadingIcon1.Visible = false;
                         H.reportLabel.ForeColor = Minolor.Themes.MinolorTheme.SuccessColor;
-                        H.reportLabel.Text = ZW.JA(STG_0.RQO);
+                        H.reportLabel.Text = Program.Lang(STG_0.RQO);
                         H.reportLabel.Visible = true;
                     }
                     catch (System.Threading.ThreadAbortException)
                     {
-                        ZW.SA(false);
+                        Program.HandleThreadException(false);
                     }
                     catch (Exception e)
                     {
-                        ZW.KA(e);
+                        Program.HandleException(e);
                     }
                 });
             }
             catch (System.Threading.ThreadAbortException)
             {
-                ZW.SA(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                ZW.KA(e);
+                Program.HandleException(e);
             }
         }
 
@@ -59,31 +60,31 @@ namespace A
         {
             try
             {
-                ZW.IA(this.H, delegate {
+                Program.Invoke(this.H, delegate {
                     try
                     {
                         H.loadingIcon1.Visible = false;
                         H.reportLabel.ForeColor = Minolor.Themes.MinolorTheme.ErrorColor;
-                        H.reportLabel.Text = ZW.JA(STG_0.SQO);
+                        H.reportLabel.Text = Program.Lang(STG_0.SQO);
                         H.reportLabel.Visible = true;
                     }
                     catch (System.Threading.ThreadAbortException)
                     {
-                        ZW.SA(false);
+                        Program.HandleThreadException(false);
                     }
                     catch (Exception e)
                     {
-                        ZW.KA(e);
+                        Program.HandleException(e);
                     }
                 });
             }
             catch (System.Threading.ThreadAbortException)
             {
-                ZW.SA(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                ZW.KA(e);
+                Program.HandleException(e);
             }
         }
     }

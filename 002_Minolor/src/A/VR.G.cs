@@ -1,5 +1,6 @@
 namespace A
 {
+    using Program = Minolor.Program;
     using System;
     using MinolorClient.VidyoPortalUserService;
     using MinolorClient;
@@ -21,7 +22,7 @@ namespace A
         {
             try
             {
-                Minolor.Models.MinolorModel.MyAccount = entity;
+                Program.myEntity = entity;
 
                 Minolor.Models.MinolorModel.PortalAddress = Program.login_information.PortalAddress;
                 
@@ -40,11 +41,11 @@ namespace A
             }
             catch (System.Threading.ThreadAbortException)
             {
-                ZW.SA(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                ZW.KA(e);
+                Program.HandleException(e);
             }
         }
 
@@ -52,7 +53,7 @@ namespace A
         {
             Minolor.Models.MinolorModel.IsSigningIn = false;
             
-            Program.minolor_client.NotifySignedOut(error, VidyoClient.Net.Enums.VidyoClientSignedOutCause.Closed);
+            Program.client.NotifySignedOut(error, VidyoClient.Net.Enums.VidyoClientSignedOutCause.Closed);
         }
 
     }

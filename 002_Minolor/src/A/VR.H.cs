@@ -7,6 +7,9 @@ namespace A
     /// </summary>
     internal class LE : IMManager
     {
+        public LE(MinolorClient.MinolorClientClass client, VidyoClientAPI.VidyoClientAPI api) : base(client, api)
+        {
+        }
 
     }
 }

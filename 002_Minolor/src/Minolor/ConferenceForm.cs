@@ -1,7 +1,8 @@
-using ClientSideRecorder.Recorder;
+using ClientSideRecorder;
 using Minolor.Business.FormSizeManagers;
 using Minolor.Business.Options;
 using Minolor.Controls;
+using Minolor.Infrastructure.Cache;
 using Minolor.Infrastructure.Enums;
 using Minolor.Infrastructure.Log;
 using Minolor.Infrastructure.Participants;
@@ -145,27 +146,27 @@ namespace Minolor
             {
                 InitializeComponent();
                 _optionManager = new OptionManager();
-                label1.Text = ApplicationCore.GetString("startingMeeting");
-                lblConferenceTime.Text = ApplicationCore.GetString("conferencetime") + ":  00:00:00";
-                btnChat.Text = ApplicationCore.GetString("hide");
-                btnFullScreen.Text = ApplicationCore.GetString("fullScreen");
-                btnShare.Text = ApplicationCore.GetString("ShareContent");
-                btnViewShares.Text = ApplicationCore.GetString("viewShares");
-                viewSharesToolStripMenuItem.Text = ApplicationCore.GetString("viewShares");
-                cameraButton.Text = ApplicationCore.GetString("Camera");
-                btnSpeaker.Text = ApplicationCore.GetString("Speaker");
-                micButton.Text = ApplicationCore.GetString("Microphone");
-                btnParticipantsLimit.Text = ApplicationCore.GetString("Changelayout");
-                btnPreview.Text = ApplicationCore.GetString("preview");
-                previewToolStripMenuItem.Text = ApplicationCore.GetString("Changelayout");
-                btnEndCall.Text = ApplicationCore.GetString("EndCall");
-                endCallToolStripMenuItem.Text = ApplicationCore.GetString("EndCall");
-                btnSend.Text = ApplicationCore.GetString("send");
-                lblChatTitle.Text = ApplicationCore.GetString("chatMessages") + ":";
-                lblLanguage.Text = ApplicationCore.GetString("sendTo") + ":";
-                lblMessage.Text = ApplicationCore.GetString("message") + ":";
-                btnRecord.Text = ApplicationCore.GetString("recording");
-                recordToolStripMenuItem.Text = ApplicationCore.GetString("recording");
+                label1.Text = Program.Lang("startingMeeting");
+                lblConferenceTime.Text = Program.Lang("conferencetime") + ":  00:00:00";
+                btnChat.Text = Program.Lang("hide");
+                btnFullScreen.Text = Program.Lang("fullScreen");
+                btnShare.Text = Program.Lang("ShareContent");
+                btnViewShares.Text = Program.Lang("viewShares");
+                viewSharesToolStripMenuItem.Text = Program.Lang("viewShares");
+                cameraButton.Text = Program.Lang("Camera");
+                btnSpeaker.Text = Program.Lang("Speaker");
+                micButton.Text = Program.Lang("Microphone");
+                btnParticipantsLimit.Text = Program.Lang("Changelayout");
+                btnPreview.Text = Program.Lang("preview");
+                previewToolStripMenuItem.Text = Program.Lang("Changelayout");
+                btnEndCall.Text = Program.Lang("EndCall");
+                endCallToolStripMenuItem.Text = Program.Lang("EndCall");
+                btnSend.Text = Program.Lang("send");
+                lblChatTitle.Text = Program.Lang("chatMessages") + ":";
+                lblLanguage.Text = Program.Lang("sendTo") + ":";
+                lblMessage.Text = Program.Lang("message") + ":";
+                btnRecord.Text = Program.Lang("recording");
+                recordToolStripMenuItem.Text = Program.Lang("recording");
                 // Moved out of tlpTimeBar onto the video area so they overlay the video at its
                 // top-left corner.
                 lblConferenceTime.Parent = pnlVideoArea;
@@ -186,11 +187,11 @@ namespace Minolor
                 // Replaces the designer's "All" item with the localized text; index 0 must remain
                 // the "all" recipient.
                 cmbRecipients.Items.Clear();
-                int allIndex = cmbRecipients.Items.Add(ApplicationCore.GetString("all"));
+                int allIndex = cmbRecipients.Items.Add(Program.Lang("all"));
                 cmbRecipients.SelectedIndex = 0;
-                label1.RightToLeft = CultureFeatures.IsCurrentCultureRTL() ? RightToLeft.Yes : RightToLeft.No;
-                pnlMain.RightToLeft = CultureFeatures.IsCurrentCultureRTL() ? RightToLeft.Yes : RightToLeft.No;
-                lblConferenceTime.RightToLeft = CultureFeatures.IsCurrentCultureRTL() ? RightToLeft.Yes : RightToLeft.No;
+                label1.RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
+                pnlMain.RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
+                lblConferenceTime.RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
                 // An alpha of 0 means no theme colour is set, so the control colours are left as
                 // they are.
                 if (WindowSplash.ThemeColor.A > 0)
@@ -214,17 +215,17 @@ namespace Minolor
                 formSizeManager.FormStateChangedEventHandler += new EventHandler<FormSizeEventArgs>(this.formSizeManager_FormStateChangedEventHandler);
                 formSizeManager.FormPositionEventHandler += new EventHandler<FormPositionEventArgs>(this.formSizeManager_FormPositionEventHandler);
                 formSizeManager.SetDefaultSize(Size);
-                _participantManager = PageManager.GetConferenceParticipantManager(Global.VidyoObject, Global.ParticipantsList);
+                _participantManager = PageManager.GetConferenceParticipantManager(Program.vidyoClientAPI, Program.CurrentDirectory);
             }
             catch (ThreadAbortException)
             {
                 // The runtime rethrows a ThreadAbortException at the end of this catch block, so
                 // the abort still proceeds.
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -362,11 +363,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -374,7 +375,7 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "Clicked button: " + btnFullScreen.Text + ".", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "Clicked button: " + btnFullScreen.Text + ".", LogType.Info, LoggedFor.ConferenceForm);
                 // _switchToFullScreenIssue holds whether full screen is on. The toolbar collapses
                 // to 0 in full screen and returns to 52 on restore.
                 if (!_switchToFullScreenIssue)
@@ -394,11 +395,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -406,21 +407,21 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "btnEndCall_Click", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "btnEndCall_Click", LogType.Info, LoggedFor.ConferenceForm);
                 // Close below runs FormClosing, which cancels the close and hides the form for
                 // reuse.
                 PageManager.GoOutOfMeeting(ConferenceEndedType.YouLeftTheMeeting);
                 PageManager.ExecuteProcess(ConferenceStatus.MenuSettingNotByUser);
-                Global.VidyoObject.RemoveAllWindowShareByConference();
+                Program.vidyoClientAPI.RemoveAllWindowShareByConference();
                 Close();
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -428,12 +429,12 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "micButton_Click", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "micButton_Click", LogType.Info, LoggedFor.ConferenceForm);
                 // The flag and icon change first; the engine, the shared conference flag and the
                 // participant permission then follow the new value.
                 isMicMute = !isMicMute;
-                Global.VidyoObject.MuteMicrophone(isMicMute);
-                Global.Conference.muteMicrophone = isMicMute;
+                Program.vidyoClientAPI.MuteMicrophone(isMicMute);
+                Program.recorder.muteMicrophone = isMicMute;
                 // The volume toggle is disabled while muted. Unmuting leaves the slider hidden
                 // until the toggle is used.
                 chkMicrophoneVolume.Enabled = !isMicMute;
@@ -452,11 +453,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -464,9 +465,9 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "btnSpeaker_Click", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "btnSpeaker_Click", LogType.Info, LoggedFor.ConferenceForm);
                 isSpeakerMute = !isSpeakerMute;
-                Global.VidyoObject.MuteSpeaker(isSpeakerMute);
+                Program.vidyoClientAPI.MuteSpeaker(isSpeakerMute);
                 chkSpeakerVolume.Enabled = !isSpeakerMute;
                 if (isSpeakerMute)
                 {
@@ -475,11 +476,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -487,10 +488,10 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "cameraButton_Click", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "cameraButton_Click", LogType.Info, LoggedFor.ConferenceForm);
                 pnlVideoArea_MouseDown(null, null);
                 isCameraMute = !isCameraMute;
-                Global.VidyoObject.MuteVideo(isCameraMute);
+                Program.vidyoClientAPI.MuteVideo(isCameraMute);
                 if (isCameraMute)
                 {
                     _participantManager.ChangePermission(PageManager.CurrentUserName, ParticipantPermission.Camera, false);
@@ -502,11 +503,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -514,8 +515,8 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "chkMicrophoneVolume_CheckedChanged", LogType.Info, LoggedFor.ConferenceForm);
-                if (displayShare != null && PageManager.IsSharing())
+                LogManager.Log(LogSender.ConferenceForm, "chkMicrophoneVolume_CheckedChanged", LogType.Info, LoggedFor.ConferenceForm);
+                if (displayShare != null && CacheManager.GetInShareMode())
                 {
                     MicrophoneVolume.Left = GetColumnLeft(7) + 5;
                     // The slider sits 5 px above the bottom of the video area, just over the
@@ -534,11 +535,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -562,8 +563,8 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "chkSpeakerVolume_CheckedChanged", LogType.Info, LoggedFor.ConferenceForm);
-                if (displayShare != null && PageManager.IsSharing())
+                LogManager.Log(LogSender.ConferenceForm, "chkSpeakerVolume_CheckedChanged", LogType.Info, LoggedFor.ConferenceForm);
+                if (displayShare != null && CacheManager.GetInShareMode())
                 {
                     speakerVolume.Left = GetColumnLeft(9) + 5;
                     speakerVolume.Top = pnlVideoArea.Height - MicrophoneVolume.Height - 5;
@@ -577,11 +578,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -589,7 +590,7 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "btnPreview_Click", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "btnPreview_Click", LogType.Info, LoggedFor.ConferenceForm);
                 pnlVideoArea_MouseDown(null, null);
                 // Cycles PIP → DOCK → NONE → PIP. The engine gets the new mode after the icon is
                 // updated.
@@ -605,15 +606,15 @@ namespace Minolor
                         PreviewMode = VidyoClientPreviewMode.VIDYO_CLIENT_PREVIEW_MODE_PIP;
                         break;
                 }
-                Global.VidyoObject.SetPreviewMode(PreviewMode);
+                Program.vidyoClientAPI.SetPreviewMode(PreviewMode);
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -621,17 +622,17 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "speakerVolume_Scroll", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "speakerVolume_Scroll", LogType.Info, LoggedFor.ConferenceForm);
                 // The slider's range is 0–100, so the ushort cast never sees a negative value.
-                Global.VidyoObject.SetSpeakerVolume((ushort)speakerVolume.Value);
+                Program.vidyoClientAPI.SetSpeakerVolume((ushort)speakerVolume.Value);
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -639,16 +640,16 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "MicrophoneVolume_Scroll", LogType.Info, LoggedFor.ConferenceForm);
-                Global.VidyoObject.SetMicrophoneVolume((ushort)MicrophoneVolume.Value);
+                LogManager.Log(LogSender.ConferenceForm, "MicrophoneVolume_Scroll", LogType.Info, LoggedFor.ConferenceForm);
+                Program.vidyoClientAPI.SetMicrophoneVolume((ushort)MicrophoneVolume.Value);
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -660,11 +661,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -674,28 +675,28 @@ namespace Minolor
             {
                 // The guard keeps a second call from overwriting the saved camera state and video
                 // preference with voice-mode values. ConferenceEnded restores them.
-                if (ApplicationCore.IsVoiceCall && !IsInVoiceCallMode)
+                if (Program.voiceCall && !IsInVoiceCallMode)
                 {
-                    ApplicationCore.AddToLog(LogSender.ConferenceForm, "voiceCallMode", LogType.Info, LoggedFor.ConferenceForm);
+                    LogManager.Log(LogSender.ConferenceForm, "voiceCallMode", LogType.Info, LoggedFor.ConferenceForm);
                     IsInVoiceCallMode = true;
-                    _cameraMuteBeforeVoiceCall = Global.VidyoObject.IsVideoMuted();
-                    Global.VidyoObject.MuteVideo(true);
-                    VidyoClientRequestConfiguration configuration = Global.VidyoObject.GetConfiguration();
+                    _cameraMuteBeforeVoiceCall = Program.vidyoClientAPI.IsVideoMuted();
+                    Program.vidyoClientAPI.MuteVideo(true);
+                    VidyoClientRequestConfiguration configuration = Program.vidyoClientAPI.GetConfiguration();
                     conferenceVideoPreference = configuration.videoPreferences;
                     configuration.videoPreferences = VidyoClientVideoPreferences.VIDYO_CLIENT_VIDEO_PREFERENCES_LIMITED_BANDWIDTH;
-                    uint result = Global.VidyoObject.SetConfiguration(configuration);
+                    uint result = Program.vidyoClientAPI.SetConfiguration(configuration);
                     // A limit of 0 with no preview leaves no video tiles in a voice call.
-                    Global.VidyoObject.SetParticipantsLimit(0);
-                    Global.VidyoObject.SetPreviewMode(VidyoClientPreviewMode.VIDYO_CLIENT_PREVIEW_MODE_NONE);
+                    Program.vidyoClientAPI.SetParticipantsLimit(0);
+                    Program.vidyoClientAPI.SetPreviewMode(VidyoClientPreviewMode.VIDYO_CLIENT_PREVIEW_MODE_NONE);
                 }
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -716,17 +717,17 @@ namespace Minolor
                 // The mic icon starts as muted. The isMicMute assignment below sets the final
                 // icon.
                 micButton.Invoke(new MethodInvoker(delegate { micButton.Image = Properties.Resources.microphoneMute; }));
-                switch (PageManager.JoiningType)
+                switch (CacheManager.GetJoinigConfrenceType())
                 {
                     case JoinigConfrenceType.Host:
-                        ApplicationCore.Log(LogSender.ConferenceForm, "Joined the meeting as host", LogType.Info, LoggedFor.ConferenceForm);
+                        LogManager.Log(LogSender.ConferenceForm, "Joined the meeting as host", LogType.Info, LoggedFor.ConferenceForm);
                         shareEnabled = true;
                         recordEnabled = true;
                         micMuted = false;
                         micEnabled = true;
                         break;
                     case JoinigConfrenceType.Guest:
-                        ApplicationCore.Log(LogSender.ConferenceForm, "Joined the meeting as guest", LogType.Info, LoggedFor.ConferenceForm);
+                        LogManager.Log(LogSender.ConferenceForm, "Joined the meeting as guest", LogType.Info, LoggedFor.ConferenceForm);
                         shareEnabled = false;
                         recordEnabled = false;
                         micMuted = true;
@@ -749,7 +750,7 @@ namespace Minolor
                 // defaults.
                 if (PageManager.ConnectionState == ConferenceConnectionState.Reconnecting)
                 {
-                    ParticipantsPermissionsAndStatus status = PageManager.GetLastConferenceStatus();
+                    ParticipantsPermissionsAndStatus status = CacheManager.GetLastParticipantPermission();
                     if (status != null)
                     {
                         shareEnabled = status.ShareEnabled;
@@ -769,37 +770,37 @@ namespace Minolor
                 micButton.Invoke(new MethodInvoker(delegate { micButton.Enabled = micEnabled; }));
                 chkMicrophoneVolume.Invoke(new MethodInvoker(delegate { chkMicrophoneVolume.Enabled = micEnabled; }));
                 isMicMute = micMuted;
-                Global.VidyoObject.MuteMicrophone(isMicMute);
+                Program.vidyoClientAPI.MuteMicrophone(isMicMute);
                 if (isMicMute)
                 {
-                    Global.VidyoObject.participantPage.SetMyAudioStatus(ParticipantsPage.AudioStatus.Mute);
+                    Program.vidyoClientAPI.participantPage.SetMyAudioStatus(ParticipantsPage.AudioStatus.Mute);
                 }
                 else
                 {
-                    Global.VidyoObject.participantPage.SetMyAudioStatus(ParticipantsPage.AudioStatus.UnMute);
+                    Program.vidyoClientAPI.participantPage.SetMyAudioStatus(ParticipantsPage.AudioStatus.UnMute);
                 }
                 cameraButton.Invoke(new MethodInvoker(delegate { cameraButton.Enabled = cameraEnabled; }));
                 isCameraMute = cameraMuted;
-                Global.VidyoObject.MuteVideo(isCameraMute);
+                Program.vidyoClientAPI.MuteVideo(isCameraMute);
                 btnShare.Invoke(new MethodInvoker(delegate { btnShare.Enabled = shareEnabled; }));
                 isSpeakerMute = speakerMuted;
-                Global.VidyoObject.MuteSpeaker(isSpeakerMute);
+                Program.vidyoClientAPI.MuteSpeaker(isSpeakerMute);
                 btnSpeaker.Invoke(new MethodInvoker(delegate { btnSpeaker.Enabled = speakerEnabled; }));
                 chkSpeakerVolume.Invoke(new MethodInvoker(delegate { chkSpeakerVolume.Enabled = !isSpeakerMute; }));
-                ushort speakerLevel = Global.VidyoObject.GetSpeakerVolume();
+                ushort speakerLevel = Program.vidyoClientAPI.GetSpeakerVolume();
                 // A reported level of 0 is shown as 50 on the slider.
                 speakerVolume.Invoke(new MethodInvoker(delegate { speakerVolume.Value = speakerLevel != 0 ? speakerLevel : 50; }));
-                ushort microphoneLevel = Global.VidyoObject.GetMicrophoneVolume();
+                ushort microphoneLevel = Program.vidyoClientAPI.GetMicrophoneVolume();
                 MicrophoneVolume.Invoke(new MethodInvoker(delegate { MicrophoneVolume.Value = microphoneLevel != 0 ? microphoneLevel : 50; }));
                 PageManager.ExecuteProcess(ConferenceStatus.InConference);
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -807,17 +808,17 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "ConferenceEnded", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "ConferenceEnded", LogType.Info, LoggedFor.ConferenceForm);
                 // Undoes the voice-call changes and clears both call flags so the next meeting
                 // starts as video.
-                if (ApplicationCore.IsVoiceCall || ApplicationCore.IsAudioCall)
+                if (Program.voiceCall || Program.voiceConference)
                 {
-                    Global.VidyoObject.MuteVideo(_cameraMuteBeforeVoiceCall);
-                    VidyoClientRequestConfiguration configuration = Global.VidyoObject.GetConfiguration();
+                    Program.vidyoClientAPI.MuteVideo(_cameraMuteBeforeVoiceCall);
+                    VidyoClientRequestConfiguration configuration = Program.vidyoClientAPI.GetConfiguration();
                     configuration.videoPreferences = conferenceVideoPreference;
-                    uint result = Global.VidyoObject.SetConfiguration(configuration);
-                    ApplicationCore.IsVoiceCall = false;
-                    ApplicationCore.IsAudioCall = false;
+                    uint result = Program.vidyoClientAPI.SetConfiguration(configuration);
+                    Program.voiceCall = false;
+                    Program.voiceConference = false;
                     IsInVoiceCallMode = false;
                 }
                 btnShare.Enabled = false;
@@ -836,11 +837,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -862,11 +863,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -882,15 +883,15 @@ namespace Minolor
                 tempSreen.width = (uint)pnlVideoArea.Width;
                 tempSreen.height = (uint)pnlVideoArea.Height;
                 rect = tempSreen;
-                Global.VidyoObject.ResizeVideo(rect);
+                Program.vidyoClientAPI.ResizeVideo(rect);
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -929,11 +930,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -941,11 +942,11 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "TogglesMenu_ItemClicked(" + e.ClickedItem.Text + ")", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "TogglesMenu_ItemClicked(" + e.ClickedItem.Text + ")", LogType.Info, LoggedFor.ConferenceForm);
                 // A share whose name equals the localized "none" text is taken as the none entry.
-                if (e.ClickedItem.Text == ApplicationCore.GetString("none"))
+                if (e.ClickedItem.Text == Program.Lang("none"))
                 {
-                    Global.VidyoObject.HideRemoteShare();
+                    Program.vidyoClientAPI.HideRemoteShare();
                 }
                 else
                 {
@@ -957,30 +958,30 @@ namespace Minolor
                     {
                         if (_remoteShares[index] == e.ClickedItem.Text)
                         {
-                            Global.VidyoObject.SelectRemoteShare(index);
+                            Program.vidyoClientAPI.SelectRemoteShare(index);
                             // Selecting one's own share also restores the locally shared window,
                             // if one is recorded.
                             if (e.ClickedItem.Text == PageManager.CurrentUserName)
                             {
                                 if (_showingSharedWindow != IntPtr.Zero)
                                 {
-                                    bool succsesfull = NativeMethods.ShowWindow(_showingSharedWindow);
+                                    bool succsesfull = User32.ShowWindow(_showingSharedWindow);
                                 }
                             }
                             return;
                         }
                         index++;
                     }
-                    ApplicationCore.AddToLog(LogSender.ConferenceForm, "Unknown item in menu", LogType.Warning, LoggedFor.ConferenceForm);
+                    LogManager.Log(LogSender.ConferenceForm, "Unknown item in menu", LogType.Warning, LoggedFor.ConferenceForm);
                 }
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -988,7 +989,7 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "btnViewShares_Click", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "btnViewShares_Click", LogType.Info, LoggedFor.ConferenceForm);
                 FillRemoteSharesMenu();
                 if (((Control)sender).Name == btnViewShares.Name)
                 {
@@ -997,11 +998,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1009,7 +1010,7 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "viewSharesToolStripMenuItem_MouseDown", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "viewSharesToolStripMenuItem_MouseDown", LogType.Info, LoggedFor.ConferenceForm);
                 FillRemoteSharesMenu();
                 if (e.Button == MouseButtons.Left)
                 {
@@ -1018,21 +1019,21 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
         private void FillRemoteSharesMenu()
         {
             pnlVideoArea_MouseDown(null, null);
-            VidyoClientWindowShares windowShares = Global.VidyoObject.GetWindowShares();
-            _remoteShares = Global.VidyoObject.GetShareNames(ref windowShares);
+            VidyoClientWindowShares windowShares = Program.vidyoClientAPI.GetWindowShares();
+            _remoteShares = Program.vidyoClientAPI.GetShareNames(ref windowShares);
             TogglesMenu.Items.Clear();
-            TogglesMenu.RightToLeft = (!CultureFeatures.IsCurrentCultureRTL() ? RightToLeft.No : RightToLeft.Yes);
+            TogglesMenu.RightToLeft = (!Program.rtl ? RightToLeft.No : RightToLeft.Yes);
             // Share names come first so their menu positions match _remoteShares; the separator
             // and "none" follow.
             for (int index = 0; index < _remoteShares.Length; index++)
@@ -1040,16 +1041,16 @@ namespace Minolor
                 ToolStripItem item = TogglesMenu.Items.Add(_remoteShares[index]);
             }
             int separatorIndex = TogglesMenu.Items.Add(new ToolStripSeparator());
-            ToolStripItem noneItem = TogglesMenu.Items.Add(ApplicationCore.GetString("none"));
+            ToolStripItem noneItem = TogglesMenu.Items.Add(Program.Lang("none"));
         }
 
         private void btnShare_Click(object sender, EventArgs e)
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "btnShare_Click", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "btnShare_Click", LogType.Info, LoggedFor.ConferenceForm);
                 pnlVideoArea_MouseDown(null, null);
-                VidyoClientRequestGetWindowsAndDesktops req = Global.VidyoObject.CanGetDesktopAndWindowShares();
+                VidyoClientRequestGetWindowsAndDesktops req = Program.vidyoClientAPI.CanGetDesktopAndWindowShares();
                 string[] monitors = VidyoClientObserver.GetMonitors(ref req);
                 _windows_orginal = VidyoClientObserver.GetWindows(ref req);
                 _monitoe_name = new object[monitors.Length];
@@ -1065,16 +1066,16 @@ namespace Minolor
                     ToolStripItem item = shareMenu.Items.Add(_windows_orginal[j], Properties.Resources.window);
                 }
                 int separatorIndex = shareMenu.Items.Add(new ToolStripSeparator());
-                ToolStripItem noneItem = shareMenu.Items.Add(ApplicationCore.GetString("none"));
+                ToolStripItem noneItem = shareMenu.Items.Add(Program.Lang("none"));
                 shareMenu.Show(btnShare, Point.Empty, ToolStripDropDownDirection.AboveLeft);
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1082,10 +1083,10 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "shareMenu_ItemClicked(" + e.ClickedItem.Text + ".", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "shareMenu_ItemClicked(" + e.ClickedItem.Text + ".", LogType.Info, LoggedFor.ConferenceForm);
                 // The recorded window is cleared on every share choice.
                 _showingSharedWindow = IntPtr.Zero;
-                if (e.ClickedItem.Text == ApplicationCore.GetString("none"))
+                if (e.ClickedItem.Text == Program.Lang("none"))
                 {
                     StartOrStopSharing(false, 0);
                     return;
@@ -1105,15 +1106,15 @@ namespace Minolor
                 {
                     StartOrStopSharing(true, j);
                 }
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "Unknown item in menu", LogType.Warning, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "Unknown item in menu", LogType.Warning, LoggedFor.ConferenceForm);
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1124,25 +1125,25 @@ namespace Minolor
                 string monitor_name = string.Empty;
                 // A share request while already sharing only retargets. The compact layout is
                 // already in place, so nothing else changes, and the same index is a no-op.
-                if (share && PageManager.IsSharing())
+                if (share && CacheManager.GetInShareMode())
                 {
                     if (displayShare.MonitorIndex != monitorNumber)
                     {
-                        Global.VidyoObject.ChangeOwnerWindowShareState(_monitoe_name[monitorNumber], true);
+                        Program.vidyoClientAPI.ChangeOwnerWindowShareState(_monitoe_name[monitorNumber], true);
                         displayShare.MonitorIndex = monitorNumber;
                         displayShare?.SetSharing(true);
                         monitor_name = displayShare?.Monitor(monitorNumber);
-                        Global.Conference.OnShareChanged(share, monitor_name);
+                        Program.recorder.OnShareChanged(share, monitor_name);
                     }
                     return;
                 }
                 // Set before any layout work, because the volume slider handlers read
                 // PageManager.IsSharing() to choose their placement.
-                PageManager.SetSharing(share);
+                CacheManager.SetInShareMode(share);
                 if (share)
                 {
                     TopMost = true;
-                    Global.VidyoObject.ChangeOwnerWindowShareState(_monitoe_name[monitorNumber], true);
+                    Program.vidyoClientAPI.ChangeOwnerWindowShareState(_monitoe_name[monitorNumber], true);
                     displayShare.MonitorIndex = monitorNumber;
                     // The compact layout is applied only once per share. A second pass would
                     // overwrite the saved normal size and location with the compact ones.
@@ -1154,11 +1155,11 @@ namespace Minolor
                         Size = new Size(640, 60);
                         tlpToolbar.Width = 640;
                         displayShare?.SetSharing(true);
-                        displayShare?.SaveParticipantsLimit(PageManager.GetParticipantsCount());
+                        displayShare?.SaveParticipantsLimit(CacheManager.GetParticipantCount());
                         // Only one remote participant and no self preview while sharing; the saved
                         // count is restored when sharing stops.
-                        Global.VidyoObject.SetParticipantsLimit(1);
-                        Global.VidyoObject.SetPreviewMode(VidyoClientPreviewMode.VIDYO_CLIENT_PREVIEW_MODE_NONE);
+                        Program.vidyoClientAPI.SetParticipantsLimit(1);
+                        Program.vidyoClientAPI.SetPreviewMode(VidyoClientPreviewMode.VIDYO_CLIENT_PREVIEW_MODE_NONE);
                         // Record chat visibility before btnChat_Click hides the panel, or the
                         // saved value would always be false.
                         displayShare.ChatVisible = pnlChat.Visible;
@@ -1194,7 +1195,7 @@ namespace Minolor
                 {
                     displayShare.MonitorIndex = -1;
                     TopMost = false;
-                    Global.VidyoObject.StopShare();
+                    Program.vidyoClientAPI.StopShare();
                     if (displayShare != null)
                     {
                         // Stopping when no compact layout is active returns here, after StopShare.
@@ -1209,8 +1210,8 @@ namespace Minolor
                         Location = displayShare.GetFormLocation();
                         PageManager.FloatingForm.WindowState = FormWindowState.Normal;
                         displayShare.SetSharing(false);
-                        Global.VidyoObject.SetParticipantsLimit(PageManager.GetParticipantsCount());
-                        Global.VidyoObject.SetPreviewMode(PreviewMode);
+                        Program.vidyoClientAPI.SetParticipantsLimit(CacheManager.GetParticipantCount());
+                        Program.vidyoClientAPI.SetPreviewMode(PreviewMode);
                         for (int column = 0; column < tlpToolbar.ColumnCount; column++)
                         {
                             // Puts back the widths DisplayShare captured from the same
@@ -1238,15 +1239,15 @@ namespace Minolor
                 }
                 WindowState = FormWindowState.Normal;
                 RefreshSize();
-                Global.Conference.OnShareChanged(share, monitor_name);
+                Program.recorder.OnShareChanged(share, monitor_name);
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1259,37 +1260,37 @@ namespace Minolor
                 {
                     return;
                 }
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "limitParticipantsMenu_ItemClicked(" + e.ClickedItem.Text + ")", LogType.Info, LoggedFor.ConferenceForm);
-                if (e.ClickedItem.Text == ApplicationCore.GetString("autoLayout"))
+                LogManager.Log(LogSender.ConferenceForm, "limitParticipantsMenu_ItemClicked(" + e.ClickedItem.Text + ")", LogType.Info, LoggedFor.ConferenceForm);
+                if (e.ClickedItem.Text == Program.Lang("autoLayout"))
                 {
                     autoLayout = !autoLayout;
-                    Global.VidyoObject.SetAutomaticLayout(autoLayout);
+                    Program.vidyoClientAPI.SetAutomaticLayout(autoLayout);
                 }
-                else if (e.ClickedItem.Text == ApplicationCore.GetString("maximum"))
+                else if (e.ClickedItem.Text == Program.Lang("maximum"))
                 {
                     // The option is re-read on every click. A non-integer value makes int.Parse
                     // throw, which is caught below and leaves the limit unchanged.
                     _maxParticipants = int.Parse(_optionManager.GetOption(Options.MaxParticipants));
-                    ApplicationCore.Log(LogSender.ConferenceForm, string.Format("Participants limit set to maximum: {0}", (object)_maxParticipants), LogType.Info, LoggedFor.ConferenceForm);
-                    Global.VidyoObject.SetParticipantsLimit(_maxParticipants);
+                    LogManager.Log(LogSender.ConferenceForm, string.Format("Participants limit set to maximum: {0}", (object)_maxParticipants), LogType.Info, LoggedFor.ConferenceForm);
+                    Program.vidyoClientAPI.SetParticipantsLimit(_maxParticipants);
                     _participantsLimit = _maxParticipants;
                 }
                 else
                 {
-                    ApplicationCore.Log(LogSender.ConferenceForm, string.Format("Participants limit changed, maximum: {0}", (object)_maxParticipants), LogType.Info, LoggedFor.ConferenceForm);
+                    LogManager.Log(LogSender.ConferenceForm, string.Format("Participants limit changed, maximum: {0}", (object)_maxParticipants), LogType.Info, LoggedFor.ConferenceForm);
                     // Numeric items are the labels built by FillParticipantsLimitMenu, so the text
                     // parses as the limit.
-                    Global.VidyoObject.SetParticipantsLimit(int.Parse(e.ClickedItem.Text));
+                    Program.vidyoClientAPI.SetParticipantsLimit(int.Parse(e.ClickedItem.Text));
                     _participantsLimit = int.Parse(e.ClickedItem.Text);
                 }
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1297,17 +1298,17 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "btnParticipantsLimit_Click", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "btnParticipantsLimit_Click", LogType.Info, LoggedFor.ConferenceForm);
                 FillParticipantsLimitMenu();
                 limitParticipantsMenu.Show(btnParticipantsLimit, Point.Empty, ToolStripDropDownDirection.AboveLeft);
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1315,7 +1316,7 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "participantsLimitToolStripMenuItem_MouseDown", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "participantsLimitToolStripMenuItem_MouseDown", LogType.Info, LoggedFor.ConferenceForm);
                 FillParticipantsLimitMenu();
                 if (e.Button == MouseButtons.Left)
                 {
@@ -1324,11 +1325,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1337,18 +1338,18 @@ namespace Minolor
             try
             {
                 pnlVideoArea_MouseDown(null, null);
-                uint participantsCount = (uint)PageManager.GetParticipantsCount();
+                uint participantsCount = (uint)CacheManager.GetParticipantCount();
                 limitParticipantsMenu.Items.Clear();
-                limitParticipantsMenu.RightToLeft = (!CultureFeatures.IsCurrentCultureRTL() ? RightToLeft.No : RightToLeft.Yes);
+                limitParticipantsMenu.RightToLeft = (!Program.rtl ? RightToLeft.No : RightToLeft.Yes);
                 ToolStripItemCollection items = limitParticipantsMenu.Items;
                 ToolStripMenuItem autoLayoutItem = new ToolStripMenuItem();
                 autoLayoutItem.Checked = autoLayout;
-                autoLayoutItem.Text = ApplicationCore.GetString("autoLayout");
+                autoLayoutItem.Text = Program.Lang("autoLayout");
                 int autoLayoutIndex = items.Add(autoLayoutItem);
                 int separatorIndex = limitParticipantsMenu.Items.Add(new ToolStripSeparator());
                 int defaultLimit = int.Parse(_optionManager.GetOption(Options.MaxParticipants));
                 // With fewer than 2 participants the only number offered is a checked "1".
-                if (PageManager.GetParticipantsCount() < 2)
+                if (CacheManager.GetParticipantCount() < 2)
                 {
                     ToolStripMenuItem minimumItem = new ToolStripMenuItem();
                     minimumItem.Checked = true;
@@ -1360,7 +1361,7 @@ namespace Minolor
                     // Offers 2 up to one less than the participant count, stops above
                     // _maxParticipants, and leaves out the configured default because the
                     // "maximum" item stands for it.
-                    for (int count = 2; count <= PageManager.GetParticipantsCount() - 1; count++)
+                    for (int count = 2; count <= CacheManager.GetParticipantCount() - 1; count++)
                     {
                         if (count > _maxParticipants)
                         {
@@ -1384,16 +1385,16 @@ namespace Minolor
                 // "maximum" shows as checked when the limit equals the configured default or the
                 // current participant count.
                 maximumItem.Checked = _participantsLimit == defaultLimit || _participantsLimit == (long)participantsCount;
-                maximumItem.Text = ApplicationCore.GetString("maximum");
+                maximumItem.Text = Program.Lang("maximum");
                 limitParticipantsMenu.Items.Insert(2, maximumItem);
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1404,25 +1405,25 @@ namespace Minolor
                 // Before OnConferenceStarted sets the start time, it is MinValue and the clock
                 // shows zero. Hours is the 0–23 component, so whole days are not shown.
                 conferenceTime = _conferenceStartTime != DateTime.MinValue ? DateTime.Now - _conferenceStartTime : TimeSpan.Zero;
-                if (PageManager.IsSharing())
+                if (CacheManager.GetInShareMode())
                 {
                     lblConferenceTime.Text = conferenceTime.Hours.ToString("00") + ":" + conferenceTime.Minutes.ToString("00") + ":" + conferenceTime.Seconds.ToString("00");
                 }
                 else
                 {
-                    lblConferenceTime.Text = ApplicationCore.GetString("conferencetime") + ": " + conferenceTime.Hours.ToString("00") + ":" + conferenceTime.Minutes.ToString("00") + ":" + conferenceTime.Seconds.ToString("00");
+                    lblConferenceTime.Text = Program.Lang("conferencetime") + ": " + conferenceTime.Hours.ToString("00") + ":" + conferenceTime.Minutes.ToString("00") + ":" + conferenceTime.Seconds.ToString("00");
                 }
                 CheckNumberOfParticipants();
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
                 // The timer is stopped on failure so the same error is not raised every second.
                 timer1.Enabled = false;
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1432,7 +1433,7 @@ namespace Minolor
             {
                 // A count of exactly 1 means the local user is alone. Any other count, including
                 // 0, resets the empty-meeting clock.
-                if (PageManager.GetParticipantsCount() == 1)
+                if (CacheManager.GetParticipantCount() == 1)
                 {
                     if (tmpConferenceTime == DateTime.MinValue)
                     {
@@ -1450,7 +1451,7 @@ namespace Minolor
                             Close();
                             // The message is shown after the form is hidden, and the 10 is passed
                             // as its format argument.
-                            DialogResult result = MessageBoxForm.Show(string.Format(ApplicationCore.GetString("thereareNoUsersInTheCurrentMeeting"), (object)timeToNotifyOfEmptyConference));
+                            DialogResult result = MessageBoxForm.Show(string.Format(Program.Lang("thereareNoUsersInTheCurrentMeeting"), (object)timeToNotifyOfEmptyConference));
                         }
                     }
                 }
@@ -1461,12 +1462,12 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
                 timer1.Enabled = false;
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1485,7 +1486,7 @@ namespace Minolor
                 // chosen recipient and coloured differently.
                 if (displayName == null)
                 {
-                    displayName = string.Concat(PageManager.CurrentUserName, " (", ApplicationCore.GetString("to"), " ", cmbRecipients.SelectedItem.ToString(), ")");
+                    displayName = string.Concat(PageManager.CurrentUserName, " (", Program.Lang("to"), " ", cmbRecipients.SelectedItem.ToString(), ")");
                     rtxMessages.SelectionColor = Color.SteelBlue;
                 }
                 else
@@ -1497,7 +1498,7 @@ namespace Minolor
                     {
                         _unreadMessages++;
                         Bitmap image = pnlChat.Visible ? Properties.Resources.hide : Properties.Resources.chat;
-                        btnChat.Image = ApplicationCore.CreateBadgeImage(_unreadMessages, image, new Font("Tahoma", 8f), 8f);
+                        btnChat.Image = Program.DrawNum(_unreadMessages, image, new Font("Tahoma", 8f));
                     }
                 }
                 // The sender's name is written only when it differs from the previous message's,
@@ -1515,7 +1516,7 @@ namespace Minolor
                 rtxMessages.SelectionColor = ThemeManager.Current.MainColor;
                 rtxMessages.AppendText(Environment.NewLine + message);
                 rtxMessages.ScrollToCaret();
-                VidyoClientRequestConfiguration configuration = Global.VidyoObject.GetConfiguration();
+                VidyoClientRequestConfiguration configuration = Program.vidyoClientAPI.GetConfiguration();
                 string speakerName = VidyoClientObserver.GetSpeakers(ref configuration)[(int)configuration.currentSpeaker];
                 string bellsound = _optionManager.GetOption(Options.ChatSound);
                 // A missing ChatSound option counts as on. Any value other than "on" (any case)
@@ -1527,11 +1528,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1545,7 +1546,7 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "btnChat_Click", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "btnChat_Click", LogType.Info, LoggedFor.ConferenceForm);
                 pnlVideoArea_MouseDown(null, null);
                 _unreadMessages = 0;
                 SetChatVisible(!pnlChat.Visible);
@@ -1557,11 +1558,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1578,11 +1579,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1604,11 +1605,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1624,7 +1625,7 @@ namespace Minolor
                 }
                 if (cmbRecipients.SelectedIndex != -1)
                 {
-                    ApplicationCore.AddToLog(LogSender.ConferenceForm, "btnSend_Click", LogType.Info, LoggedFor.ConferenceForm);
+                    LogManager.Log(LogSender.ConferenceForm, "btnSend_Click", LogType.Info, LoggedFor.ConferenceForm);
                     // Only one trailing newline is removed.
                     if (rtxSend.Text[rtxSend.Text.Length - 1] == '\n')
                     {
@@ -1632,9 +1633,9 @@ namespace Minolor
                     }
                     // Index 0 is the "all" entry added in the constructor, which sends to the
                     // whole group.
-                    if (cmbRecipients.SelectedIndex == 0 && PageManager.JoiningType != JoinigConfrenceType.Viewer)
+                    if (cmbRecipients.SelectedIndex == 0 && CacheManager.GetJoinigConfrenceType() != JoinigConfrenceType.Viewer)
                     {
-                        bool sent = Global.VidyoObject.SendGroupChat(rtxSend.Text);
+                        bool sent = Program.vidyoClientAPI.SendGroupChat(rtxSend.Text);
                         AppendChat(rtxSend.Text, null);
                     }
                     else
@@ -1644,10 +1645,10 @@ namespace Minolor
                         int index = Array.IndexOf<string>(_participantNames, cmbRecipients.SelectedItem.ToString());
                         if (index != -1)
                         {
-                            if (Global.VidyoObject.GetParticipantStatistics((uint)index, ref statistics))
+                            if (Program.vidyoClientAPI.GetParticipantStatistics((uint)index, ref statistics))
                             {
                                 string uri = VidyoClientObserver.GetParticipantUri(ref statistics);
-                                bool sent = Global.VidyoObject.SendPrivateChat(uri, rtxSend.Text);
+                                bool sent = Program.vidyoClientAPI.SendPrivateChat(uri, rtxSend.Text);
                                 AppendChat(rtxSend.Text, null);
                             }
                         }
@@ -1657,11 +1658,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1672,20 +1673,20 @@ namespace Minolor
                 if (e.Button == MouseButtons.Right)
                 {
                     // Settings are not opened while recording.
-                    if (!Global.Conference.IsRecording)
+                    if (!Program.recorder.IsRecording)
                     {
                         PageManager.ShowSettings(this);
-                        ApplicationCore.AddToLog(LogSender.ConferenceForm, "Settings opened", LogType.Info, LoggedFor.ConferenceForm);
+                        LogManager.Log(LogSender.ConferenceForm, "Settings opened", LogType.Info, LoggedFor.ConferenceForm);
                     }
                 }
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1718,11 +1719,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1741,13 +1742,13 @@ namespace Minolor
                     // lastSize is applied.
                     StartOrStopSharing(false, 0);
                     Size = lastSize;
-                    if (Global.Conference.IsRecording)
+                    if (Program.recorder.IsRecording)
                     {
                         // Recording is finalized here only when no stop task is already running.
-                        if (Global.Conference.RecordingStopTask == null)
+                        if (Program.recorder.RecordingStopTask == null)
                         {
-                            Global.Conference.FinalizeRecording();
-                            Global.Conference.StopRecording();
+                            Program.recorder.FinalizeRecording();
+                            Program.recorder.StopRecording();
                         }
                     }
                     // Stopping the clock before hiding keeps the empty-meeting check from firing
@@ -1759,11 +1760,11 @@ namespace Minolor
                     }
                     WindowState = FormWindowState.Normal;
                     formSizeManager.SetParametersInitialization();
-                    ApplicationCore.SafeInvoke(this, new MethodInvoker(delegate
+                    Program.Invoke(this, new MethodInvoker(delegate
                     {
                         // This snapshot is what ApplyParticipantPermissions reads back on
                         // reconnect, so it must be taken before ResetConference.
-                        PageManager.SaveLastConferenceStatus(new ParticipantsPermissionsAndStatus(micButton.Enabled, isMicMute, btnShare.Enabled, cameraButton.Enabled, isCameraMute, btnRecord.Enabled, btnSpeaker.Enabled, isSpeakerMute, default(VidyoClientParticipantVideoMode), default(VidyoClientVideoPreferences), default(VidyoClientParticipantVideoMode)));
+                        CacheManager.SetLastParticipantPermission(new ParticipantsPermissionsAndStatus(micButton.Enabled, isMicMute, btnShare.Enabled, cameraButton.Enabled, isCameraMute, btnRecord.Enabled, btnSpeaker.Enabled, isSpeakerMute, default(VidyoClientParticipantVideoMode), default(VidyoClientVideoPreferences), default(VidyoClientParticipantVideoMode)));
                     }));
                     PageManager.ResetConference();
                     // While reconnecting, the meeting is not left and the main page is not shown,
@@ -1773,17 +1774,17 @@ namespace Minolor
                         return;
                     }
                     PageManager.GoOutOfMeeting(ConferenceEndedType.YouLeftTheMeeting);
-                    Global.VidyoObject.RemoveAllWindowShareByConference();
+                    Program.vidyoClientAPI.RemoveAllWindowShareByConference();
                     PageManager.ReturnToMainPage(PageManager.MainForm, participantsPage.RoomKey);
                 }
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1795,11 +1796,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1811,12 +1812,12 @@ namespace Minolor
                 if (WindowState == FormWindowState.Normal)
                 {
                     btnFullScreen.Image = Properties.Resources.fullScreen;
-                    btnFullScreen.Text = ApplicationCore.GetString("fullScreen");
+                    btnFullScreen.Text = Program.Lang("fullScreen");
                 }
                 else if (WindowState == FormWindowState.Maximized)
                 {
                     btnFullScreen.Image = Properties.Resources.exitFullScreen;
-                    btnFullScreen.Text = ApplicationCore.GetString("restoreWindow");
+                    btnFullScreen.Text = Program.Lang("restoreWindow");
                 }
                 // The sliders are placed from the toolbar column positions, which a resize
                 // changes, so they are hidden instead of left misplaced.
@@ -1838,11 +1839,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1850,20 +1851,20 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "Clicked button: " + btnRecord.Text + ".", LogType.Info, LoggedFor.ConferenceForm);
-                if (!Global.Conference.IsRecording)
+                LogManager.Log(LogSender.ConferenceForm, "Clicked button: " + btnRecord.Text + ".", LogType.Info, LoggedFor.ConferenceForm);
+                if (!Program.recorder.IsRecording)
                 {
                     if (PageManager.IsDiskSpaceLow())
                     {
-                        DialogResult spaceResult = MessageBoxForm.Show(string.Format(ApplicationCore.GetString("noEnoughSpace"), new object[0]));
+                        DialogResult spaceResult = MessageBoxForm.Show(string.Format(Program.Lang("noEnoughSpace"), new object[0]));
                         return;
                     }
-                    if (Global.Conference.IsRecordingBusy)
+                    if (Program.recorder.IsRecordingBusy)
                     {
-                        ApplicationCore.AddToLog(LogSender.ConferenceForm, "Recording is busy", LogType.Info, LoggedFor.ConferenceForm);
+                        LogManager.Log(LogSender.ConferenceForm, "Recording is busy", LogType.Info, LoggedFor.ConferenceForm);
                         return;
                     }
-                    VidyoClientRequestConfiguration configuration = Global.VidyoObject.GetConfiguration();
+                    VidyoClientRequestConfiguration configuration = Program.vidyoClientAPI.GetConfiguration();
                     string[] microphones = VidyoClientObserver.GetMicrophones(ref configuration);
                     // With no device the name is empty, and the user is asked whether to record
                     // anyway.
@@ -1872,14 +1873,14 @@ namespace Minolor
                     string speaker = speakers.Length != 0 ? speakers[(int)configuration.currentSpeaker] : "";
                     if (microphone.Length == 0)
                     {
-                        if (MessageBoxForm.Show(ApplicationCore.GetString("requestSoundMicInformation"), ApplicationCore.GetString("question")) == DialogResult.No)
+                        if (MessageBoxForm.Show(Program.Lang("requestSoundMicInformation"), Program.Lang("question")) == DialogResult.No)
                         {
                             return;
                         }
                     }
                     if (speakers.Length == 0)
                     {
-                        if (MessageBoxForm.Show(ApplicationCore.GetString("requestSoundSpeakerInformation"), ApplicationCore.GetString("question")) == DialogResult.No)
+                        if (MessageBoxForm.Show(Program.Lang("requestSoundSpeakerInformation"), Program.Lang("question")) == DialogResult.No)
                         {
                             return;
                         }
@@ -1892,14 +1893,14 @@ namespace Minolor
                     {
                         filter = string.Concat(filter, "|", ((RecordFormats)i).ToString(), "|*.", ((RecordFormats)i).ToString());
                     }
-                    saveRecordDialog.Title = ApplicationCore.GetString("saveRecording");
+                    saveRecordDialog.Title = Program.Lang("saveRecording");
                     saveRecordDialog.Filter = filter;
                     // Separators from the culture's short date and time formats are replaced with
                     // '-' so the suggested name is a valid file name.
                     saveRecordDialog.FileName = string.Concat("Meeting ", DateTime.Now.ToShortDateString().Replace('/', '-').Replace('.', '-'), " ", DateTime.Now.ToShortTimeString().Replace(':', '-').Replace(' ', '-'));
                     if (saveRecordDialog.ShowDialog() == DialogResult.OK)
                     {
-                        _progressDialog = PageManager.CreateProgressDialog(ApplicationCore.GetString("startRecording"), "");
+                        _progressDialog = PageManager.CreateProgressDialog(Program.Lang("startRecording"), "");
                         _progressDialog.Show();
                         Point p = PageManager.LocationControlOnScreen(pnlVideoArea, Location);
                         // A panel partly off the top or left of the screen has negative screen
@@ -1907,22 +1908,22 @@ namespace Minolor
                         // 40), left is 15 and top is 0.
                         int top = Math.Max(-p.Y, 0);
                         int left = Math.Max(-p.X, 0);
-                        Global.Conference.StartRecording(saveRecordDialog.FileName, Text, pnlVideoArea.Width, pnlVideoArea.Height, top, left, microphone, speaker);
+                        Program.recorder.StartRecording(saveRecordDialog.FileName, Text, pnlVideoArea.Width, pnlVideoArea.Height, top, left, microphone, speaker);
                     }
                 }
                 else
                 {
-                    Global.Conference.FinalizeRecording();
-                    Global.Conference.StopRecording();
+                    Program.recorder.FinalizeRecording();
+                    Program.recorder.StopRecording();
                 }
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1930,11 +1931,11 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "VidyoRecordingStarted", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "VidyoRecordingStarted", LogType.Info, LoggedFor.ConferenceForm);
                 btnRecord.Image = Properties.Resources.recording;
                 recordToolStripMenuItem.Image = Properties.Resources.recording;
-                btnRecord.Text = ApplicationCore.GetString("stopRecording");
-                recordToolStripMenuItem.Text = ApplicationCore.GetString("stopRecording");
+                btnRecord.Text = Program.Lang("stopRecording");
+                recordToolStripMenuItem.Text = Program.Lang("stopRecording");
                 // The capture area was fixed from the panel's size and position at start, so full
                 // screen stays disabled until recording stops.
                 btnFullScreen.Enabled = false;
@@ -1943,11 +1944,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1955,20 +1956,20 @@ namespace Minolor
         {
             try
             {
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "VidyoRecordingStopped", LogType.Info, LoggedFor.ConferenceForm);
+                LogManager.Log(LogSender.ConferenceForm, "VidyoRecordingStopped", LogType.Info, LoggedFor.ConferenceForm);
                 btnRecord.Image = Properties.Resources.record;
                 recordToolStripMenuItem.Image = Properties.Resources.record;
-                btnRecord.Text = ApplicationCore.GetString("recording");
-                recordToolStripMenuItem.Text = ApplicationCore.GetString("recording");
+                btnRecord.Text = Program.Lang("recording");
+                recordToolStripMenuItem.Text = Program.Lang("recording");
                 btnFullScreen.Enabled = true;
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -1978,7 +1979,7 @@ namespace Minolor
             {
                 // With fewer than 2 participants there is no one to send to, so send stays
                 // disabled.
-                if (PageManager.GetParticipantsCount() < 2)
+                if (CacheManager.GetParticipantCount() < 2)
                 {
                     btnSend.Enabled = false;
                 }
@@ -1989,19 +1990,19 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
         public void MuteAudio()
         {
-            ApplicationCore.AddToLog(LogSender.ConferenceForm, "MuteAudiofromvidyo", LogType.Info, LoggedFor.ConferenceForm);
-            Global.VidyoObject.MuteMicrophone(true);
-            Global.Conference.muteMicrophone = true;
+            LogManager.Log(LogSender.ConferenceForm, "MuteAudiofromvidyo", LogType.Info, LoggedFor.ConferenceForm);
+            Program.vidyoClientAPI.MuteMicrophone(true);
+            Program.recorder.muteMicrophone = true;
             // Mute set from the engine also locks the local controls until UnMuteAudio.
             micButton.Enabled = false;
             chkMicrophoneVolume.Enabled = false;
@@ -2009,9 +2010,9 @@ namespace Minolor
 
         public void UnMuteAudio()
         {
-            ApplicationCore.AddToLog(LogSender.ConferenceForm, "UnMuteAudiofromvidyo", LogType.Info, LoggedFor.ConferenceForm);
-            Global.VidyoObject.MuteMicrophone(false);
-            Global.Conference.muteMicrophone = false;
+            LogManager.Log(LogSender.ConferenceForm, "UnMuteAudiofromvidyo", LogType.Info, LoggedFor.ConferenceForm);
+            Program.vidyoClientAPI.MuteMicrophone(false);
+            Program.recorder.muteMicrophone = false;
             micButton.Enabled = true;
             chkMicrophoneVolume.Enabled = true;
         }
@@ -2019,20 +2020,20 @@ namespace Minolor
         private void ConferenceForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             CloseReason reason = e.CloseReason;
-            ApplicationCore.Log(LogSender.ConferenceForm, string.Format("ConferenceForm_FormClosed {0}", (object)e.CloseReason), LogType.Info, LoggedFor.ConferenceForm);
+            LogManager.Log(LogSender.ConferenceForm, string.Format("ConferenceForm_FormClosed {0}", (object)e.CloseReason), LogType.Info, LoggedFor.ConferenceForm);
         }
 
         public void UnMuteVideo()
         {
-            ApplicationCore.AddToLog(LogSender.ConferenceForm, "UnMuteVideofromvidyo", LogType.Info, LoggedFor.ConferenceForm);
-            Global.VidyoObject.MuteVideo(false);
+            LogManager.Log(LogSender.ConferenceForm, "UnMuteVideofromvidyo", LogType.Info, LoggedFor.ConferenceForm);
+            Program.vidyoClientAPI.MuteVideo(false);
             cameraButton.Enabled = true;
         }
 
         internal void MuteVideo()
         {
-            ApplicationCore.AddToLog(LogSender.ConferenceForm, "MuteVideofromvidyo", LogType.Info, LoggedFor.ConferenceForm);
-            Global.VidyoObject.MuteVideo(true);
+            LogManager.Log(LogSender.ConferenceForm, "MuteVideofromvidyo", LogType.Info, LoggedFor.ConferenceForm);
+            Program.vidyoClientAPI.MuteVideo(true);
             cameraButton.Enabled = false;
         }
 
@@ -2100,11 +2101,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -2121,11 +2122,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -2135,17 +2136,17 @@ namespace Minolor
             {
                 if (ability)
                 {
-                    ApplicationCore.AddToLog(LogSender.ConferenceForm, "You can not share webcam. Please contact Room owner for admission.", LogType.Info, LoggedFor.ConferenceForm);
+                    LogManager.Log(LogSender.ConferenceForm, "You can not share webcam. Please contact Room owner for admission.", LogType.Info, LoggedFor.ConferenceForm);
                 }
                 else
                 {
-                    ApplicationCore.AddToLog(LogSender.ConferenceForm, "Webcam is sharable again", LogType.Info, LoggedFor.ConferenceForm);
+                    LogManager.Log(LogSender.ConferenceForm, "Webcam is sharable again", LogType.Info, LoggedFor.ConferenceForm);
                 }
                 ShareAbilityChange(ability);
                 if (!ability)
                 {
                     // When share rights are withdrawn during a share, the share is stopped.
-                    if (PageManager.IsSharing())
+                    if (CacheManager.GetInShareMode())
                     {
                         StartOrStopSharing(false, 0);
                     }
@@ -2153,11 +2154,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -2169,11 +2170,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
             // Returns false if reading the button fails.
             return false;
@@ -2193,11 +2194,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -2212,11 +2213,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -2228,11 +2229,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -2278,11 +2279,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -2306,11 +2307,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -2324,38 +2325,38 @@ namespace Minolor
                 // Outer columns go back to 50% each, since sharing zeroes them.
                 tlpToolbar.ColumnStyles[0].Width = 50f;
                 tlpToolbar.ColumnStyles[24].Width = 50f;
-                ApplicationCore.AddToLog(LogSender.ConferenceForm, "VidyoConferenceStarted", LogType.Info, LoggedFor.ConferenceForm);
-                if (ApplicationCore.IsVoiceCall)
+                LogManager.Log(LogSender.ConferenceForm, "VidyoConferenceStarted", LogType.Info, LoggedFor.ConferenceForm);
+                if (Program.voiceCall)
                 {
                     // In a voice call, a "VoiceCall" group chat message is sent at start.
-                    bool sent = Global.VidyoObject.SendGroupChat("VoiceCall");
+                    bool sent = Program.vidyoClientAPI.SendGroupChat("VoiceCall");
                 }
-                if (ApplicationCore.IsVoiceCall || ApplicationCore.IsAudioCall)
+                if (Program.voiceCall || Program.voiceConference)
                 {
-                    ApplicationCore.Log(LogSender.ConferenceForm, "voiceCallMode", LogType.Info, LoggedFor.ConferenceForm);
-                    Global.VidyoObject.MuteVideo(true);
-                    Global.VidyoObject.SetParticipantsLimit(0);
-                    Global.VidyoObject.SetPreviewMode(VidyoClientPreviewMode.VIDYO_CLIENT_PREVIEW_MODE_NONE);
+                    LogManager.Log(LogSender.ConferenceForm, "voiceCallMode", LogType.Info, LoggedFor.ConferenceForm);
+                    Program.vidyoClientAPI.MuteVideo(true);
+                    Program.vidyoClientAPI.SetParticipantsLimit(0);
+                    Program.vidyoClientAPI.SetPreviewMode(VidyoClientPreviewMode.VIDYO_CLIENT_PREVIEW_MODE_NONE);
                 }
                 else
                 {
                     _maxParticipants = int.Parse(_optionManager.GetOption(Options.MaxParticipants));
-                    ApplicationCore.Log(LogSender.ConferenceForm, string.Format("Participants limit: {0}", (object)_maxParticipants), LogType.Info, LoggedFor.ConferenceForm);
-                    Global.VidyoObject.SetParticipantsLimit(_maxParticipants);
+                    LogManager.Log(LogSender.ConferenceForm, string.Format("Participants limit: {0}", (object)_maxParticipants), LogType.Info, LoggedFor.ConferenceForm);
+                    Program.vidyoClientAPI.SetParticipantsLimit(_maxParticipants);
                 }
                 // Volumes are set to 50 only for the first meeting; later meetings keep the
                 // engine's levels.
                 if (PageManager.IsFirstConference())
                 {
-                    Global.VidyoObject.SetMicrophoneVolume((ushort)50);
-                    Global.VidyoObject.SetSpeakerVolume((ushort)50);
+                    Program.vidyoClientAPI.SetMicrophoneVolume((ushort)50);
+                    Program.vidyoClientAPI.SetSpeakerVolume((ushort)50);
                 }
                 // Must follow the participant limit setup and precede layout, because it sets the
                 // mute states the layout shows.
                 ApplyParticipantPermissions();
                 autoLayout = true;
-                Global.VidyoObject.SetAutomaticLayout(autoLayout);
-                Global.VidyoObject.SetPreviewMode(PreviewMode);
+                Program.vidyoClientAPI.SetAutomaticLayout(autoLayout);
+                Program.vidyoClientAPI.SetPreviewMode(PreviewMode);
                 RefreshSize();
                 if (statusPage != null)
                 {
@@ -2364,7 +2365,7 @@ namespace Minolor
                 Invoke(new MethodInvoker(delegate
                 {
                     tlpLoading.Visible = false;
-                    lblConferenceTime.Visible = ApplicationCore.ShowConferenceTime;
+                    lblConferenceTime.Visible = Program.ShowConferenceTime;
                 }));
                 _conferenceStartTime = DateTime.Now;
                 conferenceTime = TimeSpan.Zero;
@@ -2373,7 +2374,7 @@ namespace Minolor
                 // UI thread.
                 IAsyncResult ar = BeginInvoke(new MethodInvoker(delegate
                 {
-                    lblConferenceTime.Text = ApplicationCore.GetString("conferencetime") + ": " + conferenceTime.Hours.ToString("00") + ":" + conferenceTime.Minutes.ToString("00") + ":" + conferenceTime.Seconds.ToString("00");
+                    lblConferenceTime.Text = Program.Lang("conferencetime") + ": " + conferenceTime.Hours.ToString("00") + ":" + conferenceTime.Minutes.ToString("00") + ":" + conferenceTime.Seconds.ToString("00");
                     timer1.Enabled = true;
                     timer1.Start();
                 }));
@@ -2387,18 +2388,18 @@ namespace Minolor
                 {
                     btnRecord.Image = Properties.Resources.record;
                     recordToolStripMenuItem.Image = Properties.Resources.record;
-                    btnRecord.Text = ApplicationCore.GetString("recording");
-                    recordToolStripMenuItem.Text = ApplicationCore.GetString("recording");
+                    btnRecord.Text = Program.Lang("recording");
+                    recordToolStripMenuItem.Text = Program.Lang("recording");
                     btnFullScreen.Enabled = true;
                 }));
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -2412,11 +2413,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -2442,11 +2443,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ApplicationCore.LoggedFor_AEH_UserInterface = false;
+                Program.HandleThreadException();
             }
             catch (Exception exp)
             {
-                ApplicationCore.AviodMethodTermination(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -2457,7 +2458,7 @@ namespace Minolor
 
         protected override void Dispose(bool disposing)
         {
-            ApplicationCore.Log(LogSender.ConferenceForm, "Window disposed", LogType.Info, LoggedFor.ConferenceForm);
+            LogManager.Log(LogSender.ConferenceForm, "Window disposed", LogType.Info, LoggedFor.ConferenceForm);
             if (disposing && (components != null))
             {
                 components.Dispose();

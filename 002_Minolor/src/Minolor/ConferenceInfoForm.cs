@@ -12,7 +12,7 @@ namespace Minolor
             try
             {
                 InitializeComponent();
-                Text = Utility.Translate("Conference Info");
+                Text = Program.Lang("Conference Info");
                 // Creates the four fixed rows that SetBandwidthRow writes by index 0 to 3. The
                 // count must match the four calls in tmrDisp_Tick.
                 remoteBwOutgoingInfo.Rows.Add(4);
@@ -20,16 +20,16 @@ namespace Minolor
                 RemoteNwOutgoingInfo.Rows.Add(4);
                 // The form is registered only after the grids are ready, and FormClosing clears
                 // this reference. If an earlier step throws, the form stays unregistered.
-                MainForm.Instance.conferenceInfoForm = this;
+                Program.vidyoClientAPI.conferenceInfoForm = this;
                 Icon = Properties.Resources.AppIcon;
             }
             catch (ThreadAbortException)
             {
-                Utility.ThreadAborted(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Utility.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -41,7 +41,7 @@ namespace Minolor
         {
             try
             {
-                VidyoClientRequestParticipantInfo participants = MainForm.Instance.GetParticipantInfo();
+                VidyoClientRequestParticipantInfo participants = Program.vidyoClientAPI.GetParticipantInfo();
                 string[] names = participants.GetParticipantNames();
                 // The grid is rebuilt on every tick, so the row count follows numberParticipants,
                 // and zero participants leaves it empty. Each per-participant array must hold at
@@ -66,13 +66,13 @@ namespace Minolor
                     RemoteVideoInfo["columnReceivedBytesAudio", row].Value = participants.receivedBytesAudio[n];
                 }
 
-                VidyoClientRequestBandwidthInfo bandwidth = MainForm.Instance.GetBandwidthInfo();
+                VidyoClientRequestBandwidthInfo bandwidth = Program.vidyoClientAPI.GetBandwidthInfo();
                 SetBandwidthRow(0, "Actual Receive", bandwidth.ActualRecvBwApplication, bandwidth.ActualRecvBwAudio, bandwidth.ActualRecvBwMax, bandwidth.ActualRecvBwVideo);
                 SetBandwidthRow(1, "Actual Send", bandwidth.ActualSendBwApplication, bandwidth.ActualSendBwAudio, bandwidth.ActualSendBwMax, bandwidth.ActualSendBwVideo);
                 SetBandwidthRow(2, "Available Receive", bandwidth.AvailRecvBwApplication, bandwidth.AvailRecvBwAudio, bandwidth.AvailRecvBwMax, bandwidth.AvailRecvBwVideo);
                 SetBandwidthRow(3, "Available Send", bandwidth.AvailSendBwApplication, bandwidth.AvailSendBwAudio, bandwidth.AvailSendBwMax, bandwidth.AvailSendBwVideo);
 
-                VidyoClientRequestRateShaperInfo rateShaper = MainForm.Instance.GetRateShaperInfo();
+                VidyoClientRequestRateShaperInfo rateShaper = Program.vidyoClientAPI.GetRateShaperInfo();
                 SetRateShaperRow(0, "Video Normal", rateShaper.delayVideoPriorytyNormal, rateShaper.numDroppedVideoPriorytyNormal, rateShaper.numFramesVideoPriorytyNormal, rateShaper.numPacketsVideoPriorytyNormal);
                 SetRateShaperRow(1, "App Normal", rateShaper.delayAppPriorityNormal, rateShaper.numDroppedAppPriorityNormal, rateShaper.numFramesAppPriorityNormal, rateShaper.numPacketsAppPriorityNormal);
                 SetRateShaperRow(2, "Video Retransmit", rateShaper.delayVideoPriorutyRetransmit, rateShaper.numDroppedVideoPriorutyRetransmit, rateShaper.numFramesVideoPriorutyRetransmit, rateShaper.numPacketsVideoPriorutyRetransmit);
@@ -80,7 +80,7 @@ namespace Minolor
 
                 // Maximum is 5000 and Minimum is 0, so a level outside that range throws here and
                 // stops the timer. A level of 4500 is shown as 3500.
-                progressBar1.Value = (int)MainForm.Instance.GetConnectionLevel();
+                progressBar1.Value = (int)Program.vidyoClientAPI.GetConnectionLevel();
                 if (progressBar1.Value > 4000)
                 {
                     progressBar1.Value -= 1000;
@@ -88,14 +88,14 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Utility.ThreadAborted(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
                 // Turning the timer off keeps a lasting failure from being retried and logged
                 // every second. VisibleChanged turns it back on.
                 tmrDisp.Enabled = false;
-                Utility.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -134,11 +134,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Utility.ThreadAborted(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Utility.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -148,7 +148,7 @@ namespace Minolor
 
         private void ConferenceInfoForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            MainForm.Instance.conferenceInfoForm = null;
+            Program.vidyoClientAPI.conferenceInfoForm = null;
         }
     }
 }

@@ -33,8 +33,8 @@ namespace Minolor
             {
                 InitializeComponent();
 
-                Ulbtn_RecentCall.Text = Utils.Language.GetText("RECENT_CALLS");
-                contactsButton.Text = Utils.Language.GetText("CONTACTS");
+                Ulbtn_RecentCall.Text = Program.Lang("RECENT_CALLS");
+                contactsButton.Text = Program.Lang("CONTACTS");
 
 
                 this.Dock = DockStyle.Fill;
@@ -67,7 +67,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                Utils.ExceptionHandler.Log(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -78,7 +78,7 @@ namespace Minolor
             {
                 // Zero or a negative count shows the plain icon. For example, 3 draws "3" on the
                 // badge image in white 9pt bold Arial.
-                this.Ulbtn_RecentCall.BackgroundImage = unread <= 0 ? Properties.Resources.Menu_lbtn_RecentCalls : Utils.Image.DrawTextOnImage(unread, Properties.Resources.Menu_call_number_bkgrd, this, new Font("Arial", 9, FontStyle.Bold), Color.White);
+                this.Ulbtn_RecentCall.BackgroundImage = unread <= 0 ? Properties.Resources.Menu_lbtn_RecentCalls : Program.DrawNum(unread, Properties.Resources.Menu_call_number_bkgrd, new Font("Arial", 9, FontStyle.Bold));
 
                 // The badge is still updated when there is no parent page; only the forwarding is
                 // skipped.
@@ -91,7 +91,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                Utils.ExceptionHandler.Log(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -112,7 +112,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                Utils.ExceptionHandler.Log(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -131,7 +131,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                Utils.ExceptionHandler.Log(ex);
+                Program.HandleException(ex);
             }
         }
         #endregion
@@ -144,7 +144,7 @@ namespace Minolor
             // selected text.
             if (!contactsButton.Checked)
             {
-                contactsButton.ForeColor = Utils.UI.Color.SelectedFontBackColor;
+                contactsButton.ForeColor = Properties.Settings.Default.HighlightColor;
             }
         }
 
@@ -152,7 +152,7 @@ namespace Minolor
         {
             if (!Ulbtn_RecentCall.Checked)
             {
-                Ulbtn_RecentCall.ForeColor = Utils.UI.Color.SelectedFontBackColor;
+                Ulbtn_RecentCall.ForeColor = Properties.Settings.Default.HighlightColor;
             }
         }
 
@@ -160,7 +160,7 @@ namespace Minolor
         {
             if (!contactsButton.Checked)
             {
-                contactsButton.ForeColor = Utils.UI.Color.NormalFontForeColor;
+                contactsButton.ForeColor = Properties.Settings.Default.TextColor;
             }
         }
 
@@ -168,7 +168,7 @@ namespace Minolor
         {
             if (!Ulbtn_RecentCall.Checked)
             {
-                Ulbtn_RecentCall.ForeColor = Utils.UI.Color.NormalFontForeColor;
+                Ulbtn_RecentCall.ForeColor = Properties.Settings.Default.TextColor;
             }
         }
 
@@ -184,7 +184,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                Utils.ExceptionHandler.Log(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -200,7 +200,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                Utils.ExceptionHandler.Log(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -226,12 +226,12 @@ namespace Minolor
                 {
                     case PageEnums.ChildPage.RecentCallPage:
                         {
-                            Log.Instance.WriteLog(LogSender.MINOLOR_CLIENT, "RECENT CALLS Page", LogType.PAGE_TRANSITION, LoggedFor.MINOLOR_CLIENT);
+                            LogManager.Log(LogSender.MinolorClient, "RECENT CALLS Page", LogType.Info, LoggedFor.Programmer);
 
                             // The selected button keeps the selected colour on hover and press,
                             // and the other button is reset to normal below.
-                            Ulbtn_RecentCall.FlatAppearance.MouseOverBackColor = Utils.UI.Color.SelectedFontBackColor;
-                            Ulbtn_RecentCall.FlatAppearance.MouseDownBackColor = Utils.UI.Color.SelectedFontBackColor;
+                            Ulbtn_RecentCall.FlatAppearance.MouseOverBackColor = Properties.Settings.Default.HighlightColor;
+                            Ulbtn_RecentCall.FlatAppearance.MouseDownBackColor = Properties.Settings.Default.HighlightColor;
                             Ulbtn_RecentCall.ForeColor = Color.White;
 
                             // The old child is deregistered before the new one is registered, so
@@ -240,9 +240,9 @@ namespace Minolor
                             pagesTabControl.SelectedTab = recentCallPage;
                             PageManager.RegisterPageEventListener(_pageRecentCalls);
 
-                            contactsButton.ForeColor = Utils.UI.Color.NormalFontForeColor;
-                            contactsButton.FlatAppearance.MouseOverBackColor = Utils.UI.Color.NormalFontBackColor;
-                            contactsButton.FlatAppearance.MouseDownBackColor = Utils.UI.Color.NormalFontBackColor;
+                            contactsButton.ForeColor = Properties.Settings.Default.TextColor;
+                            contactsButton.FlatAppearance.MouseOverBackColor = Properties.Settings.Default.BackgroundColor;
+                            contactsButton.FlatAppearance.MouseDownBackColor = Properties.Settings.Default.BackgroundColor;
 
                             // Both buttons share one parent, so checking this one unchecks the
                             // other. Setting it last leaves the colours above to decide how it
@@ -253,10 +253,10 @@ namespace Minolor
                         }
                     case PageEnums.ChildPage.ContactPage:
                         {
-                            Log.Instance.WriteLog(LogSender.MINOLOR_CLIENT, "CONTACT Page", LogType.PAGE_TRANSITION, LoggedFor.MINOLOR_CLIENT);
+                            LogManager.Log(LogSender.MinolorClient, "CONTACT Page", LogType.Info, LoggedFor.Programmer);
 
-                            contactsButton.FlatAppearance.MouseOverBackColor = Utils.UI.Color.SelectedFontBackColor;
-                            contactsButton.FlatAppearance.MouseDownBackColor = Utils.UI.Color.SelectedFontBackColor;
+                            contactsButton.FlatAppearance.MouseOverBackColor = Properties.Settings.Default.HighlightColor;
+                            contactsButton.FlatAppearance.MouseDownBackColor = Properties.Settings.Default.HighlightColor;
                             contactsButton.ForeColor = Color.White;
 
                             PageManager.DeregisterPageEventListener(_pageRecentCalls);
@@ -264,9 +264,9 @@ namespace Minolor
 
                             pagesTabControl.SelectedTab = contactPage;
 
-                            Ulbtn_RecentCall.ForeColor = Utils.UI.Color.NormalFontForeColor;
-                            Ulbtn_RecentCall.FlatAppearance.MouseOverBackColor = Utils.UI.Color.NormalFontBackColor;
-                            Ulbtn_RecentCall.FlatAppearance.MouseDownBackColor = Utils.UI.Color.NormalFontBackColor;
+                            Ulbtn_RecentCall.ForeColor = Properties.Settings.Default.TextColor;
+                            Ulbtn_RecentCall.FlatAppearance.MouseOverBackColor = Properties.Settings.Default.BackgroundColor;
+                            Ulbtn_RecentCall.FlatAppearance.MouseDownBackColor = Properties.Settings.Default.BackgroundColor;
 
                             contactsButton.Checked = true;
 
@@ -285,7 +285,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                Utils.ExceptionHandler.Log(ex);
+                Program.HandleException(ex);
             }
         }
         #endregion
@@ -314,15 +314,15 @@ namespace Minolor
             // Ulbtn_RecentCall
             // 
             this.Ulbtn_RecentCall.Appearance = System.Windows.Forms.Appearance.Button;
-            this.Ulbtn_RecentCall.BackColor = Utils.UI.Color.NormalFontBackColor;
+            this.Ulbtn_RecentCall.BackColor = Properties.Settings.Default.BackgroundColor;
             this.Ulbtn_RecentCall.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Ulbtn_RecentCall.FlatAppearance.BorderSize = 0;
-            this.Ulbtn_RecentCall.FlatAppearance.CheckedBackColor = Utils.UI.Color.SelectedFontBackColor;
-            this.Ulbtn_RecentCall.FlatAppearance.MouseDownBackColor = Utils.UI.Color.NormalFontBackColor;
-            this.Ulbtn_RecentCall.FlatAppearance.MouseOverBackColor = Utils.UI.Color.NormalFontBackColor;
+            this.Ulbtn_RecentCall.FlatAppearance.CheckedBackColor = Properties.Settings.Default.HighlightColor;
+            this.Ulbtn_RecentCall.FlatAppearance.MouseDownBackColor = Properties.Settings.Default.BackgroundColor;
+            this.Ulbtn_RecentCall.FlatAppearance.MouseOverBackColor = Properties.Settings.Default.BackgroundColor;
             this.Ulbtn_RecentCall.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.Ulbtn_RecentCall.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            this.Ulbtn_RecentCall.ForeColor = Utils.UI.Color.NormalFontForeColor;
+            this.Ulbtn_RecentCall.ForeColor = Properties.Settings.Default.TextColor;
             this.Ulbtn_RecentCall.Location = new System.Drawing.Point(402, 10);
             this.Ulbtn_RecentCall.Margin = new System.Windows.Forms.Padding(0);
             this.Ulbtn_RecentCall.Name = "Ulbtn_RecentCall";
@@ -339,13 +339,13 @@ namespace Minolor
             // contactsButton
             // 
             this.contactsButton.Appearance = System.Windows.Forms.Appearance.Button;
-            this.contactsButton.BackColor = Utils.UI.Color.NormalFontBackColor;
+            this.contactsButton.BackColor = Properties.Settings.Default.BackgroundColor;
             this.contactsButton.Checked = true;
             this.contactsButton.Dock = System.Windows.Forms.DockStyle.Fill;
             this.contactsButton.FlatAppearance.BorderSize = 0;
-            this.contactsButton.FlatAppearance.CheckedBackColor = Utils.UI.Color.SelectedFontBackColor;
-            this.contactsButton.FlatAppearance.MouseDownBackColor = Utils.UI.Color.SelectedFontBackColor;
-            this.contactsButton.FlatAppearance.MouseOverBackColor = Utils.UI.Color.SelectedFontBackColor;
+            this.contactsButton.FlatAppearance.CheckedBackColor = Properties.Settings.Default.HighlightColor;
+            this.contactsButton.FlatAppearance.MouseDownBackColor = Properties.Settings.Default.HighlightColor;
+            this.contactsButton.FlatAppearance.MouseOverBackColor = Properties.Settings.Default.HighlightColor;
             this.contactsButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.contactsButton.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
             this.contactsButton.ForeColor = System.Drawing.Color.White;

@@ -138,5 +138,117 @@ namespace Minolor
 
             base.OnMouseUp(mevent);
         }
+
+        private Color _borderColor;
+        private Color _borderHoverColor;
+        private Color _bottomLineColor;
+
+        /// <summary>
+        /// The border drawn around the label; none when empty.
+        /// </summary>
+        public Color BorderColor
+        {
+            get
+            {
+                return this._borderColor;
+            }
+            set
+            {
+                this._borderColor = value;
+                this.Invalidate();
+            }
+        }
+
+        /// <summary>
+        /// The border while the mouse is over the label; BorderColor when empty.
+        /// </summary>
+        public Color BorderHoverColor
+        {
+            get
+            {
+                return this._borderHoverColor;
+            }
+            set
+            {
+                this._borderHoverColor = value;
+                this.Invalidate();
+            }
+        }
+
+        /// <summary>
+        /// A line drawn along the bottom of the label; none when empty.
+        /// </summary>
+        public Color BottomLineColor
+        {
+            get
+            {
+                return this._bottomLineColor;
+            }
+            set
+            {
+                this._bottomLineColor = value;
+                this.Invalidate();
+            }
+        }
+
+        public Color HoverBackColor
+        {
+            get
+            {
+                return this.BackColorOver;
+            }
+            set
+            {
+                this.BackColorOver = value;
+            }
+        }
+
+        public Color HoverForeColor
+        {
+            get
+            {
+                return this.ForeColorOver;
+            }
+            set
+            {
+                this.ForeColorOver = value;
+            }
+        }
+
+        /// <summary>
+        /// The colour of the text when the mouse is not over the label (ForeColor).
+        /// </summary>
+        public Color LeaveForeColor
+        {
+            get
+            {
+                return this.ForeColor;
+            }
+            set
+            {
+                this.ForeColor = value;
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            Color border = this._borderColor;
+            if (!this._borderHoverColor.IsEmpty && this.ClientRectangle.Contains(this.PointToClient(Cursor.Position)))
+            {
+                border = this._borderHoverColor;
+            }
+            if (!border.IsEmpty)
+            {
+                ControlPaint.DrawBorder(e.Graphics, this.ClientRectangle, border, ButtonBorderStyle.Solid);
+            }
+            if (!this._bottomLineColor.IsEmpty)
+            {
+                using (Pen pen = new Pen(this._bottomLineColor))
+                {
+                    e.Graphics.DrawLine(pen, 0, this.Height - 1, this.Width, this.Height - 1);
+                }
+            }
+        }
     }
 }

@@ -104,5 +104,32 @@ namespace Minolor
             
             base.OnMouseUp(mevent);
         }
+
+        private Color _borderColor;
+
+        /// <summary>
+        /// The border drawn around the picture; none when empty.
+        /// </summary>
+        public Color BorderColor
+        {
+            get
+            {
+                return this._borderColor;
+            }
+            set
+            {
+                this._borderColor = value;
+                this.Invalidate();
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs pe)
+        {
+            base.OnPaint(pe);
+            if (!this._borderColor.IsEmpty)
+            {
+                ControlPaint.DrawBorder(pe.Graphics, this.ClientRectangle, this._borderColor, ButtonBorderStyle.Solid);
+            }
+        }
     }
 }

@@ -86,5 +86,29 @@ namespace Minolor
                 base.BackgroundImage = this._image;
             base.OnMouseUp(mevent);
         }
+
+        public Color BorderColor
+        {
+            get
+            {
+                return this.FlatAppearance.BorderColor;
+            }
+            set
+            {
+                this.FlatAppearance.BorderColor = value;
+            }
+        }
+
+        public Image HoverBackgroundImage
+        {
+            get
+            {
+                return this.BackgroundHoverImage;
+            }
+            set
+            {
+                this.BackgroundHoverImage = value;
+            }
+        }
     }
 }

@@ -6,13 +6,9 @@ using System.Windows.Forms;
 using NAudio;
 using NAudio.Wave;
 using Minolor.Business;
-using Minolor.Business.Utils;
-using Minolor.Business.Vidyo;
+using VidyoClientAPI.VidyoObserver;
 using Minolor.Controls;
-using Minolor.Infrastructure.ErrorHandling;
-using Minolor.Infrastructure.Language;
 using Minolor.Infrastructure.Log;
-using Minolor.Infrastructure.Settings;
 using VidyoClient.Net.Structures;
 
 namespace Minolor
@@ -31,15 +27,15 @@ namespace Minolor
 
                 #region Multilingual UI
 
-                Label_Microphone.Text = StringResources.FindString("Device_Microphone") + ":";
-                Label_SpeakerOutput.Text = StringResources.FindString("Device_SpeakerOutput") + ":";
-                Button_MicrophonePlay.Text = StringResources.FindString("Device_MicrophonePlay");
-                Button_SpeakerOutputPlay.Text = StringResources.FindString("Device_SpeakerOutputPlay");
-                Label_VoiceChange.Text = StringResources.FindString("Device_VoiceChange") + ":";
-                Button_VoicePlay.Text = StringResources.FindString("Device_VoicePlay");
-                RadioButton_Volume.Text = StringResources.FindString("Device_Volume");
-                RadioButton_Camera.Text = StringResources.FindString("Device_Camera");
-                Text = StringResources.FindString("Device_Title");
+                Label_Microphone.Text = Program.Lang("Device_Microphone") + ":";
+                Label_SpeakerOutput.Text = Program.Lang("Device_SpeakerOutput") + ":";
+                Button_MicrophonePlay.Text = Program.Lang("Device_MicrophonePlay");
+                Button_SpeakerOutputPlay.Text = Program.Lang("Device_SpeakerOutputPlay");
+                Label_VoiceChange.Text = Program.Lang("Device_VoiceChange") + ":";
+                Button_VoicePlay.Text = Program.Lang("Device_VoicePlay");
+                RadioButton_Volume.Text = Program.Lang("Device_Volume");
+                RadioButton_Camera.Text = Program.Lang("Device_Camera");
+                Text = Program.Lang("Device_Title");
 
                 #endregion
 
@@ -57,7 +53,7 @@ namespace Minolor
             }
             catch (Exception exception)
             {
-                ErrorHandler.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -172,7 +168,7 @@ namespace Minolor
             }
             catch (Exception exception)
             {
-                ErrorHandler.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -233,9 +229,9 @@ namespace Minolor
                     _WaveOut_IWaveProvider = null;
                 }
 
-                Button_MicrophonePlay.Text = StringResources.FindString("Device_MicrophonePlay");
-                Button_SpeakerOutputPlay.Text = StringResources.FindString("Device_SpeakerOutputPlay");
-                Button_VoicePlay.Text = StringResources.FindString("Device_VoicePlay");
+                Button_MicrophonePlay.Text = Program.Lang("Device_MicrophonePlay");
+                Button_SpeakerOutputPlay.Text = Program.Lang("Device_SpeakerOutputPlay");
+                Button_VoicePlay.Text = Program.Lang("Device_VoicePlay");
 
                 // Stopping the timer keeps a pending tick from starting playback again.
                 _RecordingTimer.Enabled = false;
@@ -247,7 +243,7 @@ namespace Minolor
             }
             catch (Exception exception)
             {
-                ErrorHandler.HandleException(exception);
+                Program.HandleException(exception);
             }
             finally
             {
@@ -265,15 +261,15 @@ namespace Minolor
                 // click during recording ends it and plays the clip back.
                 if (_WaveIn == null)
                 {
-                    VidyoClientRequestConfiguration applicationSettings = SettingsManager.Load();
+                    VidyoClientRequestConfiguration applicationSettings = Program.vidyoClientAPI.GetConfiguration();
                     // stop and free up resources if we are already recording or playing
                     StopRecording();
 
                     // Get selected microphone.
-                    string microphone = VidyoDevice.GetMicrophoneDevices(ref applicationSettings)[(int)applicationSettings.currentMicrophone];
+                    string microphone = VidyoClientObserver.GetMicrophones(ref applicationSettings)[(int)applicationSettings.currentMicrophone];
 
                     // Get index of selected microphone.
-                    int index = AudioDevice.Instance.GetMicrophoneDeviceNumber(microphone);
+                    int index = GetMicrophoneDeviceNumber(microphone);
 
                     // WaveIn capturing a microphone.
                     _WaveIn = new WaveIn();
@@ -292,14 +288,14 @@ namespace Minolor
                     try
                     {
                         _WaveIn.StartRecording();
-                        Button_MicrophonePlay.Text = StringResources.FindString("Device_Record");
+                        Button_MicrophonePlay.Text = Program.Lang("Device_Record");
 
                         _RecordingTimer.Enabled = true;
                     }
                     catch (MmException)
                     {
                         // check a micorphone is exist or alert a error messages.
-                        DialogResult result = SimpleMessageForm.Show(StringResources.FindString("Device_ErrorMicrophone"));
+                        DialogResult result = SimpleMessageForm.Show(Program.Lang("Device_ErrorMicrophone"));
                         // Releases the WaveIn that failed to start and restores the button text.
                         StopRecording();
                     }
@@ -316,7 +312,7 @@ namespace Minolor
             }
             catch (Exception exception)
             {
-                ErrorHandler.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -331,10 +327,10 @@ namespace Minolor
                 // play a recorded data.
                 StopRecording();
 
-                VidyoClientRequestConfiguration applicationSettings = SettingsManager.Load();
+                VidyoClientRequestConfiguration applicationSettings = Program.vidyoClientAPI.GetConfiguration();
 
                 // Get selected speaker
-                string speakerOutput = VidyoDevice.GetSpeakerDevices(ref applicationSettings)[(int)applicationSettings.currentSpeaker];
+                string speakerOutput = VidyoClientObserver.GetSpeakers(ref applicationSettings)[(int)applicationSettings.currentSpeaker];
 
                 // Get index of selected speaker
                 int index = GetSpeakerDeviceNumber(speakerOutput);
@@ -352,7 +348,7 @@ namespace Minolor
             }
             catch (Exception exception)
             {
-                ErrorHandler.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -373,7 +369,7 @@ namespace Minolor
             }
             catch (Exception exception)
             {
-                ErrorHandler.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -395,7 +391,7 @@ namespace Minolor
             }
             catch (Exception exception)
             {
-                ErrorHandler.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -412,15 +408,15 @@ namespace Minolor
                 if(_WaveOut == null)
                 {
                     // Play voice
-                    _WaveFileReader = new WaveFileReader(PathUtils.AppDataPath + @"test.wav");
+                    _WaveFileReader = new WaveFileReader(Program.DataDirectory + @"test.wav");
 
                     // Wrapped so the test sound keeps repeating until stopped.
                     _WaveOut_IWaveProvider = new LoopStream(_WaveFileReader);
 
-                    VidyoClientRequestConfiguration applicationSettings = SettingsManager.Load();
+                    VidyoClientRequestConfiguration applicationSettings = Program.vidyoClientAPI.GetConfiguration();
 
                     // Get selected speaker.
-                    string speakerOutput = VidyoDevice.GetSpeakerDevices(ref applicationSettings)[(int)applicationSettings.currentSpeaker];
+                    string speakerOutput = VidyoClientObserver.GetSpeakers(ref applicationSettings)[(int)applicationSettings.currentSpeaker];
 
                     // Get index of selected speaker.
                     int index = GetSpeakerDeviceNumber(speakerOutput);
@@ -430,7 +426,7 @@ namespace Minolor
                     _WaveOut.Init(_WaveOut_IWaveProvider);
                     _WaveOut.Play();
 
-                    Button_SpeakerOutputPlay.Text = StringResources.FindString("Device_Play");
+                    Button_SpeakerOutputPlay.Text = Program.Lang("Device_Play");
                 }
                 else
                 {
@@ -443,8 +439,28 @@ namespace Minolor
             }
             catch (Exception exception)
             {
-                ErrorHandler.HandleException(exception);
+                Program.HandleException(exception);
             }
+        }
+
+        /// <summary>
+        /// Set when a thread abort ended one of the handlers.
+        /// </summary>
+        private bool ExceptionFlag;
+
+        /// <summary>
+        /// The number of the input device with the microphone's name; device 0 when none has it.
+        /// </summary>
+        public int GetMicrophoneDeviceNumber(string microphone)
+        {
+            for (int index = 0; index < WaveIn.DeviceCount; index++)
+            {
+                if (microphone.Equals(WaveIn.GetCapabilities(index).ProductName))
+                {
+                    return index;
+                }
+            }
+            return 0;
         }
 
         /// <summary>
@@ -456,16 +472,16 @@ namespace Minolor
             for (int index = 0; index < WaveOut.DeviceCount; index++)
             {
                 WaveOutCapabilities device = WaveOut.GetCapabilities(index);
-                if (speaker.Equals(VidyoDevice.DeviceNameToString(ref device)))
+                if (speaker.Equals(device.ProductName))
                 {
                     // find a index of device.
-                    Logger.WriteLine(LogSender.Client, "speacker device number is " + speaker, LogType.Info, LoggedFor.Developer);
+                    LogManager.Log(LogSender.Client, "speacker device number is " + speaker, LogType.Info, LoggedFor.Developer);
                     return index;
                 }
             }
 
             // return a default device.
-            Logger.WriteLine(LogSender.Client, "find a speaker deivce number is error : " + speaker, LogType.Error, LoggedFor.Developer);
+            LogManager.Log(LogSender.Client, "find a speaker deivce number is error : " + speaker, LogType.Error, LoggedFor.Developer);
             return 0;
         }
 
@@ -491,7 +507,7 @@ namespace Minolor
             }
             catch (Exception exception)
             {
-                ErrorHandler.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -515,7 +531,7 @@ namespace Minolor
             }
             catch (Exception exception)
             {
-                ErrorHandler.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -537,10 +553,10 @@ namespace Minolor
                 {
                     // Returning here skips the toggle, so a failed start leaves the state at
                     // stopped.
-                    if (!CameraCapture_Camera.StartCameraCapture())
+                    if (!CameraCapture_Camera.Start())
                         return;
 
-                    Button_VoicePlay.Text = StringResources.FindString("Device_CameraStop");
+                    Button_VoicePlay.Text = Program.Lang("Device_CameraStop");
                 }
                 else
                 {
@@ -556,7 +572,7 @@ namespace Minolor
             }
             catch (Exception exception)
             {
-                ErrorHandler.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -564,7 +580,7 @@ namespace Minolor
         {
             try
             {
-                CameraCapture_Camera.StopCameraCapture();
+                CameraCapture_Camera.Stop();
                 // Also resets Button_VoicePlay's text to its idle label.
                 StopRecording();
             }
@@ -574,7 +590,7 @@ namespace Minolor
             }
             catch (Exception exception)
             {
-                ErrorHandler.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -609,7 +625,7 @@ namespace Minolor
             }
             catch (Exception exception)
             {
-                ErrorHandler.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -656,7 +672,7 @@ namespace Minolor
         {
             this.components = new System.ComponentModel.Container();
             this._RecordingTimer = new System.Windows.Forms.Timer(this.components);
-            this._Device_Tap = new Minolor.TabControl();
+            this._Device_Tap = new Minolor.Controls.CrispTabControl();
             this.Page_Sound = new System.Windows.Forms.TabPage();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.pictureBox2 = new System.Windows.Forms.PictureBox();

@@ -1,5 +1,5 @@
 using Minolor.Business;
-using Minolor.Common;
+using Minolor.Infrastructure.Cache;
 using Minolor.Controls;
 using Minolor.Infrastructure;
 using MinolorClient;
@@ -41,28 +41,28 @@ namespace Minolor
                 InitializeComponent();
 
                 //هدر
-                this.button_DailButton.Text = Common.Functions.Translate(StaticResources.KeyWord_Dial);
-                this.HDR_PageTitleLabel.Text = Common.Functions.Translate(StaticResources.KeyWord_DialPageTitle);
-                this.LDR_LoadingIcon.Text = Common.Functions.Translate(StaticResources.KeyWord_PleaseWait);
+                this.button_DailButton.Text = Program.Lang("KeyWord_Dial");
+                this.HDR_PageTitleLabel.Text = Program.Lang("KeyWord_DialPageTitle");
+                this.LDR_LoadingIcon.Text = Program.Lang("KeyWord_PleaseWait");
 
-                HDR_PageTitleLabel.RightToLeft = Common.SystemOptions.IsRTL ? RightToLeft.Yes : RightToLeft.No;
+                HDR_PageTitleLabel.RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
                 this.Dock = System.Windows.Forms.DockStyle.Fill;
                 this.parent = parent;
                 comboBox_dialBox.TextChanged += ComboBox_dialBox_TextChanged;
                 comboBox_dialBox.TextAlign = HorizontalAlignment.Left;
                 //set parent
-                ViewManager.Instance.dialPadPage = this;
-                MainPageViewHelper.Instance.dialPadPage = this;
+                Program.vidyoClientAPI.dialPadPage = this;
+                Program.userCall.G = this;
                 // Choosing an item from the drop-down dials at once, with no button press.
                 comboBox_dialBox.SelectedIndexChanged += ComboBox_dialBox_SelectedIndexChanged;
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Common.Functions.ThreadAborted(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exp)
             {
-                Common.Functions.Log(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -78,11 +78,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Common.Functions.ThreadAborted(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exp)
             {
-                Common.Functions.Log(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -97,7 +97,7 @@ namespace Minolor
             {
                 // No new dial is started while a call is being placed, ringing or in progress, and
                 // the spinner is left untouched.
-                if (UserModel.CurrentUserStatus == UserStatus.Calling || UserModel.CurrentUserStatus == UserStatus.Ringing || UserModel.CurrentUserStatus == UserStatus.Speaking)
+                if (CacheManager.GetConferenceStatus() == ConferenceStatus.Calling || CacheManager.GetConferenceStatus() == ConferenceStatus.Joining || CacheManager.GetConferenceStatus() == ConferenceStatus.Active)
                 {
                     return;
                 }
@@ -112,41 +112,41 @@ namespace Minolor
                 // letters is called directly with the whole text.
                 if (!dialKey.Contains(StaticResources.KeyWord_Separator))
                 {
-                    this.LDR_LoadingIcon.Text = Common.Functions.Translate(StaticResources.KeyWord_PleaseWait);
+                    this.LDR_LoadingIcon.Text = Program.Lang("KeyWord_PleaseWait");
 
                     // Any ASCII letter, or more than four characters, is searched as typed.
                     // Shorter all-digit input gets "0" prepended, so "123" is searched as "0123".
                     if (this.IsTranslateToOther(dialKey) || dialKey.Length > 4)//جستجوی اسمی روی همه فیلد ها
-                        MinolorClient.SearchUser.GetUserByMixSearch(MainPage.minolorData, dialKey, SearchUser_Completed, 0, true, false);
+                        MinolorClient.SearchUser.GetUserByMixSearch(Program.client, dialKey, SearchUser_Completed, 0, true, false);
                     else
-                        MinolorClient.SearchUser.GetUserByMixSearch(MainPage.minolorData, ExtensionPrefix.ToString() + dialKey, SearchUser_Completed, 0, true, false);
+                        MinolorClient.SearchUser.GetUserByMixSearch(Program.client, ExtensionPrefix.ToString() + dialKey, SearchUser_Completed, 0, true, false);
                 }
                 else if (this.IsTranslateToOther(dialKey))
                 {
-                    this.LDR_LoadingIcon.Text = Common.Functions.Translate(StaticResources.KeyWord_Sending);
+                    this.LDR_LoadingIcon.Text = Program.Lang("KeyWord_Sending");
                     string[] parts = this.comboBox_dialBox.Text.Split(new char[] { StaticResources.KeyWord_SeparatorChar });
                     // The first two pieces of the split text become the message arguments. Any
                     // text after a second separator is ignored.
-                    ViewManager.Instance.CreateSendMessageProcess(parts[0], parts[1], "");
+                    Program.vidyoClientAPI.SendPrivateChat(parts[0], parts[1]);
                 }
                 else
                 {
-                    this.LDR_LoadingIcon.Text = Common.Functions.Translate(StaticResources.KeyWord_PleaseWait);
-                    MainPageViewHelper.Instance.isDirectCall = true;
-                    ViewManager.Instance.CreateNewCallProcess(dialKey, false);
+                    this.LDR_LoadingIcon.Text = Program.Lang("KeyWord_PleaseWait");
+                    Program.vidyoClientAPI.isDirectCall = true;
+                    CacheManager.SetConferenceStatus(ConferenceStatus.Calling);
                     MinolorClient.UserCall.CallSource = dialKey;
                     MinolorClient.UserCall.IsConfrenceCall = false;
-                    SWNSetting.StaticClass.CType = JoinigConfrenceType.P2pCall;
-                    SWNSetting.StaticClass.IsMissConfRoom = ConferenceStatus.ConfHost;
+                    CacheManager.SetJoinigConfrenceType(JoinigConfrenceType.DirectCall);
+                    Program.userCall.Call();
                 }
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Common.Functions.ThreadAborted(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exp)
             {
-                Common.Functions.Log(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -167,11 +167,11 @@ namespace Minolor
             return false;
         }
 
-        private void SearchUser_Completed(List<VidyoPortalUserService.Entity> entites, TimeSpan timeSpan)
+        private void SearchUser_Completed(List<MinolorClient.VidyoPortalUserService.Entity> entites, TimeSpan timeSpan)
         {
             try
             {
-                var user = UserModel.CurrentUser;
+                var user = Program.myEntity;
                 // The box text is read when the search completes, not when dialing started, so
                 // edits made during the search change what is matched and called.
                 string name = this.comboBox_dialBox.Text;
@@ -188,33 +188,33 @@ namespace Minolor
                     {
                         // These five call settings are repeated on every call path and must stay
                         // in step with each other.
-                        ViewManager.Instance.CreateNewCallProcess(entites[0].name, false);
+                        CacheManager.SetConferenceStatus(ConferenceStatus.Calling);
                         MinolorClient.UserCall.CallSource = entites[0].name;
                         MinolorClient.UserCall.IsConfrenceCall = false;
-                        SWNSetting.StaticClass.CType = JoinigConfrenceType.P2pCall;
-                        SWNSetting.StaticClass.IsMissConfRoom = ConferenceStatus.ConfHost;
+                        CacheManager.SetJoinigConfrenceType(JoinigConfrenceType.DirectCall);
+                        Program.userCall.Call();
                     }
                     else
                     {
-                        Common.Functions.ShowSearchResultMessage(this);
+                        MessageForm.ShowMessage(Program.Lang("KeyWord_SearchResult"));
                     }
                 }
                 else
                 {
-                    ViewManager.Instance.CreateNewCallProcess(name, false);
+                    CacheManager.SetConferenceStatus(ConferenceStatus.Calling);
                     MinolorClient.UserCall.CallSource = name;
                     MinolorClient.UserCall.IsConfrenceCall = false;
-                    SWNSetting.StaticClass.CType = JoinigConfrenceType.P2pCall;
-                    SWNSetting.StaticClass.IsMissConfRoom = ConferenceStatus.ConfHost;
+                    CacheManager.SetJoinigConfrenceType(JoinigConfrenceType.DirectCall);
+                    Program.userCall.Call();
                 }
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Common.Functions.ThreadAborted(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exp)
             {
-                Common.Functions.Log(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -227,11 +227,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Common.Functions.ThreadAborted(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exp)
             {
-                Common.Functions.Log(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -244,11 +244,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Common.Functions.ThreadAborted(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exp)
             {
-                Common.Functions.Log(exp);
+                Program.HandleException(exp);
             }
         }
         #endregion
@@ -265,18 +265,18 @@ namespace Minolor
                         {
                             this.HDR_PageTitleLabel.Visible = true;
                             this.HDR_PageTitleLabel.ForeColor = Color.Red;
-                            this.HDR_PageTitleLabel.Text = isConference ? Common.Functions.Translate(StaticResources.KeyWord_CallFailedConference) : Common.Functions.Translate(StaticResources.KeyWord_CallFailed);
+                            this.HDR_PageTitleLabel.Text = isConference ? Program.Lang("KeyWord_CallFailedConference") : Program.Lang("KeyWord_CallFailed");
                             break;
                         }
                 }
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Common.Functions.ThreadAborted(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exp)
             {
-                Common.Functions.Log(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -289,11 +289,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Common.Functions.ThreadAborted(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exp)
             {
-                Common.Functions.Log(exp);
+                Program.HandleException(exp);
             }
         }
 
@@ -312,16 +312,32 @@ namespace Minolor
                     this.HDR_PageTitleLabel.Visible = true;
                 }
                 if (string.IsNullOrEmpty(comboBox_dialBox.Text))
-                    this.HDR_PageTitleLabel.Text = Common.Functions.Translate(StaticResources.KeyWord_DialPageTitle);
+                    this.HDR_PageTitleLabel.Text = Program.Lang("KeyWord_DialPageTitle");
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Common.Functions.ThreadAborted(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exp)
             {
-                Common.Functions.Log(exp);
+                Program.HandleException(exp);
             }
+        }
+
+        /// <summary>
+        /// Called when a call or join attempt is given up: the page returns to its title.
+        /// </summary>
+        public void BackButtonClick()
+        {
+            BeforeHide();
+        }
+
+        /// <summary>
+        /// Picks the conference or the direct-call wording of the failure text.
+        /// </summary>
+        public void SetInConference(bool inConference)
+        {
+            isConference = inConference;
         }
 
         public void CanDial(bool enable)
@@ -334,12 +350,12 @@ namespace Minolor
         public void CallEnding()
         {
             // Speaking counts as a normal end. Any other status shows the call-failed text.
-            if (UserModel.CurrentUserStatus == UserStatus.Online || UserModel.CurrentUserStatus == UserStatus.Ready || UserModel.CurrentUserStatus == UserStatus.Busy || UserModel.CurrentUserStatus == UserStatus.Speaking)
+            if (CacheManager.GetConferenceStatus() == ConferenceStatus.Unkown || CacheManager.GetConferenceStatus() == ConferenceStatus.Ended || CacheManager.GetConferenceStatus() == ConferenceStatus.Ending || CacheManager.GetConferenceStatus() == ConferenceStatus.Active)
             {
-                Common.Functions.SafeInvoke(this, new MethodInvoker(OnlineChange));
+                Program.Invoke(this, new MethodInvoker(OnlineChange));
                 return;
             }
-            Common.Functions.SafeInvoke(this, new MethodInvoker(OfflineChange));
+            Program.Invoke(this, new MethodInvoker(OfflineChange));
         }
 
         private void ComboBox_dialBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -519,13 +535,13 @@ namespace Minolor
             // 
             this.comboBox_dialBox.ArrowColor = System.Drawing.Color.Empty;
             this.comboBox_dialBox.BorderColor = System.Drawing.Color.Empty;
-            this.comboBox_dialBox.ItemBackColor = Common.SystemOptions.CurrentTheme.DarkColor;
+            this.comboBox_dialBox.ItemBackColor = Properties.Settings.Default.HighlightColor;
             this.comboBox_dialBox.TextBackColor = System.Drawing.Color.Transparent;
             this.comboBox_dialBox.MaxDropDownItems = 8;
             this.tableLayoutPanel1.SetColumnSpan(this.comboBox_dialBox, 5);
             this.comboBox_dialBox.Dock = System.Windows.Forms.DockStyle.Fill;
             this.comboBox_dialBox.Font = new System.Drawing.Font(StaticResources.Updater.NACCRemote, 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(178)));
-            this.comboBox_dialBox.ForeColor = Common.SystemOptions.CurrentTheme.TextColor;
+            this.comboBox_dialBox.ForeColor = Properties.Settings.Default.TextColor;
             this.comboBox_dialBox.Location = new System.Drawing.Point(30, 55);
             this.comboBox_dialBox.Margin = new System.Windows.Forms.Padding(0, 5, 0, 5);
             this.comboBox_dialBox.ShowScrollbars = false;
@@ -747,7 +763,7 @@ namespace Minolor
             // 
             // HDR_HeaderPnl
             // 
-            this.HDR_HeaderPnl.BackColor = Common.SystemOptions.CurrentTheme.DarkColor;
+            this.HDR_HeaderPnl.BackColor = Properties.Settings.Default.HighlightColor;
             this.tableLayoutPanel1.SetColumnSpan(this.HDR_HeaderPnl, 7);
             this.HDR_HeaderPnl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.HDR_HeaderPnl.Location = new System.Drawing.Point(0, 510);
@@ -800,7 +816,7 @@ namespace Minolor
             this.LDR_LoadingIcon.Visible = false;
             this.HDR_PageTitleLabel.Visible = true;
             this.HDR_PageTitleLabel.ForeColor = Color.Red;
-            this.HDR_PageTitleLabel.Text = isConference ? Common.Functions.Translate(StaticResources.KeyWord_CallFailedConference) : Common.Functions.Translate(StaticResources.KeyWord_CallFailed);
+            this.HDR_PageTitleLabel.Text = isConference ? Program.Lang("KeyWord_CallFailedConference") : Program.Lang("KeyWord_CallFailed");
         }
 
         private System.Windows.Forms.Label HDR_PageTitleLabel;

@@ -32,22 +32,22 @@ namespace Minolor
         {
             try
             {
-                LogWriter.Info(LogSender.FloatingForm, LogMessage.StartInitializeComponent, LogType.General, LoggedFor.Minolor);
+                LogManager.Log(LogSender.GUI, "FloatingForm: InitializeComponent", LogType.Info, LoggedFor.Programmer);
                 this.InitializeComponent();
 
                 // Mirrors the layout for right-to-left cultures. The status label docks to the
                 // opposite side and the count text aligns to the opposite edge.
-                this.RightToLeft = CultureManager.IsRight ? System.Windows.Forms.RightToLeft.Yes : System.Windows.Forms.RightToLeft.No;
-                this.statusLbl.Dock = CultureManager.IsRight ? DockStyle.Left : DockStyle.Right;
-                this.countLbl.TextAlign = CultureManager.IsRight ? System.Drawing.ContentAlignment.MiddleLeft : System.Drawing.ContentAlignment.MiddleRight;
+                this.RightToLeft = Program.rtl ? System.Windows.Forms.RightToLeft.Yes : System.Windows.Forms.RightToLeft.No;
+                this.statusLbl.Dock = Program.rtl ? DockStyle.Left : DockStyle.Right;
+                this.countLbl.TextAlign = Program.rtl ? System.Drawing.ContentAlignment.MiddleLeft : System.Drawing.ContentAlignment.MiddleRight;
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -67,15 +67,15 @@ namespace Minolor
                 loadingIcon.Location = this.contentPanel.Location;
                 loadingIcon.Size = this.contentPanel.Size;
                 this.Controls.Add(loadingIcon);
-                SearchUser.GetSingleUser(TalkerManager.VidyoPortalUserService, entityID, OnSearchCompleted);
+                SearchUser.GetSingleUser(Program.client.PortalService, entityID, OnSearchCompleted);
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -92,11 +92,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -114,11 +114,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -135,11 +135,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -175,26 +175,26 @@ namespace Minolor
                         }
                         catch (System.Threading.ThreadAbortException ex)
                         {
-                            AppManager.ThreadAbort(false);
+                            Program.HandleThreadException(false);
                         }
                         catch (Exception ex)
                         {
-                            Error.ShowErrorBoxForm(ex);
+                            Program.HandleException(ex);
                         }
                     }));
                 }
                 else
                 {
-                    SearchUser.GetSingleUser(TalkerManager.VidyoPortalUserService, entityID, OnSearchCompleted);
+                    SearchUser.GetSingleUser(Program.client.PortalService, entityID, OnSearchCompleted);
                 }
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -202,13 +202,13 @@ namespace Minolor
         {
             try
             {
-                this.displayNameLbl.Text = LocalResource.Room + ": " + displayName;
+                this.displayNameLbl.Text = Program.Lang("Room") + ": " + displayName;
                 this.typeLbl.Visible = false;
                 this.statusLbl.Visible = false;
                 this.countLbl.Visible = false;
                 // The member whose name matches the own remote user gets the No_Effect picture.
                 // Other members get the profile image, or Group_Call when there is none.
-                if (displayName == AppManager.RemoteOwnUser.MemberName)
+                if (displayName == Program.myEntity.displayName)
                 {
                     this.profilePnc.Image = LocalResource.No_Effect;
                 }
@@ -224,11 +224,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -240,19 +240,19 @@ namespace Minolor
                 // entity's display name.
                 this.entity = entity;
                 
-                this.displayNameLbl.Text = LocalResource.Room + ": " + entity.displayName;
+                this.displayNameLbl.Text = Program.Lang("Room") + ": " + entity.displayName;
                 // Empty or whitespace extensions hide the type label instead of showing a bare
                 // prefix.
-                if (Checker.NullOrWhiteSpace(entity.extension))
+                if (string.IsNullOrWhiteSpace(entity.extension))
                 {
                     this.typeLbl.Visible = false;
                 }
                 else
                 {
-                    this.typeLbl.Text = LocalResource.اتاق + ": " + entity.extension;
+                    this.typeLbl.Text = Program.Lang("اتاق") + ": " + entity.extension;
                 }
                 // Without an owner, both the count and status labels are hidden.
-                if (Checker.NullOrWhiteSpace(entity.ownerName))
+                if (string.IsNullOrWhiteSpace(entity.ownerName))
                 {
                     this.countLbl.Visible = false;
                     this.statusLbl.Visible = false;
@@ -262,7 +262,7 @@ namespace Minolor
                     this.countLbl.Text = entity.ownerName;
                     // A maxUserCount of 0 falls back to the corporate room limit. With a
                     // maxUserCount of 12, the label reads "owner name # 12".
-                    this.countLbl.Text += " # " + (entity.maxUserCount == 0 ? TalkerManager.OwnModel.CorporateFeature.RoomMaxUserCount : entity.maxUserCount);
+                    this.countLbl.Text += " # " + (entity.maxUserCount == 0 ? new Minolor.Business.Options.OptionManager().GetOption<int>(Minolor.Business.Options.Options.MaxParticipants) : entity.maxUserCount);
                 }
                 if (room)
                 {
@@ -388,20 +388,20 @@ namespace Minolor
                 // participant buttons or no buttons, neither branch runs.
                 if (this.buttons is roomButtons)
                 {
-                    ((roomButtons)this.buttons).SetData(entity);
+                    ((roomButtons)this.buttons).LoadEntity(entity);
                 }
                 else if (this.buttons is contactButtons)
                 {
-                    ((contactButtons)this.buttons).SetData(entity);
+                    ((contactButtons)this.buttons).LoadEntity(entity);
                 }
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -414,11 +414,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -437,11 +437,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
             base.WndProc(ref m);
         }
@@ -467,11 +467,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -486,17 +486,17 @@ namespace Minolor
                     Dropshadow shadow = new Dropshadow(this, contentPanel);
                     shadow.Depth = LocalResource.ShadowDepth;
                     shadow.Direction = LocalResource.ShadowDirection;
-                    shadow.Color = ColorMap.Shadow;
+                    shadow.Color = System.Drawing.Color.Black;
                     shadow.BlurRadius = LocalResource.ShadowBlurRadius;
                 }
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -532,7 +532,7 @@ namespace Minolor
                         // below the working-area bottom of the screen that holds the mouse. With a
                         // working-area bottom of 1040 and a height of 325, Top = 1040 - 325 + 15 =
                         // 730.
-                        this.Top = Screen.FromPoint(ActionEventsConnector.MousePosition).WorkingArea.Bottom - this.Height + 15;
+                        this.Top = Screen.FromPoint(Control.MousePosition).WorkingArea.Bottom - this.Height + 15;
                         return;
                     }
                     // This runs only when a row is selected but its cell is not on screen. With no
@@ -543,11 +543,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -558,16 +558,16 @@ namespace Minolor
                 // A hidden form is left where it is.
                 if (this.Visible)
                 {
-                    ScreenHelper.AlignPopUpFormToBottomRight(this);
+                    this.Location = new System.Drawing.Point(Screen.FromControl(this).WorkingArea.Right - this.Width, Screen.FromControl(this).WorkingArea.Bottom - this.Height);
                 }
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -579,11 +579,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -596,7 +596,7 @@ namespace Minolor
                 this.buttons.Visible = false;
                 // This requires entity to be set, which only happens through LoadEntity(Entity).
                 // The key combines the own entity ID with the displayed name.
-                string pageKey = MessageHistoryManager.ConstructKeyForChatPage(AppManager.OwnEntityID, this.entity.displayName);
+                string pageKey = Minolor.Infrastructure.Cache.CacheManager.GetMyEntityId() + "_" + this.entity.displayName;
 
                 this.feccPage = new FECCPage(pageKey, this);
                 this.feccPage.Dock = DockStyle.Fill;
@@ -604,11 +604,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -623,11 +623,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -646,11 +646,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                AppManager.ThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                Error.ShowErrorBoxForm(ex);
+                Program.HandleException(ex);
             }
         }
 

@@ -22,25 +22,25 @@ namespace Minolor
             try
             {
 
-                Log.LogWriter.WriteForFileOnly(Minolor.Infrastructure.Log.LogSender.MINOLOR_CLIENT, Utils.Constant.CommonString.FLOATING_FORM_Class_LOADED, Minolor.Infrastructure.Log.LogType.LOG_TYPE_DEBUG, Minolor.Infrastructure.Log.LoggedFor.DEVELOPER);
+                Minolor.Infrastructure.Log.LogManager.Log(Minolor.Infrastructure.Log.LogSender.MinolorClient, "FloatingFormInfo loaded", Minolor.Infrastructure.Log.LogType.Info, Minolor.Infrastructure.Log.LoggedFor.Programmer);
                 
                 // 폼 로딩
                 InitializeComponent();
                 // This must run after InitializeComponent, because the designer code sets
                 // RightToLeft to No.
-                this.RightToLeft = Utils.LanguageHelper.IsRightToLeftLanguage() ? RightToLeft.Yes : RightToLeft.No;
+                this.RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
                 
-                this.labCaptionSwitchRotation.Text = Utils.HardwareLibrary.Utils.TrimElseBlank(Utils.Constant.CommonString.FLOATING_FORM_CAPTION_AREA_TEXT_1);
+                this.labCaptionSwitchRotation.Text = Program.Lang("FLOATING_FORM_CAPTION_AREA_TEXT_1").Trim();
 
             }
             catch (System.Threading.ThreadAbortException _E)
             {
-                Utils.ExceptionHandler.IsThreadAbortedForCatchUnhandledException(0 == 1);
+                Program.HandleThreadException(0 == 1);
 
             }
             catch (Exception eReceived)
             {
-                Utils.ExceptionHandler.HandleException(eReceived);
+                Program.HandleException(eReceived);
             }
         }
         protected override void WndProc(ref Message m)
@@ -50,7 +50,7 @@ namespace Minolor
             {
                 // WM_ACTIVATE is answered here with zero and returns early, so base.WndProc never
                 // sees this message. Every other message falls through to the base handling below.
-                if (m.Msg == (int)AppDefine.WindowMessages.WM_ACTIVATE)
+                if (m.Msg == 0x0006) // WM_ACTIVATE
                 {
                     m.Result = IntPtr.Zero;
                     return;
@@ -58,12 +58,12 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException _E)
             {
-                Utils.ExceptionHandler.IsThreadAbortedForCatchUnhandledException(0 == 1);
+                Program.HandleThreadException(0 == 1);
 
             }
             catch (Exception eReceived)
             {
-                Utils.ExceptionHandler.HandleException(eReceived);
+                Program.HandleException(eReceived);
             }
 
             base.WndProc(ref m);
@@ -74,7 +74,7 @@ namespace Minolor
         {
             try
             {
-                if (!Utils.FormHelper.IsDesignMode(this))
+                if (!this.DesignMode)
                 {
                     // The shadow is drawn around panelFormInfo. The 10-pixel margin between the
                     // 280x40 panel and the 300x60 client area leaves room for it. This is skipped
@@ -90,12 +90,12 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException _E)
             {
-                Utils.ExceptionHandler.IsThreadAbortedForCatchUnhandledException(0 == 1);
+                Program.HandleThreadException(0 == 1);
 
             }
             catch (Exception eReceived)
             {
-                Utils.ExceptionHandler.HandleException(eReceived);
+                Program.HandleException(eReceived);
             }
         }
 
@@ -114,7 +114,7 @@ namespace Minolor
             {
                 // The body runs on the form's UI thread, so callers on other threads can use
                 // SetPosition.
-                this.InvokeIfNeeded(new MethodInvoker(delegate
+                Program.Invoke(this, new MethodInvoker(delegate
                 {
                     try
                     {
@@ -143,23 +143,23 @@ namespace Minolor
                     }
                     catch (System.Threading.ThreadAbortException _E)
                     {
-                        Utils.ExceptionHandler.IsThreadAbortedForCatchUnhandledException(0 == 1);
+                        Program.HandleThreadException(0 == 1);
 
                     }
                     catch (Exception eReceived)
                     {
-                        Utils.ExceptionHandler.HandleException(eReceived);
+                        Program.HandleException(eReceived);
                     }
                 }));
             }
             catch (System.Threading.ThreadAbortException _E)
             {
-                Utils.ExceptionHandler.IsThreadAbortedForCatchUnhandledException(0 == 1);
+                Program.HandleThreadException(0 == 1);
 
             }
             catch (Exception eReceived)
             {
-                Utils.ExceptionHandler.HandleException(eReceived);
+                Program.HandleException(eReceived);
             }
          }
 
@@ -178,12 +178,12 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException _E)
             {
-                Utils.ExceptionHandler.IsThreadAbortedForCatchUnhandledException(0 == 1);
+                Program.HandleThreadException(0 == 1);
 
             }
             catch (Exception eReceived)
             {
-                Utils.ExceptionHandler.HandleException(eReceived);
+                Program.HandleException(eReceived);
             }
         }
 
@@ -202,12 +202,12 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException _E)
             {
-                Utils.ExceptionHandler.IsThreadAbortedForCatchUnhandledException(0 == 1);
+                Program.HandleThreadException(0 == 1);
 
             }
             catch (Exception eReceived)
             {
-                Utils.ExceptionHandler.HandleException(eReceived);
+                Program.HandleException(eReceived);
             }
         }
         #endregion

@@ -1,15 +1,16 @@
 using Minolor.Business.Network;
 using Minolor.Business.Options;
 using Minolor.Business.RecentCall;
-using Minolor.Infrastructure.Extensions;
+using Minolor.Infrastructure.Cache;
 using Minolor.Infrastructure.Log;
+using Minolor.Infrastructure.Threads;
 using Minolor.Pages.MeetingSubpages;
 using Minolor.Reconnect;
 using MinolorClient;
 using MinolorClient.ConnectionControler;
 using MinolorClient.EventArgs;
 using MinolorClient.Participant;
-using MinolorClient.SearchUser;
+using static MinolorClient.SearchUser;
 using MinolorClient.VidyoPortalUserService;
 using System;
 using System.Collections.Generic;
@@ -204,11 +205,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                LogManager.HandleException(e);
+                Program.HandleException(e);
             }
         }
 
@@ -226,7 +227,7 @@ namespace Minolor
         /// </summary>
         private void ShowReconnectFormAsync()
         {
-            GlobalResource.CallWindow.InvokeIfNecessary(ShowReconnectForm);
+            Program.Invoke(Program.mainForm, ShowReconnectForm);
         }
 
         /// <summary>
@@ -242,11 +243,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -295,34 +296,34 @@ namespace Minolor
                     case VidyoClientUserMessageType.VIDYO_CLIENT_USER_MESSAGE_TYPE_MuteOnlyMode:
                     case VidyoClientUserMessageType.VIDYO_CLIENT_USER_MESSAGE_TYPE_CallFailed:
                     case VidyoClientUserMessageType.VIDYO_CLIENT_USER_MESSAGE_TYPE_LoginCredentialsInvalid:
-                        temp = string.Concat(ResourceService.GetString(messageType.ToString()), messageString);
-                        MinolorClientManager.SetConferenceEndedType(ConferenceEndedType.UserMessageError);
+                        temp = string.Concat(Program.Lang(messageType.ToString()), messageString);
+                        CacheManager.SetConferenceEndedType(ConferenceEndedType.UserMessageError);
                         LeaveConference();
                         break;
                     case VidyoClientUserMessageType.VIDYO_CLIENT_USER_MESSAGE_TYPE_CallRouting:
-                        ConferenceStatus status = MinolorClientManager.GetStatus();
-                        temp = string.Concat(ResourceService.GetString(messageType.ToString()), messageString);
+                        ConferenceStatus status = CacheManager.GetConferenceStatus();
+                        temp = string.Concat(Program.Lang(messageType.ToString()), messageString);
                         break;
                     case VidyoClientUserMessageType.VIDYO_CLIENT_USER_MESSAGE_TYPE_RETRY_FAILED:
-                        temp = ResourceService.GetString(messageType.ToString());
-                        if (MinolorClientManager.GetJoiningType() == JoinigConfrenceType.Guest
-                            || MinolorClientManager.GetJoiningType() == JoinigConfrenceType.Lobby
-                            || MinolorClientManager.GetJoiningType() == JoinigConfrenceType.Direct)
+                        temp = Program.Lang(messageType.ToString());
+                        if (CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.Guest
+                            || CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.Lobby
+                            || CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.Direct)
                         {
                             return;
                         }
-                        ThreadManager.StartThread(() => { NotificationManager.Instance.Show(temp); }, string.Empty);
+                        ThreadManager.NewThreadStart(() => { NotificationManager.Instance.Show(temp); }, string.Empty);
                         return;
                     case VidyoClientUserMessageType.VIDYO_CLIENT_USER_MESSAGE_TYPE_CalleeDidNotRespond:
-                        temp = ResourceService.GetString(messageType.ToString());
+                        temp = Program.Lang(messageType.ToString());
                         break;
                     case VidyoClientUserMessageType.VIDYO_CLIENT_USER_MESSAGE_TYPE_CallTerminated:
-                        temp = ResourceService.GetString(messageType.ToString());
-                        ThreadManager.StartThread(() =>
+                        temp = Program.Lang(messageType.ToString());
+                        ThreadManager.NewThreadStart(() =>
                         {
-                            if (MinolorClientManager.GetJoiningType() == JoinigConfrenceType.Guest
-                                || MinolorClientManager.GetJoiningType() == JoinigConfrenceType.Lobby
-                                || MinolorClientManager.GetJoiningType() == JoinigConfrenceType.Direct)
+                            if (CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.Guest
+                                || CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.Lobby
+                                || CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.Direct)
                             {
                                 return;
                             }
@@ -332,13 +333,13 @@ namespace Minolor
                     case VidyoClientUserMessageType.VIDYO_CLIENT_USER_MESSAGE_TYPE_YourMicrophoneIsMute:
                         return;
                     case VidyoClientUserMessageType.VIDYO_CLIENT_USER_MESSAGE_TYPE_ConferenceParticipants:
-                        temp = ResourceService.NoParticipants;
+                        temp = Program.Lang("NoParticipants");
                         ConferenceHistory.Current.SaveLastSpeaker(participantPage.GetArrivalOrderInSingleScreen());
                         break;
                     default:
                         if (GlobalResource.IsDebugMode)
                         {
-                            temp = ResourceService.UnknownUserMessage;
+                            temp = Program.Lang("UnknownUserMessage");
                         }
                         else
                         {
@@ -346,15 +347,15 @@ namespace Minolor
                         }
                         break;
                 }
-                ThreadManager.StartThread(() => { DialogResult result = MessageForm.ShowMessage(temp); }, string.Empty);
+                ThreadManager.NewThreadStart(() => { DialogResult result = MessageForm.ShowMessage(temp); }, string.Empty);
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                LogManager.HandleException(e);
+                Program.HandleException(e);
             }
         }
 
@@ -365,15 +366,15 @@ namespace Minolor
         {
             try
             {
-                GlobalResource.CallWindow.InvokeIfNecessary(CloseMainWindow);
+                Program.Invoke(Program.mainForm, CloseMainWindow);
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -388,11 +389,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -407,11 +408,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -432,11 +433,11 @@ namespace Minolor
         {
             try
             {
-                GlobalResource.CallWindow.InvokeIfNecessary(Meeting_Join_Connect_Invoker);
+                Program.Invoke(Program.mainForm, Meeting_Join_Connect_Invoker);
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
         }
 
@@ -449,7 +450,7 @@ namespace Minolor
             {
                 LogManager.Log(LogSender.Call, "Call is completed", LogType.INFO, LoggedFor.Both);
                 HangUp();
-                MinolorClientManager.SetStatus(ConferenceStatus.CallCanceled);
+                CacheManager.SetConferenceStatus(ConferenceStatus.CallCanceled);
                 outgoingCallSound.Stop();
             }
             catch (Exception ex)
@@ -474,17 +475,17 @@ namespace Minolor
             try
             {
                 outgoingCallSound?.Stop();
-                MinolorClientManager.SetStatus(ConferenceStatus.CallEnded);
-                progressDialog.InvokeIfNecessary(Meeting_SetHangUpStateInvoker);
-                dialPadPage.InvokeIfNecessary(DialPadPage_BackButtonClickInvoker);
+                CacheManager.SetConferenceStatus(ConferenceStatus.CallEnded);
+                Program.Invoke(progressDialog, Meeting_SetHangUpStateInvoker);
+                Program.Invoke(dialPadPage, DialPadPage_BackButtonClickInvoker);
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -495,16 +496,16 @@ namespace Minolor
         {
             try
             {
-                GlobalResource.UserSearch.GetSearchResultAsync(nameAndPhoneCalledUser, OnMissedCallSearchCompleted, (int)UserFilterType.NameAndPhone, true, true);
-                questionForm.InvokeIfNecessary(questionForm_SetEndCallForm_Invoker);
+                Program.searchUser.GetSearchResultAsync(nameAndPhoneCalledUser, OnMissedCallSearchCompleted, (int)UserFilterType.NameAndPhone, true, true);
+                Program.Invoke(questionForm, questionForm_SetEndCallForm_Invoker);
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -515,15 +516,15 @@ namespace Minolor
         {
             try
             {
-                ConferenceForm.Instance.SetProcessing(false);
+                Program.conferenceForm.SetProcessing(false);
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -534,14 +535,14 @@ namespace Minolor
         {
             try
             {
-                ThreadManager.StartThread(() => ShowIncomingCall(invitingUser, onCall), string.Empty);
+                ThreadManager.NewThreadStart(() => ShowIncomingCall(invitingUser, onCall), string.Empty);
             }
             catch (ThreadAbortException)
             {
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -555,16 +556,16 @@ namespace Minolor
                 nameAndPhoneCalledUser = invitingUser;
                 if (onCall)
                 {
-                    MinolorClientManager.SetJoiningType(JoinigConfrenceType.Direct);
-                    string message = string.Concat(invitingUser, ChatFormat.Space, ResourceService.IncomingCallWhileInCall);
-                    questionForm = new QuestionForm(ResourceService.IncomingCall, ResourceService.Answer, message, ResourceService.Reject);
+                    CacheManager.SetJoinigConfrenceType(JoinigConfrenceType.Direct);
+                    string message = string.Concat(invitingUser, ChatFormat.Space, Program.Lang("IncomingCallWhileInCall"));
+                    questionForm = new QuestionForm(Program.Lang("IncomingCall"), Program.Lang("Answer"), message, Program.Lang("Reject"));
                 }
                 else
                 {
-                    MinolorClientManager.SetJoiningType(JoinigConfrenceType.Incoming);
+                    CacheManager.SetJoinigConfrenceType(JoinigConfrenceType.Incoming);
                     GlobalResource.LastCallerName = invitingUser;
-                    string message = string.Concat(invitingUser, ChatFormat.Space, ResourceService.IsCallingYou);
-                    questionForm = new QuestionForm(ResourceService.Message, ResourceService.AnswerCall, message, ResourceService.DeclineCall);
+                    string message = string.Concat(invitingUser, ChatFormat.Space, Program.Lang("IsCallingYou"));
+                    questionForm = new QuestionForm(Program.Lang("Message"), Program.Lang("AnswerCall"), message, Program.Lang("DeclineCall"));
                 }
                 VidyoClientRequestConfiguration configuration = Configuration(this);
                 string[] speakers = configuration.GetSpeakers();
@@ -591,8 +592,8 @@ namespace Minolor
                         isDirectCall = true;
                     }
                     AnswerCall();
-                    GlobalResource.UserSearch.CancelSearch();
-                    GlobalResource.UserSearch.GetSearchResultAsync(invitingUser, OnAnsweredCallSearchCompleted, (int)UserFilterType.NameAndPhone, true, true);
+                    Program.searchUser.CancelSearch();
+                    Program.searchUser.GetSearchResultAsync(invitingUser, OnAnsweredCallSearchCompleted, (int)UserFilterType.NameAndPhone, true, true);
                 }
                 else
                 {
@@ -605,7 +606,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -622,7 +623,7 @@ namespace Minolor
                     {
                         if (entities[index].memberStatus != MemberStatus.Offline)
                         {
-                            recentCallManager.AddReceivedCall(entities[index].displayName, entities[index].extension, DateTime.Now, GlobalResource.UserInfo.UserName);
+                            recentCallManager.AddReceivedCall(entities[index].displayName, entities[index].extension, DateTime.Now, Program.login_information.UserName);
                             return;
                         }
                     }
@@ -630,11 +631,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -658,17 +659,17 @@ namespace Minolor
                     }
                     if (index < entities.Count)
                     {
-                        recentCallManager.AddMissedCall(entities[index].displayName, entities[index].extension, DateTime.Now, GlobalResource.UserInfo.UserName);
+                        recentCallManager.AddMissedCall(entities[index].displayName, entities[index].extension, DateTime.Now, Program.login_information.UserName);
                     }
                 }
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -679,7 +680,7 @@ namespace Minolor
         {
             try
             {
-                GlobalResource.CallWindow.InvokeIfNecessary(() =>
+                Program.Invoke(Program.mainForm, () =>
                 {
                     try
                     {
@@ -688,48 +689,48 @@ namespace Minolor
                             progressDialog?.Dispose();
                         }
                         catch { }
-                        if (GlobalResource.CallWindow.WindowState == FormWindowState.Minimized)
+                        if (Program.mainForm.WindowState == FormWindowState.Minimized)
                         {
-                            GlobalResource.CallWindow.WindowState = FormWindowState.Normal;
+                            Program.mainForm.WindowState = FormWindowState.Normal;
                         }
-                        GlobalResource.CallWindow.Show();
-                        GlobalResource.CallWindow.Activate();
-                        GlobalResource.CallWindow.ShowConferenceForm();
-                        if (GlobalResource.CallWindow.floatingForm != null)
+                        Program.mainForm.Show();
+                        Program.mainForm.Activate();
+                        Program.mainForm.ShowConferenceForm();
+                        if (Program.mainForm.floatingForm != null)
                         {
-                            if (!GlobalResource.CallWindow.floatingForm.IsDisposed)
+                            if (!Program.mainForm.floatingForm.IsDisposed)
                             {
-                                GlobalResource.CallWindow.floatingForm.Close();
+                                Program.mainForm.floatingForm.Close();
                             }
                         }
                         if (!string.IsNullOrEmpty(Caption))
                         {
-                            AppearanceManager.AssignStringResource(ConferenceForm.Instance, Caption);
+                            AppearanceManager.AssignStringResource(Program.conferenceForm, Caption);
                         }
-                        FontManager.SetFontAwesomeIcon(ConferenceForm.Instance.AL, true);
-                        AppearanceManager.AssignStringResource(ConferenceForm.Instance.label1, ResourceService.MeetingConnecting);
-                        ConferenceForm.Instance.progressBar.Maximum = (int)numProgressSteps;
-                        ConferenceForm.Instance.progressBar.Value = 0;
-                        ConferenceForm.Instance.BringToFront();
-                        ConferenceForm.Instance.Show();
+                        FontManager.SetFontAwesomeIcon(Program.conferenceForm.AL, true);
+                        AppearanceManager.AssignStringResource(Program.conferenceForm.label1, Program.Lang("MeetingConnecting"));
+                        Program.conferenceForm.progressBar.Maximum = (int)numProgressSteps;
+                        Program.conferenceForm.progressBar.Value = 0;
+                        Program.conferenceForm.BringToFront();
+                        Program.conferenceForm.Show();
                     }
                     catch (ThreadAbortException)
                     {
-                        LogManager.HandleThreadAbort(false);
+                        Program.HandleThreadException(false);
                     }
                     catch (Exception ex)
                     {
-                        LogManager.HandleException(ex);
+                        Program.HandleException(ex);
                     }
                 });
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -740,16 +741,16 @@ namespace Minolor
         {
             try
             {
-                MainForm mainForm = GlobalResource.CallWindow;
+                MainForm mainForm = Program.mainForm;
                 object result = mainForm.BeginInvoke(new MethodInvoker(IncrementProgressBar));
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -760,36 +761,36 @@ namespace Minolor
         {
             try
             {
-                GlobalResource.CallWindow.InvokeIfNecessary(() =>
+                Program.Invoke(Program.mainForm, () =>
                 {
                     try
                     {
                         if (!string.IsNullOrEmpty(Caption))
                         {
-                            AppearanceManager.AssignStringResource(ConferenceForm.Instance, Caption);
+                            AppearanceManager.AssignStringResource(Program.conferenceForm, Caption);
                         }
-                        FontManager.SetFontAwesomeIcon(ConferenceForm.Instance.AL, true);
-                        AppearanceManager.AssignStringResource(ConferenceForm.Instance.label1, ResourceService.RetryToConnect);
-                        ConferenceForm.Instance.progressBar.Maximum = (int)numProgressSteps;
-                        ConferenceForm.Instance.progressBar.Value = 0;
+                        FontManager.SetFontAwesomeIcon(Program.conferenceForm.AL, true);
+                        AppearanceManager.AssignStringResource(Program.conferenceForm.label1, Program.Lang("RetryToConnect"));
+                        Program.conferenceForm.progressBar.Maximum = (int)numProgressSteps;
+                        Program.conferenceForm.progressBar.Value = 0;
                     }
                     catch (ThreadAbortException)
                     {
-                        LogManager.HandleThreadAbort(false);
+                        Program.HandleThreadException(false);
                     }
                     catch (Exception ex)
                     {
-                        LogManager.HandleException(ex);
+                        Program.HandleException(ex);
                     }
                 });
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -800,15 +801,15 @@ namespace Minolor
         {
             try
             {
-                GlobalResource.CallWindow.InvokeIfNecessary(IncrementProgressBar);
+                Program.Invoke(Program.mainForm, IncrementProgressBar);
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -821,16 +822,16 @@ namespace Minolor
             {
                 if (callState == VidyoClientCallState.CALL_IN_PROGRESS)
                 {
-                    GlobalResource.CallWindow.InvokeIfNecessary(_runFlash_Invoker);
+                    Program.Invoke(Program.mainForm, _runFlash_Invoker);
                 }
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -843,17 +844,17 @@ namespace Minolor
             {
                 isManyParticipants = false;
                 ConferenceHistory.Current.Begin();
-                if (MinolorClientManager.GetStatus() != ConferenceStatus.Reconnecting)
+                if (CacheManager.GetConferenceStatus() != ConferenceStatus.Reconnecting)
                 {
                     isDeviceWarningShown = false;
                 }
-                MinolorClientManager.SetConferenceEndedType(ConferenceEndedType.None);
-                ParticipantsPage.ParticipantID = GetParticipantId(GlobalResource.VidyoClient);
+                CacheManager.SetConferenceEndedType(ConferenceEndedType.None);
+                ParticipantsPage.ParticipantID = GetParticipantId(Program.vidyoClientAPI);
                 if (reconnectForm != null)
                 {
-                    GlobalResource.CallWindow.InvokeIfNecessary(CloseReconnectForm);
+                    Program.Invoke(Program.mainForm, CloseReconnectForm);
                 }
-                GlobalResource.CallWindow.InvokeIfNecessary(DialPadPage_ConferenceStartedInvoker);
+                Program.Invoke(Program.mainForm, DialPadPage_ConferenceStartedInvoker);
 
                 foreach (IVidyoConferenceObserver eventListener in ConferenceStatusObservers)
                 {
@@ -865,11 +866,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -889,20 +890,20 @@ namespace Minolor
                         eventListener.OnConferenceEnded();
                     }
 
-                    conferenceInfoForm.InvokeIfNecessary(ConferenceInfoForm_CloseInvoker);
-                    if (MinolorClientManager.GetStatus() == ConferenceStatus.LoggingOut
-                        || MinolorClientManager.GetStatus() == ConferenceStatus.CallCanceled)
+                    Program.Invoke(conferenceInfoForm, ConferenceInfoForm_CloseInvoker);
+                    if (CacheManager.GetConferenceStatus() == ConferenceStatus.LoggingOut
+                        || CacheManager.GetConferenceStatus() == ConferenceStatus.CallCanceled)
                     {
                         return;
                     }
-                    if ((MinolorClientManager.GetConferenceEndedType() == ConferenceEndedType.None
-                            && (MinolorClientManager.GetJoiningType() == JoinigConfrenceType.Room
-                                || MinolorClientManager.GetJoiningType() == JoinigConfrenceType.Direct
-                                || MinolorClientManager.GetJoiningType() == JoinigConfrenceType.Guest))
-                        || MinolorClientManager.GetConferenceEndedType() == ConferenceEndedType.NetworkError)
+                    if ((CacheManager.GetConferenceEndedType() == ConferenceEndedType.None
+                            && (CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.Room
+                                || CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.Direct
+                                || CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.Guest))
+                        || CacheManager.GetConferenceEndedType() == ConferenceEndedType.NetworkError)
                     {
-                        if (MinolorClientManager.GetStatus() != ConferenceStatus.CallEnded
-                            && MinolorClientManager.GetStatus() != ConferenceStatus.LoggingOut
+                        if (CacheManager.GetConferenceStatus() != ConferenceStatus.CallEnded
+                            && CacheManager.GetConferenceStatus() != ConferenceStatus.LoggingOut
                             && ReconnectManager.CanReconnect())
                         {
                             ShowReconnectFormAsync();
@@ -912,29 +913,29 @@ namespace Minolor
 
                     _bandwidthMonitorAgent.StopBandwidthMonitoring();
                     if (isManyParticipants
-                        && MinolorClientManager.GetConferenceEndedType() != ConferenceEndedType.None
-                        && MinolorClientManager.GetConferenceEndedType() != ConferenceEndedType.NetworkError
-                        && MinolorClientManager.GetJoiningType() != JoinigConfrenceType.Guest)
+                        && CacheManager.GetConferenceEndedType() != ConferenceEndedType.None
+                        && CacheManager.GetConferenceEndedType() != ConferenceEndedType.NetworkError
+                        && CacheManager.GetJoinigConfrenceType() != JoinigConfrenceType.Guest)
                     {
-                        ThreadManager.StartThread(ShowCallRatingForm, string.Empty);
+                        ThreadManager.NewThreadStart(ShowCallRatingForm, string.Empty);
                         isManyParticipants = false;
                     }
-                    ConferenceForm.Instance.InvokeIfNecessary(ResetConferenceForm);
+                    Program.Invoke(Program.conferenceForm, ResetConferenceForm);
 
                     foreach (VoteForm currentVoteForm in voteForms)
                     {
                         VoteForm temp = currentVoteForm;
-                        temp.InvokeIfNecessary(temp.Close);
+                        Program.Invoke(temp, temp.Close);
                     }
                     voteForms.Clear();
                     if (isClosedByHost)
                     {
-                        DialogResult result = MessageForm.ShowMessage(ResourceService.ConferenceIsClose);
+                        DialogResult result = MessageForm.ShowMessage(Program.Lang("ConferenceIsClose"));
                         isClosedByHost = false;
                     }
-                    GlobalResource.CallWindow.InvokeIfNecessary(DialPadPage_ConferenceEndedInvoker);
+                    Program.Invoke(Program.mainForm, DialPadPage_ConferenceEndedInvoker);
 
-                    JoinigConfrenceType joiningType = MinolorClientManager.GetJoiningType();
+                    JoinigConfrenceType joiningType = CacheManager.GetJoinigConfrenceType();
                     if (joiningType == JoinigConfrenceType.Room || joiningType == JoinigConfrenceType.Guest)
                     {
                         participantPage.StatusButtonClick(HandStatus.HandsOff);
@@ -946,22 +947,22 @@ namespace Minolor
                         eventListener.OnConferenceEndedCompelete();
                     }
 
-                    MinolorClientManager.SetStatus(ConferenceStatus.NoConference);
-                    MinolorClientManager.SetJoiningType(JoinigConfrenceType.None);
+                    CacheManager.SetConferenceStatus(ConferenceStatus.NoConference);
+                    CacheManager.SetJoinigConfrenceType(JoinigConfrenceType.None);
                     MinolorClientManager.ClearConference();
                 }
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
             finally
             {
-                if (MinolorClientManager.GetStatus() != ConferenceStatus.Reconnecting)
+                if (CacheManager.GetConferenceStatus() != ConferenceStatus.Reconnecting)
                     isDirectCall = false;
             }
         }
@@ -983,7 +984,7 @@ namespace Minolor
             {
                 if (eventID == VidyoClientConferenceInfoUpdateEventID.VIDYO_CLIENT_CONFERENCE_INFO_UPDATE_EVENT_RECORDING)
                 {
-                    roomSettings.InvokeIfNecessary(() =>
+                    Program.Invoke(roomSettings, () =>
                     {
                         try
                         {
@@ -992,22 +993,22 @@ namespace Minolor
                         }
                         catch (ThreadAbortException)
                         {
-                            LogManager.HandleThreadAbort(false);
+                            Program.HandleThreadException(false);
                         }
                         catch (Exception ex)
                         {
-                            LogManager.HandleException(ex);
+                            Program.HandleException(ex);
                         }
                     });
                 }
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -1018,7 +1019,7 @@ namespace Minolor
         {
             try
             {
-                LogManager.Log(LogSender.Conference, ResourceService.Participant_Start, LogType.INFO, LoggedFor.Both);
+                LogManager.Log(LogSender.Conference, Program.Lang("Participant_Start"), LogType.INFO, LoggedFor.Both);
                 if (participantCount >= 4)
                 {
                     isManyParticipants = true;
@@ -1033,7 +1034,7 @@ namespace Minolor
                     string ring = ownRoom.GetRing();
                     if (ring != null)
                     {
-                        ThreadManager.StartThread(StopRingLater, string.Empty);
+                        ThreadManager.NewThreadStart(StopRingLater, string.Empty);
                     }
                 }
                 string[] cuurentNames;
@@ -1054,7 +1055,7 @@ namespace Minolor
                     }
                     if (!flag && participantPage.GetArrivalOrderInSingleScreen() != null)
                     {
-                        participantPage.InvokeIfNecessary(ClearMainParticipant);
+                        Program.Invoke(participantPage, ClearMainParticipant);
                     }
                 }
                 if (GlobalResource.IsLectureMode)
@@ -1062,7 +1063,7 @@ namespace Minolor
                     if (ParticipantsPage.ParticipantCount < participantCount)
                     {
                         bool sent = SendGroupChat(ChatCommands.LectureMode);
-                        ThreadManager.StartThread(ResendLectureModeLater, string.Empty);
+                        ThreadManager.NewThreadStart(ResendLectureModeLater, string.Empty);
                     }
                 }
                 ParticipantsPage.ParticipantCount = (int)participantCount;
@@ -1076,15 +1077,15 @@ namespace Minolor
                 }
 
                 conferenceParticipantManager.FillParticipantDevicesWithRole(cuurentNames);
-                LogManager.Log(LogSender.Conference, ResourceService.Participant_Ok, LogType.INFO, LoggedFor.Both);
+                LogManager.Log(LogSender.Conference, Program.Lang("Participant_Ok"), LogType.INFO, LoggedFor.Both);
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -1096,7 +1097,7 @@ namespace Minolor
         {
             try
             {
-                TimeSpan confTime = ConferenceForm.Instance.conferenceTime;
+                TimeSpan confTime = Program.conferenceForm.conferenceTime;
                 foreach (string participant in participants)
                 {
                     string t = participant;
@@ -1104,27 +1105,27 @@ namespace Minolor
                     {
                         if (GlobalResource.IsNotificationEnabled)
                         {
-                            if (t != GlobalResource.DisplayName)
+                            if (t != Program.myFirstDisplayName)
                             {
-                                if (ConferenceForm.Instance.IsInConference)
+                                if (Program.conferenceForm.IsInConference)
                                 {
                                     if (confTime.TotalSeconds > 30)
                                     {
-                                        GlobalResource.CallWindow.InvokeIfNecessary(() => NotifyParticipantJoined(t));
+                                        Program.Invoke(Program.mainForm, () => NotifyParticipantJoined(t));
                                     }
                                 }
                             }
                         }
-                        if (MinolorClientManager.GetJoiningType() == JoinigConfrenceType.Room)
+                        if (CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.Room)
                         {
-                            GlobalResource.CallWindow.InvokeIfNecessary(() => RoomParticipantList.Instance.AddParticipant(t));
+                            Program.Invoke(Program.mainForm, () => RoomParticipantList.Instance.AddParticipant(t));
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -1136,7 +1137,7 @@ namespace Minolor
         {
             try
             {
-                TimeSpan confTime = ConferenceForm.Instance.conferenceTime;
+                TimeSpan confTime = Program.conferenceForm.conferenceTime;
                 foreach (string participant in lstParticipants)
                 {
                     string eachParticipantName = participant;
@@ -1144,13 +1145,13 @@ namespace Minolor
                     {
                         if (GlobalResource.IsNotificationEnabled)
                         {
-                            if (eachParticipantName != GlobalResource.DisplayName)
+                            if (eachParticipantName != Program.myFirstDisplayName)
                             {
-                                if (ConferenceForm.Instance.IsInConference)
+                                if (Program.conferenceForm.IsInConference)
                                 {
                                     if (confTime.TotalSeconds > 30)
                                     {
-                                        GlobalResource.CallWindow.InvokeIfNecessary(() => NotifyParticipantLeft(eachParticipantName));
+                                        Program.Invoke(Program.mainForm, () => NotifyParticipantLeft(eachParticipantName));
                                     }
                                 }
                             }
@@ -1159,7 +1160,7 @@ namespace Minolor
                         {
                             if (ownRoom.GetRing() != null)
                             {
-                                GlobalResource.CallWindow.InvokeIfNecessary(() => RoomParticipantList.Instance.RemoveParticipant(eachParticipantName));
+                                Program.Invoke(Program.mainForm, () => RoomParticipantList.Instance.RemoveParticipant(eachParticipantName));
                             }
                         }
                     }
@@ -1167,7 +1168,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -1177,11 +1178,11 @@ namespace Minolor
         private void NotifyParticipantJoined(string participantName)
         {
             LogManager.Log(LogSender.Conference, string.Concat(LogMessages.ParticipantJoinedPrefix, participantName, LogMessages.ParticipantSuffix), LogType.INFO, LoggedFor.Both);
-            GlobalResource.CallWindow.notifyIcon1.BalloonTipText = string.Concat(ResourceService.ParticipantJoined, participantName);
-            GlobalResource.CallWindow.notifyIcon1.ShowBalloonTip(3000);
+            Program.mainForm.notifyIcon1.BalloonTipText = string.Concat(Program.Lang("ParticipantJoined"), participantName);
+            Program.mainForm.notifyIcon1.ShowBalloonTip(3000);
             if (participantJoinSound != null)
             {
-                VidyoClientRequestConfiguration configuration = GetConfiguration(GlobalResource.VidyoClient);
+                VidyoClientRequestConfiguration configuration = GetConfiguration(Program.vidyoClientAPI);
                 string speaker = configuration.GetSpeakers()[(int)configuration.currentSpeaker];
                 participantJoinSound.Play(speaker);
             }
@@ -1193,11 +1194,11 @@ namespace Minolor
         private void NotifyParticipantLeft(string participantName)
         {
             LogManager.Log(LogSender.Conference, string.Concat(LogMessages.ParticipantLeftPrefix, participantName, LogMessages.ParticipantSuffix), LogType.INFO, LoggedFor.Both);
-            GlobalResource.CallWindow.notifyIcon1.BalloonTipText = string.Concat(ResourceService.ParticipantLeft, participantName);
-            GlobalResource.CallWindow.notifyIcon1.ShowBalloonTip(3000);
+            Program.mainForm.notifyIcon1.BalloonTipText = string.Concat(Program.Lang("ParticipantLeft"), participantName);
+            Program.mainForm.notifyIcon1.ShowBalloonTip(3000);
             if (participantLeaveSound != null)
             {
-                VidyoClientRequestConfiguration configuration = GetConfiguration(GlobalResource.VidyoClient);
+                VidyoClientRequestConfiguration configuration = GetConfiguration(Program.vidyoClientAPI);
                 string speaker = configuration.GetSpeakers()[(int)configuration.currentSpeaker];
                 participantLeaveSound.Play(speaker);
             }
@@ -1217,11 +1218,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -1245,7 +1246,7 @@ namespace Minolor
 
                     for (int count = 0; count < usernames.Length; ++count)
                     {
-                        if (usernames[count] != GlobalResource.DisplayName)
+                        if (usernames[count] != Program.myFirstDisplayName)
                         {
                             if (urls[count] != uri)
                             {
@@ -1257,11 +1258,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -1273,7 +1274,7 @@ namespace Minolor
             if (!GlobalResource.IsShareEnabled) return false;
 
             VidyoClientWindowShares sharedWindowsInCurrentConference =
-                MinolorClientManager.GetShareList(GlobalResource.VidyoClient);
+                MinolorClientManager.GetShareList(Program.vidyoClientAPI);
 
             string[] userNameList = sharedWindowsInCurrentConference.GetNames();
 
@@ -1283,7 +1284,7 @@ namespace Minolor
             {
                 if (uriList[counter] == uri)
                 {
-                    if (userNameList[counter] != GlobalResource.DisplayName)
+                    if (userNameList[counter] != Program.myFirstDisplayName)
                     {
                         return true;
                     }
@@ -1300,15 +1301,15 @@ namespace Minolor
         {
             try
             {
-                devicesSettingPage.InvokeIfNecessary(GetDeviceList_Invoker);
+                Program.Invoke(devicesSettingPage, GetDeviceList_Invoker);
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                LogManager.HandleException(e);
+                Program.HandleException(e);
             }
         }
 
@@ -1323,15 +1324,15 @@ namespace Minolor
                 {
                     return;
                 }
-                GlobalResource.CallWindow.InvokeIfNecessary(Device_SelectedInvoke);
+                Program.Invoke(Program.mainForm, Device_SelectedInvoke);
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -1342,15 +1343,15 @@ namespace Minolor
         {
             try
             {
-                devicesSettingPage.InvokeIfNecessary(FillDeviceList_Invoke);
+                Program.Invoke(devicesSettingPage, FillDeviceList_Invoke);
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                LogManager.HandleException(e);
+                Program.HandleException(e);
             }
         }
 
@@ -1359,9 +1360,9 @@ namespace Minolor
         /// </summary>
         protected override void OnMutedAudioIn(bool isMuted, uint errorCode)
         {
-            ConferenceForm.Instance.InvokeIfNecessary(() =>
+            Program.Invoke(Program.conferenceForm, () =>
             {
-                ConferenceForm.Instance.SetMicButtonMuteUnmute(isMuted);
+                Program.conferenceForm.SetMicButtonMuteUnmute(isMuted);
             });
         }
 
@@ -1370,9 +1371,9 @@ namespace Minolor
         /// </summary>
         protected override void OnMutedAudioOut(bool isMuted, uint errorCode)
         {
-            ConferenceForm.Instance.InvokeIfNecessary(() =>
+            Program.Invoke(Program.conferenceForm, () =>
             {
-                ConferenceForm.Instance.SetAudioOutButtonMuteUnmute(isMuted);
+                Program.conferenceForm.SetAudioOutButtonMuteUnmute(isMuted);
             });
         }
 
@@ -1383,15 +1384,15 @@ namespace Minolor
         {
             try
             {
-                participantPage.InvokeIfNecessary(() =>
+                Program.Invoke(participantPage, () =>
                 {
-                    if (GetServerAudioMuted(GlobalResource.VidyoClient) == isMuted)
+                    if (GetServerAudioMuted(Program.vidyoClientAPI) == isMuted)
                     {
-                        if (MinolorClientManager.GetStatus() == ConferenceStatus.InConference
-                            || MinolorClientManager.GetStatus() == ConferenceStatus.Reconnecting)
+                        if (CacheManager.GetConferenceStatus() == ConferenceStatus.InConference
+                            || CacheManager.GetConferenceStatus() == ConferenceStatus.Reconnecting)
                         {
-                            if (MinolorClientManager.GetJoiningType() == JoinigConfrenceType.Room
-                                || MinolorClientManager.GetJoiningType() == JoinigConfrenceType.Guest)
+                            if (CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.Room
+                                || CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.Guest)
                             {
                                 participantPage.SetServerMuted();
                                 participantPage.RefreshControls();
@@ -1402,11 +1403,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -1420,9 +1421,9 @@ namespace Minolor
         /// </summary>
         protected override void OnMutedVideo(bool isMuted, uint errorCode)
         {
-            ConferenceForm.Instance.InvokeIfNecessary(() =>
+            Program.Invoke(Program.conferenceForm, () =>
             {
-                ConferenceForm.Instance.SetCameraButtonMuteUnmute(isMuted);
+                Program.conferenceForm.SetCameraButtonMuteUnmute(isMuted);
             });
         }
 
@@ -1439,13 +1440,13 @@ namespace Minolor
                     if (!GlobalResource.IsLectureMode)
                     {
                         GlobalResource.IsLectureMode = true;
-                        ConferenceForm.Instance.InvokeIfNecessary(ShowLectureModeMessage);
+                        Program.Invoke(Program.conferenceForm, ShowLectureModeMessage);
                     }
                 }
                 else if (string.Equals(message, ChatCommands.StopShare))
                 {
                     LogManager.Log(LogSender.Chat, LogMessages.StopShareReceived, LogType.INFO, LoggedFor.Both);
-                    ConferenceForm.Instance.InvokeIfNecessary(StopShareFromGroup);
+                    Program.Invoke(Program.conferenceForm, StopShareFromGroup);
                 }
                 else if (message.StartsWith(ChatCommands.VoteStart))
                 {
@@ -1458,7 +1459,7 @@ namespace Minolor
                     LogManager.Log(LogSender.Chat, string.Concat(LogMessages.VoteReceived, options.Length, LogMessages.VoteOptions), LogType.INFO, LoggedFor.Both);
                     VoteForm voteForm = new VoteForm(parts[0], options, uri);
                     voteForms.Add(voteForm);
-                    ConferenceForm.Instance.InvokeIfNecessary(() =>
+                    Program.Invoke(Program.conferenceForm, () =>
                     {
                         try
                         {
@@ -1466,11 +1467,11 @@ namespace Minolor
                         }
                         catch (ThreadAbortException)
                         {
-                            LogManager.HandleThreadAbort(false);
+                            Program.HandleThreadException(false);
                         }
                         catch (Exception ex)
                         {
-                            LogManager.HandleException(ex);
+                            Program.HandleException(ex);
                         }
                     });
                 }
@@ -1482,42 +1483,42 @@ namespace Minolor
                 }
                 else if (string.Equals(message, ChatCommands.MuteAudio))
                 {
-                    ConferenceForm.Instance.InvokeIfNecessary(MuteMicrophoneFromGroup);
+                    Program.Invoke(Program.conferenceForm, MuteMicrophoneFromGroup);
                 }
                 else
                 {
-                    ConferenceForm.Instance.InvokeIfNecessary(() =>
+                    Program.Invoke(Program.conferenceForm, () =>
                     {
                         try
                         {
-                            ConferenceForm.Instance.AddChatMessage(message, string.Concat(new string[]
+                            Program.conferenceForm.AddChatMessage(message, string.Concat(new string[]
                             {
                                 displayName,
                                 ChatFormat.Open,
-                                ResourceService.ChatTo,
+                                Program.Lang("ChatTo"),
                                 ChatFormat.Separator,
-                                ResourceService.ChatEveryone,
+                                Program.Lang("ChatEveryone"),
                                 ChatFormat.Close
                             }));
                         }
                         catch (ThreadAbortException)
                         {
-                            LogManager.HandleThreadAbort(false);
+                            Program.HandleThreadException(false);
                         }
                         catch (Exception ex)
                         {
-                            LogManager.HandleException(ex);
+                            Program.HandleException(ex);
                         }
                     });
                 }
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                LogManager.HandleException(e);
+                Program.HandleException(e);
             }
         }
 
@@ -1529,7 +1530,7 @@ namespace Minolor
             if (string.Equals(message, ChatCommands.JoinRequest))
             {
                 LogManager.Log(LogSender.Chat, LogMessages.JoinRequestReceived, LogType.INFO, LoggedFor.Both);
-                ownRoom.InvokeIfNecessary(() =>
+                Program.Invoke(ownRoom, () =>
                 {
                     try
                     {
@@ -1537,11 +1538,11 @@ namespace Minolor
                     }
                     catch (ThreadAbortException)
                     {
-                        LogManager.HandleThreadAbort(false);
+                        Program.HandleThreadException(false);
                     }
                     catch (Exception ex)
                     {
-                        LogManager.HandleException(ex);
+                        Program.HandleException(ex);
                     }
                 });
                 return;
@@ -1549,58 +1550,58 @@ namespace Minolor
             if (string.Equals(message, ChatCommands.JoinRequestCanceled))
             {
                 LogManager.Log(LogSender.Chat, LogMessages.JoinRequestCanceledReceived, LogType.INFO, LoggedFor.Both);
-                ownRoom.InvokeIfNecessary(() => ownRoom.RemoveRingRequest(displayName));
+                Program.Invoke(ownRoom, () => ownRoom.RemoveRingRequest(displayName));
                 return;
             }
             if (string.Equals(message, ChatCommands.AllowShare))
             {
                 LogManager.Log(LogSender.Chat, LogMessages.AllowShareReceived, LogType.INFO, LoggedFor.Both);
-                ConferenceForm.Instance.InvokeIfNecessary(AllowShare);
+                Program.Invoke(Program.conferenceForm, AllowShare);
                 return;
             }
             if (string.Equals(message, ChatCommands.StopShare))
             {
                 LogManager.Log(LogSender.Chat, LogMessages.StopShareReceived, LogType.INFO, LoggedFor.Both);
-                ConferenceForm.Instance.InvokeIfNecessary(DenyShare);
+                Program.Invoke(Program.conferenceForm, DenyShare);
                 return;
             }
             if (string.Equals(message, ChatCommands.AllowRecord))
             {
                 LogManager.Log(LogSender.Chat, LogMessages.AllowRecordReceived, LogType.INFO, LoggedFor.Both);
-                ConferenceForm.Instance.InvokeIfNecessary(AllowRecord);
+                Program.Invoke(Program.conferenceForm, AllowRecord);
                 return;
             }
             if (string.Equals(message, ChatCommands.DenyRecord))
             {
                 LogManager.Log(LogSender.Chat, LogMessages.DenyRecordReceived, LogType.INFO, LoggedFor.Both);
-                ConferenceForm.Instance.InvokeIfNecessary(DenyRecord);
+                Program.Invoke(Program.conferenceForm, DenyRecord);
                 return;
             }
             if (string.Equals(message, ChatCommands.MuteAudio))
             {
-                ConferenceForm.Instance.InvokeIfNecessary(MuteAudio);
+                Program.Invoke(Program.conferenceForm, MuteAudio);
                 return;
             }
             if (string.Equals(message, ChatCommands.UnmuteAudio))
             {
-                ConferenceForm.Instance.InvokeIfNecessary(UnmuteAudio);
+                Program.Invoke(Program.conferenceForm, UnmuteAudio);
                 return;
             }
             if (string.Equals(message, ChatCommands.DisableVideo))
             {
-                ConferenceForm.Instance.InvokeIfNecessary(DisableVideo);
+                Program.Invoke(Program.conferenceForm, DisableVideo);
                 return;
             }
             if (string.Equals(message, ChatCommands.EnableVideo))
             {
-                ConferenceForm.Instance.InvokeIfNecessary(EnableVideo);
+                Program.Invoke(Program.conferenceForm, EnableVideo);
                 return;
             }
             if (string.Equals(message, ChatCommands.CloseConference))
             {
                 LogManager.Log(LogSender.Chat, LogMessages.CloseConferenceReceived, LogType.INFO, LoggedFor.Both);
                 isClosedByHost = true;
-                MinolorClientManager.SetConferenceEndedType(ConferenceEndedType.HostClosed);
+                CacheManager.SetConferenceEndedType(ConferenceEndedType.HostClosed);
                 ConferenceHistory.Current.SaveLastSpeaker(participantPage.GetArrivalOrderInSingleScreen());
                 return;
             }
@@ -1657,7 +1658,7 @@ namespace Minolor
                 {
                     return;
                 }
-                this.VoteForm.InvokeIfNecessary(() =>
+                Program.Invoke(this.VoteForm, () =>
                 {
                     try
                     {
@@ -1665,11 +1666,11 @@ namespace Minolor
                     }
                     catch (ThreadAbortException)
                     {
-                        LogManager.HandleThreadAbort(false);
+                        Program.HandleThreadException(false);
                     }
                     catch (Exception ex)
                     {
-                        LogManager.HandleException(ex);
+                        Program.HandleException(ex);
                     }
                 });
                 return;
@@ -1682,7 +1683,7 @@ namespace Minolor
                 {
                     return;
                 }
-                this.VoteForm.InvokeIfNecessary(() =>
+                Program.Invoke(this.VoteForm, () =>
                 {
                     try
                     {
@@ -1690,11 +1691,11 @@ namespace Minolor
                     }
                     catch (ThreadAbortException)
                     {
-                        LogManager.HandleThreadAbort(false);
+                        Program.HandleThreadException(false);
                     }
                     catch (Exception ex)
                     {
-                        LogManager.HandleException(ex);
+                        Program.HandleException(ex);
                     }
                 });
                 return;
@@ -1702,7 +1703,7 @@ namespace Minolor
             if (message == ConferenceMessageType.EndWarning.ToString())
             {
                 LogManager.Log(LogSender.Chat, LogMessages.EndWarningReceived, LogType.INFO, LoggedFor.Both);
-                ThreadManager.StartThread(ShowConferenceEndWarning, string.Empty);
+                ThreadManager.NewThreadStart(ShowConferenceEndWarning, string.Empty);
                 return;
             }
             if (message.StartsWith(ConferenceMessageType.Diagnostic.ToString()))
@@ -1713,23 +1714,23 @@ namespace Minolor
             }
             try
             {
-                ConferenceForm.Instance.AddChatMessage(message, string.Concat(new string[]
+                Program.conferenceForm.AddChatMessage(message, string.Concat(new string[]
                 {
                     displayName,
                     ChatFormat.Open,
-                    ResourceService.ChatTo,
+                    Program.Lang("ChatTo"),
                     ChatFormat.Separator,
-                    GlobalResource.DisplayName,
+                    Program.myFirstDisplayName,
                     ChatFormat.Close
                 }));
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -1744,12 +1745,12 @@ namespace Minolor
                 {
                     GlobalResource.LoginTime = DateTime.MinValue;
                     GlobalResource.AuthToken = string.Empty;
-                    ThreadManager.StartThread(ShowOutOfLicensesMessage, string.Empty);
-                    GlobalResource.CallWindow.InvokeIfNecessary(SignOutMainWindow);
+                    ThreadManager.NewThreadStart(ShowOutOfLicensesMessage, string.Empty);
+                    Program.Invoke(Program.mainForm, SignOutMainWindow);
                 }
                 if (error == LicenseErrorCode.Expired)
                 {
-                    SignIn(GlobalResource.UserInfo.PortalUrl, GlobalResource.UserInfo.UserName, GlobalResource.UserInfo.Password);
+                    SignIn(Program.login_information.PortalAddress, Program.login_information.UserName, Program.login_information.Password);
                 }
             }
             catch (ThreadAbortException)
@@ -1757,7 +1758,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -1766,11 +1767,11 @@ namespace Minolor
         /// </summary>
         protected override void OnLogIn(string PortalUri, string UserName, uint error)
         {
-            ThreadManager.StartThread(() =>
+            ThreadManager.NewThreadStart(() =>
             {
                 if (error == SignInErrorCode.InvalidCredentials)
                 {
-                    DialogResult result = MessageForm.ShowMessage(ResourceService.LoginFailed);
+                    DialogResult result = MessageForm.ShowMessage(Program.Lang("LoginFailed"));
                 }
             }, string.Empty);
         }
@@ -1782,29 +1783,29 @@ namespace Minolor
         {
             try
             {
-                if (!LoginValidator.IsValid(GlobalResource.UserInfo.Password))
+                if (!LoginValidator.IsValid(Program.login_information.Password))
                 {
-                    GlobalResource.CallWindow.ShowLoginPage();
+                    Program.mainForm.ShowLoginPage();
                     return;
                 }
                 optionManager.SetOption(Options.AutoLogin, ProtocolValues.True);
-                if (GlobalResource.CallWindow == null
-                    || (GlobalResource.CallWindow.ucontrol == null || !GlobalResource.CallWindow.ucontrol.IsHandleCreated))
+                if (Program.mainForm == null
+                    || (Program.mainForm.ucontrol == null || !Program.mainForm.ucontrol.IsHandleCreated))
                 {
                     SignOff();
                     return;
                 }
                 _ = ContactsManager.Instance;
-                GlobalResource.CallWindow.ShowHomePage();
+                Program.mainForm.ShowHomePage();
                 GlobalResource.LastErrorMessage = string.Empty;
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -1832,15 +1833,15 @@ namespace Minolor
                         cause
                     }), LogType.INFO, LoggedFor.Both);
                 }
-                GlobalResource.CallWindow.InvokeIfNecessary(() => ApplySignOut(error, cause));
+                Program.Invoke(Program.mainForm, () => ApplySignOut(error, cause));
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -1853,11 +1854,11 @@ namespace Minolor
             {
                 if (error == 0 || error == SignInErrorCode.Canceled)
                 {
-                    GlobalResource.CallWindow.messageError = "";
+                    Program.mainForm.messageError = "";
                 }
                 else if (error == SignInErrorCode.InvalidCredentials)
                 {
-                    GlobalResource.CallWindow.messageError = ResourceService.InvalidCredentials;
+                    Program.mainForm.messageError = Program.Lang("InvalidCredentials");
                     if (!string.IsNullOrEmpty(optionManager.GetOption(Options.FailedSignInCount)))
                     {
                         failedSignInCount = int.Parse(optionManager.GetOption(Options.FailedSignInCount));
@@ -1869,46 +1870,46 @@ namespace Minolor
                     {
                         DateTime now = DateTime.Now;
                         optionManager.SetOption(Options.SignInLockTime, now.ToString());
-                        GlobalResource.CallWindow.InvokeIfNecessary(UpdateSignInState);
+                        Program.Invoke(Program.mainForm, UpdateSignInState);
                     }
                 }
                 else if (error == SignInErrorCode.ServerUnreachable)
                 {
                     NotificationManager.Instance.Hide();
-                    GlobalResource.CallWindow.messageError = ResourceService.ServerUnreachable;
+                    Program.mainForm.messageError = Program.Lang("ServerUnreachable");
                 }
                 else
                 {
                     NotificationManager.Instance.Hide();
-                    GlobalResource.CallWindow.messageError = ResourceService.SignInFailed;
+                    Program.mainForm.messageError = Program.Lang("SignInFailed");
                 }
-                if (GlobalResource.CallWindow.messageError != "")
+                if (Program.mainForm.messageError != "")
                 {
-                    LogManager.Log(LogSender.SignIn, GlobalResource.CallWindow.messageError, LogType.INFO, LoggedFor.Both);
+                    LogManager.Log(LogSender.SignIn, Program.mainForm.messageError, LogType.INFO, LoggedFor.Both);
                 }
                 if (cause == VidyoClientSignedOutCause.VIDYO_CLIENT_SIGNED_OUT_CAUSE_SessionExpired)
                 {
                     if (GlobalResource.IsAutoLoginEnabled)
                     {
-                        DialogResult result = MessageForm.ShowMessage(ResourceService.SessionExpired);
+                        DialogResult result = MessageForm.ShowMessage(Program.Lang("SessionExpired"));
                         GlobalResource.IsAutoLoginEnabled = false;
                     }
                     else
                     {
-                        MessageForm.GetMessageForm(ResourceService.Message, ResourceService.SessionExpiredSignInAgain).Show();
+                        MessageForm.GetMessageForm(Program.Lang("Message"), Program.Lang("SessionExpiredSignInAgain")).Show();
                     }
                 }
-                GlobalResource.CallWindow.SignOut();
+                Program.mainForm.SignOut();
                 GlobalResource.LoginTime = DateTime.MinValue;
                 GlobalResource.AuthToken = string.Empty;
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -1929,7 +1930,7 @@ namespace Minolor
             {
                 DateTime now = DateTime.Now;
                 optionManager.SetOption(Options.SignInLockTime, now.ToString());
-                GlobalResource.CallWindow.InvokeIfNecessary(UpdateSignInState);
+                Program.Invoke(Program.mainForm, UpdateSignInState);
             }
         }
 
@@ -1940,15 +1941,15 @@ namespace Minolor
         {
             try
             {
-                ConferenceForm.Instance.InvokeIfNecessary(ClickVideoArea);
+                Program.Invoke(Program.conferenceForm, ClickVideoArea);
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -1967,40 +1968,40 @@ namespace Minolor
                     case VidyoClientError.VIDYO_CLIENT_ERROR_CANCELED:
                         return;
                     case VidyoClientError.VIDYO_CLIENT_ERROR_ROOM_LOCKED:
-                        message = ResourceService.RoomLocked;
-                        MinolorClientManager.SetJoiningType(JoinigConfrenceType.None);
+                        message = Program.Lang("RoomLocked");
+                        CacheManager.SetJoinigConfrenceType(JoinigConfrenceType.None);
                         break;
                     default:
-                        message = ResourceService.PortalServiceFailed;
-                        MinolorClientManager.SetJoiningType(JoinigConfrenceType.Failed);
+                        message = Program.Lang("PortalServiceFailed");
+                        CacheManager.SetJoinigConfrenceType(JoinigConfrenceType.Failed);
                         break;
                 }
                 if (!string.IsNullOrEmpty(message))
                 {
-                    GlobalResource.CallWindow.InvokeIfNecessary(() =>
+                    Program.Invoke(Program.mainForm, () =>
                     {
                         try
                         {
-                            MessageForm.GetMessageForm(ResourceService.Message, message).Show();
+                            MessageForm.GetMessageForm(Program.Lang("Message"), message).Show();
                         }
                         catch (ThreadAbortException)
                         {
-                            LogManager.HandleThreadAbort(false);
+                            Program.HandleThreadException(false);
                         }
                         catch (Exception ex)
                         {
-                            LogManager.HandleException(ex);
+                            Program.HandleException(ex);
                         }
                     });
                 }
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -2009,7 +2010,7 @@ namespace Minolor
         /// </summary>
         protected override void OnResize(uint width, uint height)
         {
-            ConferenceForm.Instance.ResizeVideo(width, height);
+            Program.conferenceForm.ResizeVideo(width, height);
         }
 
         /// <summary>
@@ -2038,22 +2039,22 @@ namespace Minolor
         private void Meeting_Join_Connect_Invoker()
         {
             isDirectCall = true;
-            progressDialog = ProgressDialog3.ShowMessage(ResourceService.CALL_Operating_Label, "");
+            progressDialog = ProgressDialog3.ShowMessage(Program.Lang("CALL_Operating_Label"), "");
             AppearanceManager.SetCancelButton(progressDialog, progressDialog.cancelButton);
             FontManager.SetFontAwesomeIcon(progressDialog.cancelButton, false);
             progressDialog.cancelButton.Click += new EventHandler(cancelButton_Click);
             try
             {
-                VidyoClientRequestConfiguration vidyoConfiguration = GetConfiguration(GlobalResource.VidyoClient);
+                VidyoClientRequestConfiguration vidyoConfiguration = GetConfiguration(Program.vidyoClientAPI);
                 string speaker = vidyoConfiguration.GetSpeakers()[(int)vidyoConfiguration.currentSpeaker];
                 incomingCallSound.Stop();
                 outgoingCallSound.PlayLooping(speaker);
             }
             catch (Exception E)
             {
-                LogManager.HandleException(E);
+                Program.HandleException(E);
             }
-            progressDialog.Show(GlobalResource.CallWindow);
+            progressDialog.Show(Program.mainForm);
         }
 
         /// <summary>
@@ -2084,11 +2085,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -2138,7 +2139,7 @@ namespace Minolor
         private void StopRingLater()
         {
             Thread.Sleep(1000);
-            ownRoom.InvokeIfNecessary(StopRing);
+            Program.Invoke(ownRoom, StopRing);
         }
 
         /// <summary>
@@ -2177,11 +2178,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                LogManager.HandleException(e);
+                Program.HandleException(e);
             }
         }
 
@@ -2199,18 +2200,18 @@ namespace Minolor
                         return;
                     }
                 }
-                MessageForm messageForm = MessageForm.GetMessageForm(ResourceService.Message, ResourceService.DeviceChanged);
+                MessageForm messageForm = MessageForm.GetMessageForm(Program.Lang("Message"), Program.Lang("DeviceChanged"));
                 messageForm.Name = FormNames.DeviceWarning;
                 messageForm.Show();
                 isDeviceWarningShown = true;
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -2225,11 +2226,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                LogManager.HandleException(e);
+                Program.HandleException(e);
             }
         }
 
@@ -2238,7 +2239,7 @@ namespace Minolor
         /// </summary>
         private void StopShareFromGroup()
         {
-            ConferenceForm.Instance.SetSharePermission(false);
+            Program.conferenceForm.SetSharePermission(false);
             StopShare();
         }
 
@@ -2247,7 +2248,7 @@ namespace Minolor
         /// </summary>
         private void AllowShare()
         {
-            ConferenceForm.Instance.SetSharePermission(true);
+            Program.conferenceForm.SetSharePermission(true);
             participantPage.SetPermission(ParticipantPermission.Share, true);
         }
 
@@ -2256,10 +2257,10 @@ namespace Minolor
         /// </summary>
         private void DenyShare()
         {
-            ConferenceForm.Instance.SetSharePermission(false);
-            if (ConferenceForm.Instance.shareMenu.Visible)
+            Program.conferenceForm.SetSharePermission(false);
+            if (Program.conferenceForm.shareMenu.Visible)
             {
-                ConferenceForm.Instance.shareMenu.Close();
+                Program.conferenceForm.shareMenu.Close();
             }
             StopShare();
             participantPage.SetPermission(ParticipantPermission.Share, false);
@@ -2270,8 +2271,8 @@ namespace Minolor
         /// </summary>
         private void AllowRecord()
         {
-            ConferenceForm.Instance.canRecord = true;
-            ConferenceForm.Instance.SetRecordPermission(true);
+            Program.conferenceForm.canRecord = true;
+            Program.conferenceForm.SetRecordPermission(true);
             participantPage.SetPermission(ParticipantPermission.Record, true);
         }
 
@@ -2280,8 +2281,8 @@ namespace Minolor
         /// </summary>
         private void DenyRecord()
         {
-            ConferenceForm.Instance.canRecord = false;
-            ConferenceForm.Instance.SetRecordPermission(false);
+            Program.conferenceForm.canRecord = false;
+            Program.conferenceForm.SetRecordPermission(false);
             if (RecorderManager.Instance.IsRecording)
             {
                 if (RecorderManager.Instance.RecordingWindow == null)
@@ -2299,7 +2300,7 @@ namespace Minolor
         private void MuteAudio()
         {
             LogManager.Log(LogSender.Chat, LogMessages.MuteAudioReceived, LogType.INFO, LoggedFor.Both);
-            ConferenceForm.Instance.MuteMicrophone();
+            Program.conferenceForm.MuteMicrophone();
             participantPage.SetAudioStatus(ParticipantsPage.AudioStatus.Muted);
             participantPage.RefreshControls();
             participantPage.SetPermission(ParticipantPermission.Audio, false);
@@ -2311,7 +2312,7 @@ namespace Minolor
         private void UnmuteAudio()
         {
             LogManager.Log(LogSender.Chat, LogMessages.UnmuteAudioReceived, LogType.INFO, LoggedFor.Both);
-            ConferenceForm.Instance.UnmuteMicrophone();
+            Program.conferenceForm.UnmuteMicrophone();
             participantPage.SetAudioStatus(ParticipantsPage.AudioStatus.Unmuted);
             participantPage.RefreshControls();
             participantPage.SetPermission(ParticipantPermission.Audio, true);
@@ -2326,7 +2327,7 @@ namespace Minolor
         private void DisableVideo()
         {
             LogManager.Log(LogSender.Chat, LogMessages.DisableVideoReceived, LogType.INFO, LoggedFor.Both);
-            ConferenceForm.Instance.DisableCamera();
+            Program.conferenceForm.DisableCamera();
             participantPage.SetPermission(ParticipantPermission.Video, false);
         }
 
@@ -2336,7 +2337,7 @@ namespace Minolor
         private void EnableVideo()
         {
             LogManager.Log(LogSender.Chat, LogMessages.EnableVideoReceived, LogType.INFO, LoggedFor.Both);
-            ConferenceForm.Instance.EnableCamera();
+            Program.conferenceForm.EnableCamera();
             participantPage.SetPermission(ParticipantPermission.Video, true);
         }
 
@@ -2347,15 +2348,15 @@ namespace Minolor
         {
             try
             {
-                GlobalResource.CallWindow.Close();
+                Program.mainForm.Close();
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                LogManager.HandleException(e);
+                Program.HandleException(e);
             }
         }
 
@@ -2366,17 +2367,17 @@ namespace Minolor
         {
             try
             {
-                ProgressBar progressBar = ConferenceForm.Instance.progressBar;
+                ProgressBar progressBar = Program.conferenceForm.progressBar;
                 int value = progressBar.Value;
                 progressBar.Value = value + 1;
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -2387,18 +2388,18 @@ namespace Minolor
         {
             try
             {
-                if (ConferenceForm.Instance.IsInConference)
+                if (Program.conferenceForm.IsInConference)
                 {
                     ConferenceForm.StartConferenceTimer();
                 }
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -2415,7 +2416,7 @@ namespace Minolor
         /// </summary>
         private void ResetConferenceForm()
         {
-            ConferenceForm.Instance.ResetConference();
+            Program.conferenceForm.ResetConference();
         }
 
         /// <summary>
@@ -2425,19 +2426,19 @@ namespace Minolor
         {
             try
             {
-                MessageForm messageForm = MessageForm.GetTimedMessageForm(ResourceService.LectureModeStarted, 5);
+                MessageForm messageForm = MessageForm.GetTimedMessageForm(Program.Lang("LectureModeStarted"), 5);
                 MessageForm form = messageForm;
                 form.Top = form.Top / 2;
                 messageForm.Show();
-                ConferenceForm.Instance.EnterLectureMode();
+                Program.conferenceForm.EnterLectureMode();
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                LogManager.HandleException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -2447,7 +2448,7 @@ namespace Minolor
         private void MuteMicrophoneFromGroup()
         {
             LogManager.Log(LogSender.Chat, LogMessages.MuteAudioReceived, LogType.INFO, LoggedFor.Both);
-            ConferenceForm.Instance.MuteMicrophone();
+            Program.conferenceForm.MuteMicrophone();
         }
 
         /// <summary>
@@ -2455,7 +2456,7 @@ namespace Minolor
         /// </summary>
         private void ShowConferenceEndWarning()
         {
-            DialogResult result = MessageForm.ShowTimedMessage(ResourceService.ConferenceEndingSoon, 10);
+            DialogResult result = MessageForm.ShowTimedMessage(Program.Lang("ConferenceEndingSoon"), 10);
         }
 
         /// <summary>
@@ -2463,7 +2464,7 @@ namespace Minolor
         /// </summary>
         private void ShowOutOfLicensesMessage()
         {
-            DialogResult result = MessageForm.ShowMessage(ResourceService.OutOfLicenses);
+            DialogResult result = MessageForm.ShowMessage(Program.Lang("OutOfLicenses"));
         }
 
         /// <summary>
@@ -2473,15 +2474,15 @@ namespace Minolor
         {
             try
             {
-                GlobalResource.CallWindow.SignOut();
+                Program.mainForm.SignOut();
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                LogManager.HandleException(e);
+                Program.HandleException(e);
             }
         }
 
@@ -2490,7 +2491,7 @@ namespace Minolor
         /// </summary>
         private void UpdateSignInState()
         {
-            GlobalResource.CallWindow.UpdateSignInState();
+            Program.mainForm.UpdateSignInState();
         }
 
         /// <summary>
@@ -2500,15 +2501,15 @@ namespace Minolor
         {
             try
             {
-                ConferenceForm.Instance.VideoArea_Click(null, System.EventArgs.Empty);
+                Program.conferenceForm.VideoArea_Click(null, System.EventArgs.Empty);
             }
             catch (ThreadAbortException)
             {
-                LogManager.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception e)
             {
-                LogManager.HandleException(e);
+                Program.HandleException(e);
             }
         }
         #endregion custom methods

@@ -136,5 +136,182 @@ namespace Minolor
             base.Font = new Font(base.Font, FontStyle.Regular);
         }
         #endregion
+
+        #region Designer properties of other versions
+
+        /// <summary>
+        /// The corner properties of other versions all set CornerRadius.
+        /// </summary>
+        public int BorderRadius
+        {
+            get { return (int)mvarCornerRadius; }
+            set { mvarCornerRadius = (uint)value; }
+        }
+
+        public int Radius
+        {
+            get { return (int)mvarCornerRadius; }
+            set { mvarCornerRadius = (uint)value; }
+        }
+
+        public uint Corners
+        {
+            get { return mvarCornerRadius; }
+            set { mvarCornerRadius = value; }
+        }
+
+        public uint CornerSmoothness
+        {
+            get { return mvarCornerRadius; }
+            set { mvarCornerRadius = value; }
+        }
+
+        public uint Curvature
+        {
+            get { return mvarCornerRadius; }
+            set { mvarCornerRadius = value; }
+        }
+
+        /// <summary>
+        /// The border width properties of other versions all set BorderSize.
+        /// </summary>
+        public uint BorderWidth
+        {
+            get { return (uint)BorderSize; }
+            set { BorderSize = (int)value; }
+        }
+
+        public int Border
+        {
+            get { return BorderSize; }
+            set { BorderSize = value; }
+        }
+
+        public string ButtonText
+        {
+            get { return Text; }
+            set { Text = value; }
+        }
+
+        public bool DoubleBuf
+        {
+            get { return DoubleBuffered; }
+            set { DoubleBuffered = value; }
+        }
+
+        /// <summary>
+        /// Like BackColor, the colour and effect properties of other versions are discarded: the
+        /// colours come from DecorateCorners.
+        /// </summary>
+        public uint BorderColor
+        {
+            get { return 0; }
+            set
+            {
+            }
+        }
+
+        public uint ButtonColor
+        {
+            get { return (uint)base.BackColor.ToArgb(); }
+            set
+            {
+            }
+        }
+
+        public uint ColorArgb
+        {
+            get { return (uint)base.BackColor.ToArgb(); }
+            set
+            {
+            }
+        }
+
+        public Color BaseColor
+        {
+            get { return base.BackColor; }
+            set
+            {
+            }
+        }
+
+        public Color Color
+        {
+            get { return base.BackColor; }
+            set
+            {
+            }
+        }
+
+        public Color DownColor
+        {
+            get { return base.FlatAppearance.MouseDownBackColor; }
+            set
+            {
+            }
+        }
+
+        public Color DownColor2
+        {
+            get { return base.FlatAppearance.MouseDownBackColor; }
+            set
+            {
+            }
+        }
+
+        public uint Shade
+        {
+            get { return 0; }
+            set
+            {
+            }
+        }
+
+        public uint ShadowDepth
+        {
+            get { return 0; }
+            set
+            {
+            }
+        }
+
+        public uint GradientLevel
+        {
+            get { return 0; }
+            set
+            {
+            }
+        }
+
+        public uint HoverFadeTime
+        {
+            get { return 0; }
+            set
+            {
+            }
+        }
+
+        public int AccelerateTransition
+        {
+            get { return 0; }
+            set
+            {
+            }
+        }
+
+        public bool EnableRecieveSendMessage
+        {
+            get { return false; }
+            set
+            {
+            }
+        }
+
+        public static class Colors
+        {
+            public static readonly Color Green = System.Drawing.Color.Green;
+        }
+
+        #endregion
     }
 }

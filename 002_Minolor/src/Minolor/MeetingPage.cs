@@ -6,7 +6,7 @@ using MinolorClient;
 using MinolorClient.Managers;
 using MinolorClient.Page;
 using MinolorClient.Page.PageEventArgs;
-using MinolorClient.Page.PageEnums;
+using static MinolorClient.Page.PageEnums;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -46,8 +46,8 @@ namespace Minolor
 
                 this.parentPage = mainPage;
 
-                CurrentRoomButton.Text = global::MyResources.MeetingPage.CurrentRoomButton_Text;
-                this.RoomsListButton.Text = global::MyResources.MeetingPage.RoomsListButton_Text;
+                CurrentRoomButton.Text = Program.Lang("CurrentRoomButton_Text");
+                this.RoomsListButton.Text = Program.Lang("RoomsListButton_Text");
 
                 this.Dock = DockStyle.Fill;
 
@@ -92,7 +92,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -138,7 +138,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -165,7 +165,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -213,7 +213,7 @@ namespace Minolor
                     this.RoomsListButton.Visible = true;
                     this.CurrentRoomButton.Visible = true;
 
-                    Logger.Log(LogSender.GUI, MessageManager.GetInstance().RefreshRoomsListMessageLog, LogType.Info, LoggedFor.ClientDesktop);
+                    LogManager.Log(LogSender.GUI, MessageManager.GetInstance().RefreshRoomsListMessageLog, LogType.Info, LoggedFor.Programmer);
                     // None marks that no conference is running.
                     this.JoinigConfrenceType = JoinigConfrenceType.None;
                 }
@@ -223,7 +223,7 @@ namespace Minolor
                 }
                 catch (Exception ex)
                 {
-                    this.LogException(ex);
+                    Program.HandleException(ex);
                 }
             }
         }
@@ -248,14 +248,14 @@ namespace Minolor
                             this.RoomsListButton.Visible = false;
                             this.CurrentRoomButton.Visible = true;
 
-                            Logger.Log(LogSender.GUI, MessageManager.GetInstance().RefreshCurrentRoomMessageLog, LogType.Info, LoggedFor.ClientDesktop);
+                            LogManager.Log(LogSender.GUI, MessageManager.GetInstance().RefreshCurrentRoomMessageLog, LogType.Info, LoggedFor.Programmer);
                             break;
-                        case JoinigConfrenceType.OtherParticipantRoom:
-                        case JoinigConfrenceType.Guest:
+                        case JoinigConfrenceType.OthersRoom:
+                        case JoinigConfrenceType.InvitedToOthersRoomByDirectCall:
                             this.RoomsListButton.Visible = false;
                             this.CurrentRoomButton.Visible = true;
 
-                            Logger.Log(LogSender.GUI, MessageManager.GetInstance().ConnectToEventMessageLog, LogType.Info, LoggedFor.ClientDesktop);
+                            LogManager.Log(LogSender.GUI, MessageManager.GetInstance().ConnectToEventMessageLog, LogType.Info, LoggedFor.Programmer);
                             break;
                     }
                     this.JoinigConfrenceType = PageManager.GetJoinigConfrenceType();
@@ -267,7 +267,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -289,15 +289,15 @@ namespace Minolor
                             this.RoomsListButton.Visible = false;
                             this.CurrentRoomButton.Visible = true;
 
-                            Logger.Log(LogSender.GUI, MessageManager.GetInstance().RefreshCurrentRoomMessageLog, LogType.Info, LoggedFor.ClientDesktop);
+                            LogManager.Log(LogSender.GUI, MessageManager.GetInstance().RefreshCurrentRoomMessageLog, LogType.Info, LoggedFor.Programmer);
                             break;
-                        case JoinigConfrenceType.OtherParticipantRoom:
-                        case JoinigConfrenceType.Guest:
-                        case JoinigConfrenceType.JoinedExternalUserToEvent:
+                        case JoinigConfrenceType.OthersRoom:
+                        case JoinigConfrenceType.InvitedToOthersRoomByDirectCall:
+                        case JoinigConfrenceType.DirectCall:
                             this.RoomsListButton.Visible = false;
                             this.CurrentRoomButton.Visible = true;
 
-                            Logger.Log(LogSender.GUI, MessageManager.GetInstance().ConnectToEventMessageLog, LogType.Info, LoggedFor.ClientDesktop);
+                            LogManager.Log(LogSender.GUI, MessageManager.GetInstance().ConnectToEventMessageLog, LogType.Info, LoggedFor.Programmer);
                             break;
                     }
                 }
@@ -308,7 +308,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -325,7 +325,7 @@ namespace Minolor
                     this.RoomsListButton.Visible = true;
                     this.CurrentRoomButton.Visible = true;
 
-                    Logger.Log(LogSender.GUI, MessageManager.GetInstance().RefreshRoomsListMessageLog, LogType.Info, LoggedFor.ClientDesktop);
+                    LogManager.Log(LogSender.GUI, MessageManager.GetInstance().RefreshRoomsListMessageLog, LogType.Info, LoggedFor.Programmer);
                 }
             }
             catch (ThreadAbortException)
@@ -334,7 +334,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -356,7 +356,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -383,7 +383,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -397,7 +397,7 @@ namespace Minolor
                 }
                 else
                 {
-                    Logger.Log(LogSender.GUI, MessageManager.GetInstance().ExitFromExternalEventLog, LogType.Info, LoggedFor.ClientDesktop);
+                    LogManager.Log(LogSender.GUI, MessageManager.GetInstance().ExitFromExternalEventLog, LogType.Info, LoggedFor.Programmer);
 
                     this.ownRoom.StopUpdateUITimer();
                     this.roomList.StartUpdateUITimer();
@@ -419,7 +419,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -440,7 +440,7 @@ namespace Minolor
                         case ChildPage.OwnRoom:
                         case ChildPage.CurrentRoom:
                             {
-                                Logger.Log(LogSender.GUI, MessageManager.GetInstance().RefreshCurrentRoomMessageLog, LogType.Info, LoggedFor.ClientDesktop);
+                                LogManager.Log(LogSender.GUI, MessageManager.GetInstance().RefreshCurrentRoomMessageLog, LogType.Info, LoggedFor.Programmer);
 
                                 this.CurrentRoomButton.ForeColor = Color.White;
 
@@ -471,7 +471,7 @@ namespace Minolor
                         case ChildPage.RoomList:
                             {
 
-                                Logger.Log(LogSender.GUI, MessageManager.GetInstance().RefreshRoomsListMessageLog, LogType.Info, LoggedFor.DeskopInfo);
+                                LogManager.Log(LogSender.GUI, MessageManager.GetInstance().RefreshRoomsListMessageLog, LogType.Info, LoggedFor.Programmer);
 
                                 this.RoomsListButton.FlatAppearance.MouseOverBackColor = Properties.Settings.Default.HighlightColor;
                                 this.RoomsListButton.FlatAppearance.MouseDownBackColor = Properties.Settings.Default.HighlightColor;
@@ -496,7 +496,7 @@ namespace Minolor
                         // ExitFromParticipantPageCallback.
                         case ChildPage.TempClosed:
                             {
-                                Logger.Log(LogSender.GUI, MessageManager.GetInstance().RefreshRoomsListMessageLog, LogType.Info, LoggedFor.ClientDesktop);
+                                LogManager.Log(LogSender.GUI, MessageManager.GetInstance().RefreshRoomsListMessageLog, LogType.Info, LoggedFor.Programmer);
 
                                 ownRoom.StopUpdateUITimer();
                                 roomList.StartUpdateUITimer();
@@ -524,7 +524,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
         #endregion
@@ -545,7 +545,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -564,7 +564,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -580,7 +580,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -610,11 +610,11 @@ namespace Minolor
                     {
                         if (e.IsLockWindowDisplayed)
                         {
-                            this.MeetingLockButton.ButtonText = global::MyResources.MeetingPage.MeetingLockButton_Text_1;
+                            this.MeetingLockButton.ButtonText = Program.Lang("MeetingLockButton_Text_1");
                         }
                         else
                         {
-                            this.MeetingLockButton.ButtonText = global::MyResources.MeetingPage.MeetingLockButton_Text;
+                            this.MeetingLockButton.ButtonText = Program.Lang("MeetingLockButton_Text");
                         }
                     }
                 }
@@ -625,7 +625,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -769,7 +769,7 @@ namespace Minolor
             // MeetingLockButton
             // 
             this.MeetingLockButton.BackColor = System.Drawing.Color.FromArgb(46, 139, 87);
-            this.MeetingLockButton.ButtonText = global::MyResources.MeetingPage.MeetingLockButton_Text;
+            this.MeetingLockButton.ButtonText = Program.Lang("MeetingLockButton_Text");
             this.MeetingLockButton.CornerRadius = 5;
             this.MeetingLockButton.Curvature = 0u;
             this.MeetingLockButton.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -810,7 +810,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -821,7 +821,7 @@ namespace Minolor
                 MeetingLockButton.Visible = false;
                 // Restores the default label so the next conference starts with it, even if this
                 // one ended while the lock window was shown.
-                MeetingLockButton.ButtonText = global::MyResources.MeetingPage.MeetingLockButton_Text;
+                MeetingLockButton.ButtonText = Program.Lang("MeetingLockButton_Text");
             }
             catch (ThreadAbortException)
             {
@@ -829,7 +829,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using VidyoClient.Net.Structures;
 using Minolor.Business.Utilities;
-using Minolor.Business.DBOperation;
 
 namespace Minolor
 {
@@ -19,22 +18,22 @@ namespace Minolor
             {
                 InitializeComponent();
 
-                labelProxyServer.Text = Language.CurrentLanguage.T(StringConstants.NetworkProxy) + ":";
-                labelProxyPort.Text = Language.CurrentLanguage.T(StringConstants.NetworkProxyPort) + ":";
-                checkBoxProxyStaticServer.Text = Language.CurrentLanguage.T(StringConstants.NetworkProxyStaticServer);
-                checkBoxProxyAutoDetect.Text = Language.CurrentLanguage.T(StringConstants.NetworkProxyAutoDetect);
-                radioButtonProxy.Text = Language.CurrentLanguage.T(StringConstants.NetworkUseProxy);
-                labelMediaPorts.Text = Language.CurrentLanguage.T(StringConstants.NetworkMediaPorts) + ":";
-                labelPortRangeTo.Text = Language.CurrentLanguage.T(StringConstants.NetworkPortRangeTo);
-                checkBoxConferencePort.Text = Language.CurrentLanguage.T(StringConstants.NetworkConferencePort);
-                labelMediaPortsRange.Text = Language.CurrentLanguage.T(StringConstants.NetworkMediaPortRange) + ":";
-                labelMediaPortsTitle.Text = Language.CurrentLanguage.T(StringConstants.NetworkMediaPortRange);
-                buttonApply.Text = Language.CurrentLanguage.T(StringConstants.ApplyButton);
-                buttonUseRecommended.Text = Language.CurrentLanguage.T(StringConstants.NetworkUseRecommended);
-                checkBoxProxyScript.Text = Language.CurrentLanguage.T(StringConstants.NetworkProxyScript);
+                labelProxyServer.Text = Program.Lang("NetworkProxy") + ":";
+                labelProxyPort.Text = Program.Lang("NetworkProxyPort") + ":";
+                checkBoxProxyStaticServer.Text = Program.Lang("NetworkProxyStaticServer");
+                checkBoxProxyAutoDetect.Text = Program.Lang("NetworkProxyAutoDetect");
+                radioButtonProxy.Text = Program.Lang("NetworkUseProxy");
+                labelMediaPorts.Text = Program.Lang("NetworkMediaPorts") + ":";
+                labelPortRangeTo.Text = Program.Lang("NetworkPortRangeTo");
+                checkBoxConferencePort.Text = Program.Lang("NetworkConferencePort");
+                labelMediaPortsRange.Text = Program.Lang("NetworkMediaPortRange") + ":";
+                labelMediaPortsTitle.Text = Program.Lang("NetworkMediaPortRange");
+                buttonApply.Text = Program.Lang("ApplyButton");
+                buttonUseRecommended.Text = Program.Lang("NetworkUseRecommended");
+                checkBoxProxyScript.Text = Program.Lang("NetworkProxyScript");
                 // Any language other than English is laid out right to left.
-                this.RightToLeft = (Language.CurrentLanguage.LanguageName == StringConstants.English) ? RightToLeft.No : RightToLeft.Yes;
-                buttonApply.Text = Language.CurrentLanguage.T(StringConstants.ApplyButton);
+                this.RightToLeft = (Program.language == "English") ? RightToLeft.No : RightToLeft.Yes;
+                buttonApply.Text = Program.Lang("ApplyButton");
             }
             catch (System.Threading.ThreadAbortException)
             {
@@ -42,7 +41,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                StaticUtilities.ShowExceptionMessage(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -58,7 +57,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                StaticUtilities.ShowExceptionMessage(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -70,11 +69,11 @@ namespace Minolor
                 if (DesignMode)
                     return;
 
-                _clientConfiguration = ConfigurationDataAccess.SelectCurrentSettign(MinolorSwitchboard.DatabaseString);
+                _clientConfiguration = Program.vidyoClientAPI.GetConfiguration();
 
-                labelProxyAddress.Text = Language.CurrentLanguage.T(StringConstants.NetworkProxy) + StringConstants.Colon
-                    + UtilitiesRepository.GetWebProxyState(MinolorSwitchboard.DatabaseString);
-                labelPortal.Text = Language.CurrentLanguage.T(StringConstants.NetworkPortalAddress) + StringConstants.Colon
+                labelProxyAddress.Text = Program.Lang("NetworkProxy") + Program.Lang("Colon")
+                    + UtilitiesRepository.GetWebProxyState(ref _clientConfiguration);
+                labelPortal.Text = Program.Lang("NetworkPortalAddress") + Program.Lang("Colon")
                     + StringUtilities.GetPortalAddress(_clientConfiguration.portalAddress).Trim();
 
                 // Setting Value raises ValueChanged, so loading low while high is still 0 can push
@@ -101,7 +100,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                StaticUtilities.ShowExceptionMessage(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -113,14 +112,14 @@ namespace Minolor
                 // can be entered but are refused here.
                 if ((Convert.ToInt64(numericUpDownLowPort.Value) < MIN_MEDIA_PORT) || (Convert.ToInt64(numericUpDownHighPort.Value) > MAX_MEDIA_PORT))
                 {
-                    MessageBox.Show(Language.CurrentLanguage.T(StringConstants.InvalidMediaPort));
+                    MessageBox.Show(Program.Lang("InvalidMediaPort"));
                     return;
                 }
 
                 // Only ordering is checked; the 50-port gap rests on the ValueChanged handlers.
                 if (numericUpDownLowPort.Value >= numericUpDownHighPort.Value)
                 {
-                    MessageBox.Show(Language.CurrentLanguage.T(StringConstants.InvalidMediaPortRange));
+                    MessageBox.Show(Program.Lang("InvalidMediaPortRange"));
                     return;
                 }
 
@@ -137,9 +136,9 @@ namespace Minolor
                 _clientConfiguration.webProxyAddress = textBoxProxyAddress.Text;
                 _clientConfiguration.webProxyPort = textBoxProxyPort.Text;
 
-                uint result = ConfigurationDataAccess.UpdateSetting(MinolorSwitchboard.DatabaseString, _clientConfiguration);
+                uint result = Program.vidyoClientAPI.SetConfiguration(_clientConfiguration);
                 // Reload so the check below reads what the store holds, not the edited copy.
-                _clientConfiguration = ConfigurationDataAccess.SelectCurrentSettign(MinolorSwitchboard.DatabaseString);
+                _clientConfiguration = Program.vidyoClientAPI.GetConfiguration();
 
                 // The static-proxy flag was just written as false and the copy was reloaded, so
                 // this branch is taken when the store holds false and the checkbox is unchecked;
@@ -148,12 +147,12 @@ namespace Minolor
                 {
                     // Sign out with the reloaded settings, then open the same firewall step as the
                     // Use Recommended button.
-                    MinolorSwitchboard.Logout(MinolorSwitchboard.user, _clientConfiguration);
+                    Program.vidyoClientAPI.SignOff();
 
                     buttonUseRecommended_Click(null, EventArgs.Empty);
                 }
                 else
-                    MessageBox.Show(Language.CurrentLanguage.T(StringConstants.NetworkRestartRequired));
+                    MessageBox.Show(Program.Lang("NetworkRestartRequired"));
             }
             catch (System.Threading.ThreadAbortException)
             {
@@ -161,7 +160,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                StaticUtilities.ShowExceptionMessage(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -177,7 +176,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                StaticUtilities.ShowExceptionMessage(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -193,7 +192,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                StaticUtilities.ShowExceptionMessage(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -209,7 +208,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                StaticUtilities.ShowExceptionMessage(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -239,7 +238,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                StaticUtilities.ShowExceptionMessage(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -266,7 +265,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                StaticUtilities.ShowExceptionMessage(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -584,7 +583,7 @@ namespace Minolor
             // 
             // buttonApply
             // 
-            this.buttonApply.ButtonColor = Properties.Settings.Default.ButtonColor;
+            this.buttonApply.ButtonColor = (uint)Properties.Settings.Default.ButtonColor.ToArgb();
             this.buttonApply.BorderRadius = 5;
             this.buttonApply.HoverFadeTime = ((uint)(200));
             this.buttonApply.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -32,14 +32,14 @@ namespace Minolor
                 InitializeComponent();             
                 // The step labels are empty after InitializeComponent and get text only here. An
                 // exception earlier in this block leaves them blank.
-                label1.Text = Strings.FormatUpperCase(Strings.NTest, Strings.NTest1);
-                label2.Text = Strings.FormatUpperCase(Strings.NTest, Strings.NTest2);
-                label3.Text = Strings.FormatUpperCase(Strings.NTest, Strings.NTest3);
-                label4.Text = Strings.FormatUpperCase(Strings.NTest, Strings.NTest4);
-                label5.Text = Strings.FormatUpperCase(Strings.NTest, Strings.NTest5);
-                YesButton.Text = Strings.Yes;
-                okButton.Text = Strings.NTestButtonOk;
-                noButton.Text = Strings.Cancel;
+                label1.Text = Strings.FormatUpperCase(Program.Lang("NTest"), Program.Lang("NTest1"));
+                label2.Text = Strings.FormatUpperCase(Program.Lang("NTest"), Program.Lang("NTest2"));
+                label3.Text = Strings.FormatUpperCase(Program.Lang("NTest"), Program.Lang("NTest3"));
+                label4.Text = Strings.FormatUpperCase(Program.Lang("NTest"), Program.Lang("NTest4"));
+                label5.Text = Strings.FormatUpperCase(Program.Lang("NTest"), Program.Lang("NTest5"));
+                YesButton.Text = Program.Lang("Yes");
+                okButton.Text = Program.Lang("NTestButtonOk");
+                noButton.Text = Program.Lang("Cancel");
                 this.Text = caption;
                 // Replaces the default description set by InitializeComponent.
                 messageLabel.Text = message;
@@ -49,17 +49,17 @@ namespace Minolor
             {
                 // Handled apart from other errors; the runtime rethrows the abort after this
                 // block.
-                Guardian.ThreadAborted();
+                Program.HandleThreadException();
             }
             catch (Exception e)
             {
-                Guardian.Assert(e);
+                Program.HandleException(e);
             }
         }
 
         public void CloseDialog()
         {
-            Guardian.Assert(this, () =>
+            Program.Invoke(this, () =>
             {
                 // DialogResult is set before Close so ShowDialog returns Retry instead of Cancel.
                 this.DialogResult = DialogResult.Retry;
@@ -69,7 +69,7 @@ namespace Minolor
 
         private void okButton_Click(Object ed, EventArgs e)
         {
-            Guardian.Assert(this, () =>
+            Program.Invoke(this, () =>
             {
                 this.DialogResult = DialogResult.Yes;
                 Close();
@@ -78,7 +78,7 @@ namespace Minolor
 
         private void noButton_Click(Object ed, EventArgs e)
         {
-            Guardian.Assert(this, () =>
+            Program.Invoke(this, () =>
             {
                 this.DialogResult = DialogResult.Ignore;
                 Close();
@@ -88,7 +88,7 @@ namespace Minolor
         
         private void YesButton_Click(Object ed, EventArgs e)
         {
-            Guardian.Assert(this, () =>
+            Program.Invoke(this, () =>
             {
                 this.DialogResult = DialogResult.Cancel;
                 Close();
@@ -272,7 +272,7 @@ namespace Minolor
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(460, 50);
             this.okButton.TabIndex = 3;
-            this.okButton.Text = Minolor.Strings.NTestButtonOk;
+            this.okButton.Text = Program.Lang("NTestButtonOk");
             this.okButton.UseVisualStyleBackColor = false;
             this.okButton.Visible = false;
             this.okButton.Click += new System.EventHandler(this.okButton_Click);
@@ -289,7 +289,7 @@ namespace Minolor
             this.noButton.Name = "noButton";
             this.noButton.Size = new System.Drawing.Size(100, 35);
             this.noButton.TabIndex = 2;
-            this.noButton.Text = Minolor.Strings.Cancel;
+            this.noButton.Text = Program.Lang("Cancel");
             this.noButton.UseVisualStyleBackColor = false;
             this.noButton.Click += new System.EventHandler(this.noButton_Click);
 
@@ -305,7 +305,7 @@ namespace Minolor
             this.YesButton.Name = "YesButton";
             this.YesButton.Size = new System.Drawing.Size(100, 35);
             this.YesButton.TabIndex = 1;
-            this.YesButton.Text = Minolor.Strings.Yes;
+            this.YesButton.Text = Program.Lang("Yes");
             this.YesButton.UseVisualStyleBackColor = false;
             this.YesButton.Visible = false;
             this.YesButton.Click += new System.EventHandler(this.YesButton_Click);
@@ -317,7 +317,7 @@ namespace Minolor
             this.messageLabel.Padding = new Padding(10, 5, 10, 10);
             this.messageLabel.Size = new System.Drawing.Size(1140, 215);
             this.messageLabel.TabIndex = 15;
-            this.messageLabel.Text = Minolor.Strings.NTestDescDefault;
+            this.messageLabel.Text = Program.Lang("NTestDescDefault");
             this.messageLabel.TextAlign = ContentAlignment.TopLeft;
 
             this.progressBar1.Location = new Point(380, 420);
@@ -331,7 +331,7 @@ namespace Minolor
             this.labeltext.Padding = new Padding(20, 5, 10, 10);
             this.labeltext.Size = new System.Drawing.Size(440, 50);
             this.labeltext.TabIndex = 0;
-            this.labeltext.Text = Minolor.Strings.NTestloading;
+            this.labeltext.Text = Program.Lang("NTestloading");
             this.labeltext.TextAlign = ContentAlignment.MiddleCenter;
             this.labeltext.Visible = false;
 
@@ -345,7 +345,7 @@ namespace Minolor
             this.MaximizeBox = false;
             this.Name = "NetworktestForm";
             this.RightToLeft = RightToLeft.Yes;
-            this.Text = Strings.AppName;
+            this.Text = Program.Lang("AppName");
             this.TopMost = true;
             this.Controls.SetChildIndex(this.pDataAll, 0);
 

@@ -1,4 +1,5 @@
 using Minolor.Infrastructure.Controls;
+using Minolor.Infrastructure.Cache;
 using Minolor.Infrastructure.Enums;
 using Minolor.Infrastructure.Log;
 using Minolor.Properties;
@@ -26,7 +27,7 @@ namespace Minolor
         /// </summary>
         public enum AudioStatus
         {
-            mute,unmute
+            mute,unmute, Mute = mute, UnMute = unmute, Muted = mute, Unmuted = unmute
         }
         private HandStatus handStatus;
         public HandStatus GetMyHandStatus()
@@ -82,14 +83,14 @@ namespace Minolor
             {
                 InitializeComponent();
                 numberOfParticipantsLabel.Text = " ";
-                HandRiselbl.Text = Helper.Translate("WAITING_LIST") + " : 0";
-                handRiseButton.Text = "  " + Helper.Translate("RAISE_HAND");
-                HeaderLabel.Text = Helper.Translate("SORT_PARTICIPANTS");
-                RightToLeft = GlobalConstants.IsRightToLeft ? RightToLeft.Yes : RightToLeft.No;
+                HandRiselbl.Text = Program.Lang("WAITING_LIST") + " : 0";
+                handRiseButton.Text = "  " + Program.Lang("RAISE_HAND");
+                HeaderLabel.Text = Program.Lang("SORT_PARTICIPANTS");
+                RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
                 // Registers this page with both singletons, which route conference callbacks to
                 // it.
-                GUI_VidyoClientAPI.GetInstance().participantPage = this;
-                RoomList.GetRoomList().participantsPage = this;
+                Program.vidyoClientAPI.participantPage = this;
+                Program.conferenceForm.participantsPage = this;
                 parentObject = parent;
                 // Alpha 0 means the skin sets no selection color, so the designer's colors stay.
                 if (Skin.GridSelectionColor.A > 0)
@@ -97,19 +98,19 @@ namespace Minolor
                     participantsDataGridView.DefaultCellStyle.SelectionBackColor = Skin.GridSelectionColor;
                     participantsDataGridView.DefaultCellStyle.SelectionForeColor = Color.Black;
                 }
-                _manager = new ConferenceParticipantManager(GUI_VidyoClientAPI.GetInstance(), string.Empty);
+                _manager = new ConferenceParticipantManager(Program.vidyoClientAPI, string.Empty);
                 _manager.RebuildListEventHandler += LN;
 
                 displayNameCheckBox = new CheckBox
                 {
-                    Text = Helper.Translate("SORT_BY_NAME"),
+                    Text = Program.Lang("SORT_BY_NAME"),
                     Name = "displayNameCheckBox",
                     TextAlign = ContentAlignment.MiddleRight
                 };
                 displayNameCheckBox.CheckedChanged += CheckBoxCheckedChanged;
                 hadsriseCheckBox = new CheckBox
                 {
-                    Text = Helper.Translate("SORT_BY_HAND_RISE"),
+                    Text = Program.Lang("SORT_BY_HAND_RISE"),
                     Name = "hadsriseCheckBox",
                     TextAlign = ContentAlignment.MiddleRight
                 };
@@ -124,7 +125,7 @@ namespace Minolor
                 // to three check box heights for these items.
                 var items = ContextMenuStrip.Items;
                 var sortLabel = new ToolStripLabel();
-                sortLabel.Text = Helper.Translate("SORT_BY");
+                sortLabel.Text = Program.Lang("SORT_BY");
                 sortLabel.Dock = DockStyle.Top;
                 sortLabel.BackColor = Theme.Current.SecondaryColor;
                 items.Add(sortLabel);
@@ -138,11 +139,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Helper.ResetAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Helper.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -158,13 +159,13 @@ namespace Minolor
                     // the field and the row marker.
                     if (display_Name == null)
                     {
-                        Log.Write(LogSender.MEDIAEVENT, "OwnerName: " + value, LogType.INFO,
+                        LogManager.Log(LogSender.MEDIAEVENT, "OwnerName: " + value, LogType.INFO,
                             LoggedFor.CONFERENCE);
                         string identity = MainForm.Identity(GlobalConstants.Tenant, value);
-                        int mic = (RoomList.GetRoomList().micButton.Enabled) ? 1 : 0;
-                        int camera = (RoomList.GetRoomList().cameraButton.Enabled) ? 1 : 0;
-                        int screenShare = (RoomList.GetRoomList().CanShareWindow()) ? 1 : 0;
-                        int muteAll = (RoomList.GetRoomList().CanMuteOtherParticipants()) ? 1 : 0;
+                        int mic = (Program.conferenceForm.micButton.Enabled) ? 1 : 0;
+                        int camera = (Program.conferenceForm.cameraButton.Enabled) ? 1 : 0;
+                        int screenShare = (Program.conferenceForm.IsShareEnabled()) ? 1 : 0;
+                        int muteAll = (Program.conferenceForm.CanMuteOtherParticipants()) ? 1 : 0;
                         int thisHandStatus = 0;
                         // Hand codes in the status message: DEFAULT 0, Raised 1, Lowered 2.
                         switch (handStatus)
@@ -181,19 +182,19 @@ namespace Minolor
                         }
                         // Here the four flags are added as integers before the hand digit is
                         // appended, so flags 1,0,1,0 with hand 1 log as "21", not "10101".
-                        Log.Write(LogSender.MEDIAEVENT,
+                        LogManager.Log(LogSender.MEDIAEVENT,
                             mic + camera + screenShare + muteAll + thisHandStatus.ToString(), LogType.INFO, LoggedFor.CONFERENCE);
                         // Each flag is concatenated as one character, so mic on, camera off,
                         // sharing on, mute-all off, hand raised and video preference 2 give
                         // "STATUS:10101 4|".
-                        GUI_VidyoClientAPI.GetInstance().SendPrivateMessage(identity,
+                        Program.vidyoClientAPI.SendPrivateMessage(identity,
                             "STATUS:" + mic + camera + screenShare + muteAll + thisHandStatus + " " + Childrens() + "|");
 
-                        GlobalConstants.DisplayName = value;
-                        string entityId = MainForm.EntityId(GlobalConstants.Tenant, GlobalConstants.DisplayName);
+                        Program.myFirstDisplayName = value;
+                        string entityId = MainForm.EntityId(GlobalConstants.Tenant, Program.myFirstDisplayName);
                         Entity entity = new Entity();
                         entity.entityID = entityId;
-                        GlobalConstants.MyEntity = entity;
+                        Program.myEntity = entity;
                     }
                 }
                 display_Name = value;
@@ -207,7 +208,7 @@ namespace Minolor
         /// </summary>
         private int Childrens()
         {
-            var client = GUI_VidyoClientAPI.GetInstance().GetConfiguration();
+            var client = Program.vidyoClientAPI.GetConfiguration();
             switch ((int) client.videoPreferences)
             {
                 case 0:
@@ -315,11 +316,11 @@ namespace Minolor
                         }
                         catch (ThreadAbortException)
                         {
-                            Helper.ResetAbort(false);
+                            Program.HandleThreadException(false);
                         }
                         catch (Exception exception)
                         {
-                            Helper.HandleException(exception);
+                            Program.HandleException(exception);
                         }
                     }));
                 }
@@ -332,11 +333,11 @@ namespace Minolor
                     }
                     catch (ThreadAbortException)
                     {
-                        Helper.ResetAbort(false);
+                        Program.HandleThreadException(false);
                     }
                     catch (Exception exception)
                     {
-                        Helper.HandleException(exception);
+                        Program.HandleException(exception);
                     }
                 }));
                 numberOfParticipantsLabel.BeginInvoke(new MethodInvoker(delegate
@@ -347,22 +348,22 @@ namespace Minolor
                     }
                     catch (ThreadAbortException)
                     {
-                        Helper.ResetAbort(false);
+                        Program.HandleThreadException(false);
                     }
                     catch (Exception exception)
                     {
-                        Helper.HandleException(exception);
+                        Program.HandleException(exception);
                     }
                 }));
                 return;
             }
             catch (ThreadAbortException)
             {
-                Helper.ResetAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Helper.HandleException(exception);
+                Program.HandleException(exception);
             }
             finally
             {
@@ -422,11 +423,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Helper.ResetAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Helper.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -434,7 +435,7 @@ namespace Minolor
         {
             try
             {
-                Log.Write(LogSender.MEDIAEVENT, "Sorting participants", LogType.INFO, LoggedFor.CONFERENCE);
+                LogManager.Log(LogSender.MEDIAEVENT, "Sorting participants", LogType.INFO, LoggedFor.CONFERENCE);
                 _manager.RebuildAndSortList(new List<SortParticipant>
                 {
                     sortParticipant
@@ -442,11 +443,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Helper.ResetAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Helper.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -471,11 +472,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Helper.ResetAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Helper.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -493,11 +494,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Helper.ResetAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Helper.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -527,11 +528,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Helper.ResetAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Helper.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -542,34 +543,34 @@ namespace Minolor
         {
             try
             {
-                Log.Write(LogSender.MEDIAEVENT,
+                LogManager.Log(LogSender.MEDIAEVENT,
                     "HandCountCallBackFromXmlParser called with count:" + count, LogType.INFO,
                     LoggedFor.CONFERENCE);
                 BeginInvoke(new MethodInvoker(delegate
                 {
                     try
                     {
-                        HandRiselbl.Text = Helper.Translate("WAITING_LIST") + " : " + count;
+                        HandRiselbl.Text = Program.Lang("WAITING_LIST") + " : " + count;
                     }
                     catch (ThreadAbortException)
                     {
-                        Helper.ResetAbort(false);
+                        Program.HandleThreadException(false);
                     }
                     catch (Exception exception)
                     {
-                        Helper.HandleException(exception);
+                        Program.HandleException(exception);
                     }
                 }));
-                Log.Write(LogSender.MEDIAEVENT,
+                LogManager.Log(LogSender.MEDIAEVENT,
                     "HandCountCallBackFromXmlParser Occured", LogType.INFO, LoggedFor.CONFERENCE);
             }
             catch (ThreadAbortException)
             {
-                Helper.ResetAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Helper.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -578,18 +579,18 @@ namespace Minolor
             switch (handStatus)
             {
                 case HandStatus.DEFAULT:
-                    handRiseButton.Text = "  " + Helper.Translate("RAISE_HAND");
+                    handRiseButton.Text = "  " + Program.Lang("RAISE_HAND");
                     break;
                 // Lowered shows the raise text again, the same as DEFAULT.
                 case HandStatus.Lowered:
-                    handRiseButton.Text = "  " + Helper.Translate("RAISE_HAND");
+                    handRiseButton.Text = "  " + Program.Lang("RAISE_HAND");
                     break;
                 case HandStatus.Raised:
-                    handRiseButton.Text = "  " + Helper.Translate("LOWER_HAND");
+                    handRiseButton.Text = "  " + Program.Lang("LOWER_HAND");
                     break;
             }
             // The hand button is enabled only while the microphone button is disabled.
-            SetHandRiseButtonAbility(!RoomList.GetRoomList().micButton.Enabled);
+            SetHandRiseButtonAbility(!Program.conferenceForm.micButton.Enabled);
         }
 
         public void NotifyMessage()
@@ -598,12 +599,12 @@ namespace Minolor
             {
                 case AudioStatus.mute:
                     // The popup is shrunk to a quarter of its default height.
-                    var notifyForm = MessageForm.PopUp(Helper.Translate("MIC_DISABLE"), 3000);
+                    var notifyForm = MessageForm.PopUp(Program.Lang("MIC_DISABLE"), 3000);
                     notifyForm.Height = notifyForm.Height / 4;
                     notifyForm.Show();
                     return;
                 case AudioStatus.unmute:
-                    var notifyForm1 = MessageForm.PopUp(Helper.Translate("MIC_ENABLE"), 3000);
+                    var notifyForm1 = MessageForm.PopUp(Program.Lang("MIC_ENABLE"), 3000);
                     notifyForm1.Height = notifyForm1.Height / 4;
                     notifyForm1.Show();
                     break;
@@ -623,23 +624,23 @@ namespace Minolor
                 {
                     case ParticipantPermission.Unmute:
                         message = value
-                            ? Helper.Translate("MIC_ENABLE")
-                            : Helper.Translate("MIC_DISABLE");
+                            ? Program.Lang("MIC_ENABLE")
+                            : Program.Lang("MIC_DISABLE");
                         break;
                     case ParticipantPermission.MuteAll:
-                        message = Helper.Translate(value
+                        message = Program.Lang(value
                             ? "PERMISSION_MUTE_ALL"
                             : "PERMISSION_UNMUTE_ALL");
                         break;
                     case ParticipantPermission.ScreenSharing:
                         message =
-                            Helper.Translate(value
+                            Program.Lang(value
                                 ? "PERMISSION_SCREEN_SHARING"
                                 : "PERMISSION_SCREEN_SHARING_DISABLE");
                         break;
                     case ParticipantPermission.WhiteBoard:
                         message =
-                            Helper.Translate(value
+                            Program.Lang(value
                                 ? "PERMISSION_WHITE_BOARD"
                                 : "PERMISSION_WHITE_BOARD_DISABLE");
                         break;
@@ -651,11 +652,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Helper.ResetAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Helper.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -673,27 +674,27 @@ namespace Minolor
                     {
                         case HandStatus.DEFAULT:
                         case HandStatus.Lowered:
-                            Log.Write(LogSender.MEDIAEVENT,
-                                GlobalConstants.UserName + " raised hand",
+                            LogManager.Log(LogSender.MEDIAEVENT,
+                                CacheManager.GetMyVidyoUserName() + " raised hand",
                                 LogType.INFO, LoggedFor.CONFERENCE);
-                            handRiseButton.Text = "  " + Helper.Translate("LOWER_HAND");
-                            GUI_VidyoClientAPI.GetInstance().SendPrivateMessage(handNotifier, "HAND_RAISE");
+                            handRiseButton.Text = "  " + Program.Lang("LOWER_HAND");
+                            Program.vidyoClientAPI.SendPrivateMessage(handNotifier, "HAND_RAISE");
                             SetMyHandStaus(HandStatus.Raised);
                             break;
                         case HandStatus.Raised:
-                            Log.Write(LogSender.MEDIAEVENT,
-                                GlobalConstants.UserName + " lowered hand", LogType.INFO, LoggedFor.CONFERENCE);
-                            handRiseButton.Text = "  " + Helper.Translate("RAISE_HAND");
-                            GUI_VidyoClientAPI.GetInstance().SendPrivateMessage(handNotifier, "HAND_LOWER");
+                            LogManager.Log(LogSender.MEDIAEVENT,
+                                CacheManager.GetMyVidyoUserName() + " lowered hand", LogType.INFO, LoggedFor.CONFERENCE);
+                            handRiseButton.Text = "  " + Program.Lang("RAISE_HAND");
+                            Program.vidyoClientAPI.SendPrivateMessage(handNotifier, "HAND_LOWER");
                             SetMyHandStaus(HandStatus.Lowered);
                             break;
                     }
                     return;
                 }
-                MessageBox.Show(Helper.Translate("HAND_RISE_ERROR"));
+                MessageBox.Show(Program.Lang("HAND_RISE_ERROR"));
                 return;
             }
-            MessageBox.Show(Helper.Translate("HAND_RISE_ERROR"));
+            MessageBox.Show(Program.Lang("HAND_RISE_ERROR"));
         }
 
         public void SetAudioState(AudioStatus audioStatus)
@@ -709,11 +710,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Helper.ResetAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Helper.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -733,11 +734,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Helper.ResetAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Helper.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -784,11 +785,11 @@ namespace Minolor
                 }
                 catch (ThreadAbortException)
                 {
-                    Helper.ResetAbort(false);
+                    Program.HandleThreadException(false);
                 }
                 catch (Exception exception)
                 {
-                    Helper.HandleException(exception);
+                    Program.HandleException(exception);
                 }
             }));
         }
@@ -819,11 +820,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Helper.ResetAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Helper.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -841,11 +842,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Helper.ResetAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Helper.HandleException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -864,7 +865,7 @@ namespace Minolor
             {
                 displayNameCheckBox.Checked = true;
                 hadsriseCheckBox.Checked = false;
-                HandRiselbl.Text = Helper.Translate("WAITING_LIST") + " : 0";
+                HandRiselbl.Text = Program.Lang("WAITING_LIST") + " : 0";
             }));
             // Set here as well, because the UI reset above runs later on the UI thread.
             sortParticipant = SortParticipant.DisplayName;
@@ -897,12 +898,110 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Helper.ResetAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Helper.HandleException(exception);
+                Program.HandleException(exception);
             }
+        }
+
+        /// <summary>
+        /// The engine's id for the local participant, set when a conference becomes active.
+        /// </summary>
+        public static string ParticipantID { get; set; }
+
+        private string arrivalOrderInSingleScreen = string.Empty;
+
+        /// <summary>
+        /// The participant shown alone in the single-screen layout; empty when none is.
+        /// </summary>
+        public string GetArrivalOrderInSingleScreen()
+        {
+            return arrivalOrderInSingleScreen;
+        }
+
+        public void SetArrivalOrderInSingleScreen(string displayName)
+        {
+            arrivalOrderInSingleScreen = displayName;
+        }
+
+        /// <summary>
+        /// The id of the room of the current conference.
+        /// </summary>
+        public string RoomKey
+        {
+            get { return CacheManager.GetJoinedRoomId(); }
+        }
+
+        public HandStatus GetHandStatus()
+        {
+            return handStatus;
+        }
+
+        public void SetMyAudioStatus(AudioStatus status)
+        {
+            SetAudioState(status);
+        }
+
+        public void SetAudioStatus(AudioStatus status)
+        {
+            SetAudioState(status);
+        }
+
+        /// <summary>
+        /// The server muted the local microphone: the state is kept and the user is told.
+        /// </summary>
+        public void SetServerMuted()
+        {
+            SetAudioState(AudioStatus.mute);
+            NotifyMessage();
+        }
+
+        public void RefreshControls()
+        {
+            RefreshHandRiseStatus();
+        }
+
+        public void ReLoadDataSource()
+        {
+            RefreshParticipants(savedParticipants);
+        }
+
+        /// <summary>
+        /// A hand can be raised only while the own microphone is disabled.
+        /// </summary>
+        public void SetMicrophoneButtonEnabled(bool enabled)
+        {
+            SetHandRiseButtonAbility(!enabled);
+        }
+
+        public void SetSpeakRequestEnabled(bool enabled)
+        {
+            SetHandRiseButtonAbility(enabled);
+        }
+
+        public void SetPermission(ParticipantPermission participantPermission, bool value)
+        {
+            ShowPermissionMessage(participantPermission, value);
+        }
+
+        /// <summary>
+        /// The host raised (HandsOn) or lowered (HandsOff) the local user's hand.
+        /// </summary>
+        public void StatusButtonClick(HandStatus status)
+        {
+            SetMyHandStaus(status == HandStatus.HandsOn ? HandStatus.Raised : HandStatus.Lowered);
+            RefreshHandRiseStatus();
+        }
+
+        /// <summary>
+        /// Shows the result of a vote that the participant displayName sent.
+        /// </summary>
+        public void SetVoteResult(string result, string displayName)
+        {
+            var notifyForm = MessageForm.PopUp(displayName + ": " + result, 5000);
+            notifyForm.Show();
         }
 
         protected override void Dispose(bool disposing)

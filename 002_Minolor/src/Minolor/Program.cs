@@ -73,6 +73,7 @@ namespace Minolor
         public static string calendarType;
         public static DataSet languageDataSet;        
         public static MinolorClient.VidyoPortalUserService.Entity myEntity;
+        public static LoginInformation login_information = new LoginInformation();
         public static string myFirstDisplayName;
         public static string CurrentDirectory;
         public static string DataDirectory;

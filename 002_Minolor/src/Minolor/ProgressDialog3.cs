@@ -21,28 +21,46 @@ namespace Minolor
                 this.Text = caption;
                 ProgressLabel.Text = message;
 
-                cancelButton.Text = Strings.Cancel;
+                cancelButton.Text = Program.Lang("Cancel");
                 cancelButton.Visible = Config.IsSimulation;
             }
             catch (System.Threading.ThreadAbortException)
             {
                 // ThreadAbortException is caught on its own so it reaches Guardian.ThreadAborted;
                 // the runtime still rethrows it at the end of this block.
-                Guardian.ThreadAborted();
+                Program.HandleThreadException();
             }
             catch (Exception e)
             {
-                Guardian.Assert(e);
+                Program.HandleException(e);
             } 
         }
 
         public void CloseDialog()
         {
-            Guardian.Assert(this, () =>
+            Program.Invoke(this, () =>
             {
                 // No DialogResult is set, so a modal caller sees Cancel.
                 Close();
             });
+        }
+
+        /// <summary>
+        /// Closes the dialog (CloseDialog).
+        /// </summary>
+        public void CloseForm()
+        {
+            CloseDialog();
+        }
+
+        /// <summary>
+        /// Makes the dialog with the message and caption, shows it and gives it back.
+        /// </summary>
+        public static ProgressDialog3 ShowMessage(string message, string caption)
+        {
+            ProgressDialog3 dialog = new ProgressDialog3(message, caption);
+            dialog.Show();
+            return dialog;
         }
 
         public void SetMessage(string message)
@@ -117,7 +135,7 @@ namespace Minolor
             this.cancelButton.Name = "cancelButton";
             this.cancelButton.Size = new System.Drawing.Size(39, 25);
             this.cancelButton.TabIndex = 14;
-            this.cancelButton.Text = Minolor.Strings.Cancel;
+            this.cancelButton.Text = Program.Lang("Cancel");
             this.cancelButton.UseVisualStyleBackColor = false;
 
             this.AutoScaleMode = AutoScaleMode.Font;
@@ -130,7 +148,7 @@ namespace Minolor
             this.MaximizeBox = false;
             this.Name = "ProgressForm";
             this.RightToLeft = RightToLeft.Yes;
-            this.Text = Strings.AppName;
+            this.Text = Program.Lang("AppName");
             this.TopMost = true;
             this.Controls.SetChildIndex(this.pDataAll, 0);
             this.pDataAll.ResumeLayout(false);

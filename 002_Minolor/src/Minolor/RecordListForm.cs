@@ -28,13 +28,13 @@ namespace Minolor
 
                 _options = new OptionManager();
 
-                DownloadRecordButton.Text = Language.RecordListForm_DownloadButtonText;
-                RenameRecordButton.Text = Language.RecordListForm_RenameButtonText;
-                DeleteRecordButton.Text = Language.RecordListForm_DeleteButtonText;
+                DownloadRecordButton.Text = Program.Lang("RecordListForm_DownloadButtonText");
+                RenameRecordButton.Text = Program.Lang("RecordListForm_RenameButtonText");
+                DeleteRecordButton.Text = Program.Lang("RecordListForm_DeleteButtonText");
 
                 var replayUrl = _options.GetOption<string>(Options.ReplayApiUrl);
 
-                _manager = new ReplayManager(UserInformation.GetToken(), replayUrl);
+                _manager = new ReplayManager(Program.client.PortalToken, replayUrl);
                 _manager.GetRecords("", GetRecords_OnSuccess);
             }
             catch (ThreadAbortException) { }
@@ -46,8 +46,16 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                Global.HandleGeneralException(ex);
+                Program.HandleException(ex);
             }
+        }
+
+        /// <summary>
+        /// A new list window; an invalid replay URL throws InvalidUrlException to the caller.
+        /// </summary>
+        public static RecordListForm GetInstance()
+        {
+            return new RecordListForm();
         }
 
         /// <summary>
@@ -86,30 +94,30 @@ namespace Minolor
                 catch (ThreadAbortException) { }
                 catch (Exception ex)
                 {
-                    Global.HandleGeneralException(ex);
+                    Program.HandleException(ex);
                 }
             });
 
-            Global.InvokeMethodInvoker(this, mi);
+            Program.Invoke(this, mi);
         }
 
         private void DeleteRecordButton_Click(object sender, EventArgs e)
         {
             try
             {
-                DigitalActivity.LogDigitalActivityWithDescription(
-                            LogSender.WEB,
+                LogManager.Log(
+                            LogSender.GUI,
                             "Clicked " + DeleteRecordButton.Text + " button",
-                            LogType.Normal,
-                            LoggedFor.Personal);
+                            LogType.Info,
+                            LoggedFor.Programmer);
                 // The row index maps straight into _records because the rows were built in the
                 // same order.
                 var record = _records[dgvRecords.SelectedCells[0].RowIndex];
                 if (new ConfirmForm(
-                        Language.RecordListForm_DeleteConfirmMessage,
-                        Language.RecordListForm_DeleteConfirmTitle,
-                        Language.RecordListForm_DeleteConfirmYes,
-                        Language.RecordListForm_DeleteConfirmNo).ShowDialog() == DialogResult.OK)
+                        Program.Lang("RecordListForm_DeleteConfirmMessage"),
+                        Program.Lang("RecordListForm_DeleteConfirmTitle"),
+                        Program.Lang("RecordListForm_DeleteConfirmYes"),
+                        Program.Lang("RecordListForm_DeleteConfirmNo")).ShowDialog() == DialogResult.OK)
                 {
                     // The grid stays hidden behind the loading icon until ReloadName's result is
                     // shown by GetRecords_OnSuccess.
@@ -121,7 +129,7 @@ namespace Minolor
             catch (ThreadAbortException) { }
             catch (Exception ex)
             {
-                Global.HandleGeneralException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -129,11 +137,11 @@ namespace Minolor
         {
             try
             {
-                DigitalActivity.LogDigitalActivityWithDescription(
-                            LogSender.WEB,
+                LogManager.Log(
+                            LogSender.GUI,
                             "Clicked " + RenameRecordButton.Text + " button",
-                            LogType.Normal,
-                            LoggedFor.Personal);
+                            LogType.Info,
+                            LoggedFor.Programmer);
                 var record = _records[dgvRecords.SelectedCells[0].RowIndex];
                 var renameForm = new RecordNameForm(record);
                 if (renameForm.ShowDialog() == DialogResult.OK)
@@ -146,7 +154,7 @@ namespace Minolor
             catch (ThreadAbortException) { }
             catch (Exception ex)
             {
-                Global.HandleGeneralException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -154,11 +162,11 @@ namespace Minolor
         {
             try
             {
-                DigitalActivity.LogDigitalActivityWithDescription(
-                            LogSender.WEB,
+                LogManager.Log(
+                            LogSender.GUI,
                             "Clicked " + DownloadRecordButton.Text + " button",
-                            LogType.Normal,
-                            LoggedFor.Personal);
+                            LogType.Info,
+                            LoggedFor.Programmer);
                 // With no records nothing happens. A link that fails TryGetWebLink is also
                 // ignored, with no message.
                 if (_records != null)
@@ -176,7 +184,7 @@ namespace Minolor
             catch (ThreadAbortException) { }
             catch (Exception ex)
             {
-                Global.HandleGeneralException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -199,7 +207,7 @@ namespace Minolor
             catch (ThreadAbortException) { }
             catch (Exception ex)
             {
-                Global.HandleGeneralException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -218,7 +226,7 @@ namespace Minolor
             catch (ThreadAbortException) { }
             catch (Exception ex)
             {
-                Global.HandleGeneralException(ex);
+                Program.HandleException(ex);
             }
         }
     }

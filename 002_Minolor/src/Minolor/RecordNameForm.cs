@@ -32,16 +32,16 @@ namespace Minolor
                 }
                 else
                 {
-                    nameTextBox.Text = Global.Username() + "-" + DateTime.Now.ToString();
+                    nameTextBox.Text = Minolor.Infrastructure.Cache.CacheManager.GetMyVidyoUserName() + "-" + DateTime.Now.ToString();
                 }
 
-                btnCancelRename.Text = Language.RecordNameForm_CancelRenameButtonText;
-                Saveinfo_btn.Text = Language.RecordNameForm_SaveButtonText;
+                btnCancelRename.Text = Program.Lang("RecordNameForm_CancelRenameButtonText");
+                Saveinfo_btn.Text = Program.Lang("RecordNameForm_SaveButtonText");
             }
             catch (ThreadAbortException) { }
             catch (Exception ex)
             {
-                Global.HandleGeneralException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -58,7 +58,7 @@ namespace Minolor
             catch (ThreadAbortException) { }
             catch (Exception ex)
             {
-                Global.HandleGeneralException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -73,7 +73,7 @@ namespace Minolor
             catch (ThreadAbortException) { }
             catch (Exception ex)
             {
-                Global.HandleGeneralException(ex);
+                Program.HandleException(ex);
             }
         }
     }

@@ -2,10 +2,7 @@ using System;
 using System.Windows.Forms;
 using Minolor.Business.Options;
 using MinolorClient.CustomException;
-using MinolorClient.Business.Language;
-using MinolorClient.Business.Reflection;
 using MinolorClient.Business.Directory;
-using MinolorClient.Log;
 using NAudio.Wave;
 using DialogResultCs = System.Windows.Forms.DialogResult;
 
@@ -107,19 +104,19 @@ namespace Minolor
 
                 // This must follow InitializeComponent, which sets RightToLeft to No and would
                 // override the language setting.
-                RightToLeft = lang.Current.IsRightToLeft ? RightToLeft.Yes : RightToLeft.No;
-                labelImagePath.Text = lang.Current.Get(Literal.ImagePath) + " :";
-                labelRecordFolder.Text = lang.Current.Get(Literal.RecordFolder);
-                labelISO.Text = lang.Current.Get(Literal.ISO);
-                labelExposureTime.Text = lang.Current.Get(Literal.ExposureTime);
-                labelSoundSettings.Text = lang.Current.Get(Literal.SoundSettings) + " :";
-                checkBoxRecordMicrophone.Text = lang.Current.Get(Literal.RecordMicrophone);
-                buttonConfigueDefault.Text = lang.Current.Get(Literal.Default);
-                buttonApply.Text = lang.Current.Get(Literal.Apply);
-                checkBoxRecordPublicDefaultPath.Text = lang.Current.Get(Literal.SetthedefaultrecordpathforPublicClient);
+                RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
+                labelImagePath.Text = Program.Lang("ImagePath") + " :";
+                labelRecordFolder.Text = Program.Lang("RecordFolder");
+                labelISO.Text = Program.Lang("ISO");
+                labelExposureTime.Text = Program.Lang("ExposureTime");
+                labelSoundSettings.Text = Program.Lang("SoundSettings") + " :";
+                checkBoxRecordMicrophone.Text = Program.Lang("RecordMicrophone");
+                buttonConfigueDefault.Text = Program.Lang("Default");
+                buttonApply.Text = Program.Lang("Apply");
+                checkBoxRecordPublicDefaultPath.Text = Program.Lang("SetthedefaultrecordpathforPublicClient");
             }
-            catch (System.Threading.ThreadAbortException) { Logger.PrintStackTrace(false); }
-            catch (Exception ex) { Logger.AddException(ex); }
+            catch (System.Threading.ThreadAbortException) { Program.HandleThreadException(false); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         private void fillPageContent()
@@ -148,8 +145,8 @@ namespace Minolor
                 }
                 textBoxFolder.Text = optionManager.GetOption(Options.RecordFolder);
             }
-            catch (System.Threading.ThreadAbortException) { Logger.PrintStackTrace(false); }
-            catch (Exception ex) { Logger.AddException(ex); }
+            catch (System.Threading.ThreadAbortException) { Program.HandleThreadException(false); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         /// <summary>
@@ -162,8 +159,8 @@ namespace Minolor
             {
                 ((Form)Parent).Close();
             }
-            catch (System.Threading.ThreadAbortException) { Logger.PrintStackTrace(false); }
-            catch (Exception ex) { Logger.AddException(ex); }
+            catch (System.Threading.ThreadAbortException) { Program.HandleThreadException(false); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         private void SavePage(object sender, EventArgs e)
@@ -184,17 +181,17 @@ namespace Minolor
                 {
                     if (!System.IO.Directory.Exists(textBoxFolder.Text))
                     {
-                        throw new DefaultPathException(lang.Current.Get(Literal.RecordPathError));
+                        throw new DefaultPathException(Program.Lang("RecordPathError"));
                     }
                 }
                 optionManager.SaveOption(Options.RecordFolder, textBoxFolder.Text);
                 ClosePage(null, EventArgs.Empty);
             }
-            catch (System.Threading.ThreadAbortException) { Logger.PrintStackTrace(false); }
+            catch (System.Threading.ThreadAbortException) { Program.HandleThreadException(false); }
             catch (InvalidUrlException) {
-                DialogResultCs result = MessageBoxEx.Show(lang.Current.Get(Literal.InvalidUrl));
+                DialogResultCs result = MessageBoxEx.Show(Program.Lang("InvalidUrl"));
             }
-            catch (Exception ex) { Logger.AddException(ex); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         private void Page_Load(object sender, EventArgs e)
@@ -207,8 +204,8 @@ namespace Minolor
                     fillPageContent();
                 }
             }
-            catch (System.Threading.ThreadAbortException) { Logger.PrintStackTrace(false); }
-            catch (Exception ex) { Logger.AddException(ex); }
+            catch (System.Threading.ThreadAbortException) { Program.HandleThreadException(false); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         
@@ -431,7 +428,7 @@ namespace Minolor
             this.buttonConfigueDefault.Name = "buttonConfigueDefault";
             this.buttonConfigueDefault.Size = new System.Drawing.Size(110, 30);
             this.buttonConfigueDefault.TabIndex = 1;
-            this.buttonConfigueDefault.Text = lang.Current.Get(Literal.Default);
+            this.buttonConfigueDefault.Text = Program.Lang("Default");
             this.buttonConfigueDefault.UseVisualStyleBackColor = false;
             this.buttonConfigueDefault.Click += new System.EventHandler(this.SavePage);
             // 

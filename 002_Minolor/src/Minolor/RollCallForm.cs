@@ -6,8 +6,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
 using Minolor.Controls;
-using Minolor.Resources;
-using Business.Utilities;
 using Minolor.Business;
 using Minolor.Infrastructure.Log;
 
@@ -55,24 +53,24 @@ namespace Minolor
             try
             {
                 this.InitializeComponent();
-                this.participantColumn.HeaderText = ResourcesCultures.Messages.GetString(MessagesResources.RollCallFormParticipantColumn);
-                this.joinTimeColumn.HeaderText = ResourcesCultures.Messages.GetString(MessagesResources.RollCallFormEntryTimeColumn);
-                this.exitTimeColumn.HeaderText = ResourcesCultures.Messages.GetString(MessagesResources.RollCallFormExitTimeColumn);
-                this.parentDurationColumn.HeaderText = ResourcesCultures.Messages.GetString(MessagesResources.RollCallFormClientDurationColumn);
-                this.saveFileDialog.Filter = ResourcesCultures.Messages.GetString(MessagesResources.RollCallFormFileDialogHTMLFilter);
-                this.closeButton.Text = ResourcesCultures.Messages.GetString(MessagesResources.GeneralClose);
-                this.printButton.Text = ResourcesCultures.Messages.GetString(MessagesResources.GeneralPrint);
-                this.buttonSave.Text = ResourcesCultures.Messages.GetString(MessagesResources.GeneralSave);
-                this.Text = ResourcesCultures.Messages.GetString(MessagesResources.RollCallFormTitle);
+                this.participantColumn.HeaderText = Program.Lang("RollCallFormParticipantColumn");
+                this.joinTimeColumn.HeaderText = Program.Lang("RollCallFormEntryTimeColumn");
+                this.exitTimeColumn.HeaderText = Program.Lang("RollCallFormExitTimeColumn");
+                this.parentDurationColumn.HeaderText = Program.Lang("RollCallFormClientDurationColumn");
+                this.saveFileDialog.Filter = Program.Lang("RollCallFormFileDialogHTMLFilter");
+                this.closeButton.Text = Program.Lang("GeneralClose");
+                this.printButton.Text = Program.Lang("GeneralPrint");
+                this.buttonSave.Text = Program.Lang("GeneralSave");
+                this.Text = Program.Lang("RollCallFormTitle");
                 this.TotalJoinedParticipants = Constants.Zero;
             }
             catch (System.Threading.ThreadAbortException)
             {
-                ExceptionHandler.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception exc)
             {
-                ExceptionHandler.HandleException(exc);
+                Program.HandleException(exc);
             }
         }
         /// <summary>
@@ -184,7 +182,7 @@ namespace Minolor
                     }
                     catch (Exception exc)
                     {
-                        ErrorLogger.LogError(exc);
+                        Program.HandleException(exc);
                     }
                 }
                 DateTime entryTime = Convert.ToDateTime(this.dataGridView.Rows[i].Cells["entryTimeColumn"].Value);
@@ -214,7 +212,7 @@ namespace Minolor
         {
             try
             {
-                ErrorLogger.LogInformation(LogSender.GUI, MessagesResources.PrintStarted,
+                LogManager.Log(LogSender.GUI, Program.Lang("PrintStarted"),
                                           LogType.Info, LoggedFor.Auditor);
 
                 this.format = new StringFormat();
@@ -245,7 +243,7 @@ namespace Minolor
             }
             catch (Exception exc)
             {
-                ErrorLogger.LogError(exc);
+                Program.HandleException(exc);
             }
         }
 
@@ -253,15 +251,15 @@ namespace Minolor
         {
             try
             {
-                ErrorLogger.LogInformation(LogSender.GUI,
-                                          MessagesResources.AuditorButtonClickPrefix + this.printButton.Text + MessagesResources.AuditorButtonClickSuffix,
+                LogManager.Log(LogSender.GUI,
+                                          Program.Lang("AuditorButtonClickPrefix") + this.printButton.Text + Program.Lang("AuditorButtonClickSuffix"),
                                           LogType.Info, LoggedFor.Auditor);
                 // The dialog is bound to printDocument in the designer, so the printer the user
                 // picks applies to the Print call below.
                 DialogResult result = this.printDialog.ShowDialog();
                 if (result == DialogResult.OK)
                 {
-                    ErrorLogger.LogInformation(LogSender.GUI, MessagesResources.PrintingRollCall,
+                    LogManager.Log(LogSender.GUI, Program.Lang("PrintingRollCall"),
                                               LogType.Info, LoggedFor.Auditor);
                     this.printDocument.Print();
                     // Reached only when Print returns without throwing. Print runs BeginPrint and
@@ -271,11 +269,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                ExceptionHandler.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception exc)
             {
-                ExceptionHandler.HandleException(exc);
+                Program.HandleException(exc);
             }
         }
 
@@ -288,10 +286,10 @@ namespace Minolor
         {
             try
             {
-                ErrorLogger.LogInformation(LogSender.GUI, MessagesResources.PrintingPage,
+                LogManager.Log(LogSender.GUI, Program.Lang("PrintingPage"),
                                           LogType.Info, LoggedFor.Auditor);
 
-                string title = ResourcesCultures.Messages.GetString(MessagesResources.RollCallFileTitle);
+                string title = Program.Lang("RollCallFileTitle");
                 int startColumn, counter;
 
                 // Right-to-left walks the columns from last to first, so the last column lands in
@@ -436,12 +434,12 @@ namespace Minolor
                     yPos += this.rowHeight;
                 }
 
-                ErrorLogger.LogInformation(LogSender.GUI, MessagesResources.PagePrinted,
+                LogManager.Log(LogSender.GUI, Program.Lang("PagePrinted"),
                                           LogType.Info, LoggedFor.Auditor);
 
                 if (hasMorePages)
                 {
-                    ErrorLogger.LogInformation(LogSender.GUI, MessagesResources.PrintingNextPage,
+                    LogManager.Log(LogSender.GUI, Program.Lang("PrintingNextPage"),
                                               LogType.Info, LoggedFor.Auditor);
                     e.HasMorePages = true;
                 }
@@ -452,11 +450,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                ExceptionHandler.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception exc)
             {
-                ExceptionHandler.HandleException(exc);
+                Program.HandleException(exc);
             }
         }
 
@@ -476,9 +474,9 @@ namespace Minolor
                     {
                         if(!this.isFormClosingForSave)
                         {
-                            if(Minolor.Resources.Resources.ShowCustomMessageBox(
-                                ResourcesCultures.Messages.GetString(MessagesResources.GeneralCloseWarning),
-                                ResourcesCultures.Messages.GetString(MessagesResources.RollCallFormTitle)) == DialogResult.Cancel)
+                            if(MessageBoxForm.Show(
+                                Program.Lang("GeneralCloseWarning"),
+                                Program.Lang("RollCallFormTitle")) == DialogResult.Cancel)
                             {
                                 // A Cancel answer lets the real close go through. The list is not
                                 // cleared and the form is not hidden.
@@ -493,12 +491,12 @@ namespace Minolor
                 
                 this.Hide();
 
-                ErrorLogger.LogInformation(LogSender.GUI, MessagesResources.AuditorContextMenu_RollCall_Close,
+                LogManager.Log(LogSender.GUI, Program.Lang("AuditorContextMenu_RollCall_Close"),
                                           LogType.Info, LoggedFor.Auditor);
             }
             catch (Exception exc)
             {
-                ErrorLogger.LogError(exc);
+                Program.HandleException(exc);
             }
         }
 
@@ -512,12 +510,12 @@ namespace Minolor
                 this.dataGridView.Rows.Clear();
                 this.TotalJoinedParticipants = Constants.Zero;
 
-                ErrorLogger.LogInformation(LogSender.GUI, MessagesResources.AuditorContextMenu_RollCall_ClearList,
+                LogManager.Log(LogSender.GUI, Program.Lang("AuditorContextMenu_RollCall_ClearList"),
                                           LogType.Info, LoggedFor.Auditor);
             }
             catch (Exception exc)
             {
-                ErrorLogger.LogError(exc);
+                Program.HandleException(exc);
             }
         }
 
@@ -545,7 +543,7 @@ namespace Minolor
                                 }
                                 catch (Exception exc)
                                 {
-                                    ErrorLogger.LogError(exc);
+                                    Program.HandleException(exc);
                                 }
                             }
                             DateTime entryTime = Convert.ToDateTime(this.dataGridView.Rows[index].Cells["entryTimeColumn"].Value);
@@ -563,7 +561,7 @@ namespace Minolor
             }
             catch (Exception exc)
             {
-                ErrorLogger.LogError(exc);
+                Program.HandleException(exc);
             }
         }
 
@@ -574,13 +572,13 @@ namespace Minolor
                 // This tests the flag declared on this class, not Control.Visible.
                 if (this.Visible)
                 {
-                    ErrorLogger.LogInformation(LogSender.GUI, MessagesResources.AuditorContextMenu_RollCall_Show,
+                    LogManager.Log(LogSender.GUI, Program.Lang("AuditorContextMenu_RollCall_Show"),
                                           LogType.Info, LoggedFor.Auditor);                   
                 }
             }
             catch (Exception exc)
             {
-                ErrorLogger.LogError(exc);
+                Program.HandleException(exc);
             }
         }
 
@@ -610,7 +608,7 @@ namespace Minolor
             }
             catch (Exception exc)
             {
-                ErrorLogger.LogError(exc);
+                Program.HandleException(exc);
             }
         }
 
@@ -625,13 +623,13 @@ namespace Minolor
         /// </summary>
         private void SaveFile()
         {
-            ErrorLogger.LogInformation(LogSender.GUI,
-                                      MessagesResources.AuditorButtonClickPrefix + this.closeButton.Text + MessagesResources.AuditorButtonClickSuffix,
+            LogManager.Log(LogSender.GUI,
+                                      Program.Lang("AuditorButtonClickPrefix") + this.closeButton.Text + Program.Lang("AuditorButtonClickSuffix"),
                                       LogType.Info, LoggedFor.Auditor);
 
             if (this.saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                ErrorLogger.LogInformation(LogSender.GUI, MessagesResources.PreparingFile,
+                LogManager.Log(LogSender.GUI, Program.Lang("PreparingFile"),
                                       LogType.Info, LoggedFor.Auditor);
 
                 int startIndex;
@@ -645,7 +643,7 @@ namespace Minolor
                 }
                 int counter = this.RightToLeft == RightToLeft.Yes ? -Constants.NumberOne : Constants.NumberOne;
                 string date = Convert.ToString(DateTime.Now);
-                string message = string.Format(ResourcesCultures.Messages.GetString(MessagesResources.RollCallFileTitle),
+                string message = string.Format(Program.Lang("RollCallFileTitle"),
                                                Constants.DoubleLine, date, Constants.HtmlNewLine);
 
                 // The column order matches the printout, including the reversal for right-to-left.
@@ -690,10 +688,10 @@ namespace Minolor
                     }
                 }
 
-                ErrorLogger.LogInformation(LogSender.GUI, MessagesResources.SavingFile,
+                LogManager.Log(LogSender.GUI, Program.Lang("SavingFile"),
                                     LogType.Info, LoggedFor.Auditor);
                 File.WriteAllText(this.saveFileDialog.FileName, message, System.Text.Encoding.UTF8);
-                ErrorLogger.LogInformation(LogSender.GUI, MessagesResources.FileSaved,
+                LogManager.Log(LogSender.GUI, Program.Lang("FileSaved"),
                                       LogType.Info, LoggedFor.Auditor);
 
                 // This is set before the file is opened, so it stands even if opening the file
@@ -702,7 +700,7 @@ namespace Minolor
                 // The file is handed to the shell, which opens it with the program associated with
                 // .html.
                 Process opening = Process.Start(this.saveFileDialog.FileName);
-                ErrorLogger.LogInformation(LogSender.GUI, MessagesResources.OpeningFile,
+                LogManager.Log(LogSender.GUI, Program.Lang("OpeningFile"),
                                       LogType.Info, LoggedFor.Auditor);
             }
         }
@@ -719,7 +717,7 @@ namespace Minolor
             }
             catch (Exception exc)
             {
-                ErrorLogger.LogError(exc);
+                Program.HandleException(exc);
             }
         }
     }

@@ -29,29 +29,30 @@ namespace Minolor
         private DataGridViewTextBoxColumn RoomName;
         private DataGridViewImageColumn Avaliable;
         private Minolor.Controls.CustomComboBox textSearch;
+        private FloatingSearchForm floatingForm;
 
         public RoomList(MeetingPage meetingPage, MainPage mainPage)
         {
             try
             {
                 this.InitializeComponent();
-                this.pictBoxLoading.Text = Help.Translate("Loading");
-                this.textSearch.PlaceholderText = Help.Translate(Language.Search);
+                this.pictBoxLoading.Text = Program.Lang("Loading");
+                this.textSearch.PlaceholderText = Program.Lang("Search");
                 // Overrides the 100 ms interval set in InitializeComponent, so the room list
                 // refreshes every 10 seconds while the timer is enabled.
                 this.timeShowFound.Interval = 10000;
                 this.mainPage = mainPage;
                 this.meetingPage = meetingPage;
                 // Registers this instance in the session, and a later RoomList replaces it.
-                MySession.Instance.roomList = this;
+                Program.vidyoClientAPI.roomList = this;
                 if (this.participantPage != null)
                 {
-                    MySession.Instance.RemoveParticipantsPage(this.participantPage);
+                    if (Program.vidyoClientAPI.participantPage == this.participantPage) Program.vidyoClientAPI.participantPage = null;
                 }
                 this.participantPage = new ParticipantsPage(this);
                 this.participantPage.Visible = false;
                 base.Controls.Add(this.participantPage);
-                MySession.Instance.participantsPage = this.participantPage;
+                Program.vidyoClientAPI.participantPage = this.participantPage;
                 // Only a colour with non-zero alpha replaces the theme selection colours set in
                 // InitializeComponent.
                 if (Constant.selectionColor.A > 0)
@@ -63,11 +64,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Help.Write(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Help.ShowException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -79,7 +80,7 @@ namespace Minolor
         {
             if (this.participantPage != null)
             {
-                MySession.Instance.RemoveParticipantsPage(this.participantPage);
+                if (Program.vidyoClientAPI.participantPage == this.participantPage) Program.vidyoClientAPI.participantPage = null;
             }
             if (disposing && (this.components != null))
             {
@@ -92,7 +93,7 @@ namespace Minolor
         {
             try
             {
-                Help.Invoke(this, new MethodInvoker(delegate
+                Program.Invoke(this, new MethodInvoker(delegate
                 {
                     try
                     {
@@ -117,7 +118,7 @@ namespace Minolor
                                 // adjacent matches are all removed.
                                 while (index < list.Count)
                                 {
-                                    if (list[index].displayName == Language.PersonalRoom)
+                                    if (list[index].displayName == Program.Lang("PersonalRoom"))
                                     {
                                         list.RemoveAt(index);
                                         index--;
@@ -212,11 +213,11 @@ namespace Minolor
                                             // Points the open floating form at the entity now
                                             // under the selected row, looked up in the new
                                             // DataSource by row index.
-                                            if (MySession.Instance.floatingForm != null)
+                                            if (this.floatingForm != null)
                                             {
                                                 if (this.gridViewSearch.SelectedRows.Count > 0)
                                                 {
-                                                    MySession.Instance.floatingForm.SetRoom(this.DataSource[this.gridViewSearch.SelectedRows[0].Index], true);
+                                                    this.floatingForm.SetRoom(this.DataSource[this.gridViewSearch.SelectedRows[0].Index], true);
                                                 }
                                             }
                                             this.pictBoxLoading.Visible = false;
@@ -228,11 +229,11 @@ namespace Minolor
                                 }
                                 // Every row is about to be replaced, so a floating form opened for
                                 // an old row is closed first.
-                                if (MySession.Instance.floatingForm != null)
+                                if (this.floatingForm != null)
                                 {
-                                    if (!MySession.Instance.floatingForm.IsDisposed)
+                                    if (!this.floatingForm.IsDisposed)
                                     {
-                                        MySession.Instance.floatingForm.Dispose();
+                                        this.floatingForm.Dispose();
                                     }
                                 }
                                 // Set before the rows are added so that row index i matches
@@ -310,21 +311,21 @@ namespace Minolor
                     }
                     catch (ThreadAbortException)
                     {
-                        Help.Write(false);
+                        Program.HandleThreadException(false);
                     }
                     catch (Exception exception)
                     {
-                        Help.ShowException(exception);
+                        Program.HandleException(exception);
                     }
                 }));
             }
             catch (ThreadAbortException)
             {
-                Help.Write(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Help.ShowException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -365,11 +366,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Help.Write(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Help.ShowException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -381,11 +382,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Help.Write(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Help.ShowException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -449,7 +450,7 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Help.Write(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception)
             {
@@ -477,7 +478,7 @@ namespace Minolor
                 else
                 {
                     // On a direct call the contacts buttons are shown again.
-                    if (MySession.Instance.isDirectCall)
+                    if (Program.vidyoClientAPI.isDirectCall)
                     {
                         this.mainPage.ContactsButton.Visible = true;
                         this.mainPage.contactPage.contactsButton.Visible = true;
@@ -529,7 +530,7 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Help.Write(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception)
             {
@@ -584,14 +585,14 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Help.Write(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
                 // A failed search re-enables the timer, even when the call came from a text change
                 // while the timer was off.
                 this.timeShowFound.Enabled = true;
-                Help.ShowException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -608,11 +609,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Help.Write(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Help.ShowException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -637,12 +638,45 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Help.Write(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Help.ShowException(exception);
+                Program.HandleException(exception);
             }
+        }
+
+        /// <summary>
+        /// Starts the periodic room search (the page is showing).
+        /// </summary>
+        public void StartUpdateUITimer()
+        {
+            this.ShownPage();
+        }
+
+        /// <summary>
+        /// Stops the periodic room search (the page is hidden).
+        /// </summary>
+        public void StopUpdateUITimer()
+        {
+            this.timeShowFound.Enabled = false;
+        }
+
+        /// <summary>
+        /// Rebuilds the grid from a new search, dropping the rows shown so far.
+        /// </summary>
+        public void LoadRooms()
+        {
+            this.DataSource = null;
+            this.ShownPage();
+        }
+
+        /// <summary>
+        /// Searches again at once; rows are updated in place when the list keeps its length.
+        /// </summary>
+        public void RefreshRooms()
+        {
+            this.timeShowFound_Tick(null, EventArgs.Empty);
         }
 
         public void HiddenPage()
@@ -655,11 +689,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                Help.Write(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Help.ShowException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -671,18 +705,18 @@ namespace Minolor
                 // a new floating form and replaces the one held in the session.
                 if (this.gridViewSearch.SelectedRows.Count > 0)
                 {
-                    MySession.Instance.floatingForm = new FloatingSearchForm(this.DataSource[this.gridViewSearch.SelectedRows[0].Index], this);
-                    MySession.Instance.floatingForm.SetPosition(this.gridViewSearch);
-                    MySession.Instance.floatingForm.Show();
+                    this.floatingForm = new FloatingSearchForm(this.DataSource[this.gridViewSearch.SelectedRows[0].Index], this);
+                    this.floatingForm.SetPosition(this.gridViewSearch);
+                    this.floatingForm.Show();
                 }
             }
             catch (ThreadAbortException)
             {
-                Help.Write(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception exception)
             {
-                Help.ShowException(exception);
+                Program.HandleException(exception);
             }
         }
 
@@ -754,8 +788,8 @@ namespace Minolor
             this.gridViewSearch.CellMouseEnter += new DataGridViewCellEventHandler(this.gridViewSearch_CellMouseEnter);
             this.RoomName.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             cellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            cellStyle.SelectionBackColor = Theme.Current.SelectionBackColor;
-            cellStyle.SelectionForeColor = Theme.Current.SelectionForeColor;
+            cellStyle.SelectionBackColor = ThemeManager.CurrentTheme.MainColor;
+            cellStyle.SelectionForeColor = ThemeManager.CurrentTheme.BackgroundColor;
             this.RoomName.DefaultCellStyle = cellStyle;
             this.RoomName.HeaderText = "RoomName";
             this.RoomName.Name = "RoomName";
@@ -763,8 +797,8 @@ namespace Minolor
             this.RoomName.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             style2.Alignment = DataGridViewContentAlignment.MiddleCenter;
             style2.NullValue = resources.GetObject("dataGridViewCellStyle2.NullValue");
-            style2.SelectionBackColor = Theme.Current.SelectionBackColor;
-            style2.SelectionForeColor = Theme.Current.SelectionForeColor;
+            style2.SelectionBackColor = ThemeManager.CurrentTheme.MainColor;
+            style2.SelectionForeColor = ThemeManager.CurrentTheme.BackgroundColor;
             this.Avaliable.DefaultCellStyle = style2;
             this.Avaliable.HeaderText = "Avaliable";
             this.Avaliable.ImageLayout = DataGridViewImageCellLayout.Zoom;

@@ -122,7 +122,7 @@ namespace Minolor
             // 
             // buttonOk
             // 
-            this.buttonOk.ButtonColor = ThemeHelper.GetButtonColor(ThemeHelper.CurrentTheme);
+            this.buttonOk.ButtonColor = (uint)ThemeManager.CurrentTheme.MainColor.ToArgb();
             this.buttonOk.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.buttonOk.CornerRadius = 10;
             this.buttonOk.ColorArgb = ((uint)(0U));
@@ -226,7 +226,7 @@ namespace Minolor
             // 
             // btnRecordsList
             // 
-            this.btnRecordsList.ButtonColor = ThemeHelper.GetButtonColor(ThemeHelper.CurrentTheme);
+            this.btnRecordsList.ButtonColor = (uint)ThemeManager.CurrentTheme.MainColor.ToArgb();
             this.btnRecordsList.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnRecordsList.CornerRadius = 10;
             this.btnRecordsList.ColorArgb = ((uint)(0U));
@@ -262,7 +262,7 @@ namespace Minolor
             // 
             // btnRecordMeeting
             // 
-            this.btnRecordMeeting.ButtonColor = ThemeHelper.GetButtonColor(ThemeHelper.CurrentTheme);
+            this.btnRecordMeeting.ButtonColor = (uint)ThemeManager.CurrentTheme.MainColor.ToArgb();
             this.btnRecordMeeting.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnRecordMeeting.CornerRadius = 10;
             this.btnRecordMeeting.ColorArgb = ((uint)(0U));
@@ -314,7 +314,7 @@ namespace Minolor
             // 
             // buttonCancel
             // 
-            this.buttonCancel.ButtonColor = ThemeHelper.GetButtonColor(ThemeHelper.CurrentTheme);
+            this.buttonCancel.ButtonColor = (uint)ThemeManager.CurrentTheme.MainColor.ToArgb();
             this.buttonCancel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.buttonCancel.CornerRadius = 10;
             this.buttonCancel.ColorArgb = ((uint)(0U));

@@ -5,13 +5,12 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Minolor.Business.Options;
-using MinolorClient.ControlConference;
-using MinolorClient.RoomControl;
+using static MinolorClient.ControlConference;
+using static MinolorClient.RoomControl;
 using Minolor.Infrastructure.Log;
 using MinolorClient.VidyoPortalUserService;
 using Minolor.Controls;
 using Minolor.Forms;
-using Minolor.Infrastructure.Helper;
 using MinolorClient.Helper;
 using Minolor.Business;
 
@@ -31,48 +30,48 @@ namespace Minolor
             // The runtime still rethrows it at the end of the catch.
             try
             {
-                LogManager.WriteLog(LogSender.RoomSettingsForm, Resources.RoomSettingsForm, LogType.Information, LoggedFor.Minolor);
+                LogManager.Log(LogSender.GUI, Program.Lang("RoomSettingsForm"), LogType.Info, LoggedFor.Programmer);
 
                 this.InitializeComponent();
                 optionManager = new OptionManager();
                 
-                lblErrorMessage.Text = Resources.MeetingNameIsAlreadyInUsePleasePickANewName;
-                buttonOk.Text = Resources.Okay;
-                lblExtensionPin.Text = Resources.LocalPINCode + Resources.ColonSeparator;
-                lblRoomPIN.Text = Resources.RoomPINNumber + Resources.ColonSeparator;
-                lblWebcast.Text = Resources.CI_MinolorShareWebcastURL;
-                lblRoomURL.Text = Resources.CI_MinolorRoomURL;
-                lblRecorderPrefix.Text = Resources.RecorderPrefix + Resources.ColonSeparator;
-                btnWebcastURLDiabled.Text = Resources.Send;
-                btnPortalSetting.Text = Resources.Update;
-                btnWebURLOpen.Text = Resources.Open;
-                btnStopRecording.Text = Resources.Update;
-                this.Text = Resources.CI_MinolorMeetingSettingsTitle;
-                groupBoxVidyoSetting.Text = Resources.VidyoBridge;
-                btnRecordsList.Text = Resources.RecordsList;
+                lblErrorMessage.Text = Program.Lang("MeetingNameIsAlreadyInUsePleasePickANewName");
+                buttonOk.Text = Program.Lang("Okay");
+                lblExtensionPin.Text = Program.Lang("LocalPINCode") + Program.Lang("ColonSeparator");
+                lblRoomPIN.Text = Program.Lang("RoomPINNumber") + Program.Lang("ColonSeparator");
+                lblWebcast.Text = Program.Lang("CI_MinolorShareWebcastURL");
+                lblRoomURL.Text = Program.Lang("CI_MinolorRoomURL");
+                lblRecorderPrefix.Text = Program.Lang("RecorderPrefix") + Program.Lang("ColonSeparator");
+                btnWebcastURLDiabled.Text = Program.Lang("Send");
+                btnPortalSetting.Text = Program.Lang("Update");
+                btnWebURLOpen.Text = Program.Lang("Open");
+                btnStopRecording.Text = Program.Lang("Update");
+                this.Text = Program.Lang("CI_MinolorMeetingSettingsTitle");
+                groupBoxVidyoSetting.Text = Program.Lang("VidyoBridge");
+                btnRecordsList.Text = Program.Lang("RecordsList");
                 // Records list is enabled only when the meeting recording option holds a non-empty
                 // string.
                 btnRecordsList.Enabled = !string.IsNullOrEmpty(optionManager.GetOptionStringById(Options.EnableMeetingRecording));
-                groupBoxRoomPIN.Text = Resources.RoomPINNumber;
-                btnRecordMeeting.Text = Resources.StartRecording;
+                groupBoxRoomPIN.Text = Program.Lang("RoomPINNumber");
+                btnRecordMeeting.Text = Program.Lang("StartRecording");
                 // Stays disabled until the participants reply reports the recording state.
                 btnRecordMeeting.Enabled = false;
                 // Branding colours apply only when the branding colour has a non-zero alpha.
                 // Otherwise the designer colours stay.
-                if (BrandingColors.ButtonColor.A > 0)
+                if (ThemeManager.CurrentTheme.ButtonBackColor.A > 0)
                 {
-                    btnPortalSetting.BackColor = BrandingColors.ButtonBackColor;
-                    btnWebURLOpen.BackColor = BrandingColors.ButtonBackColor;
-                    btnRoomRecording.BackColor = BrandingColors.ButtonBackColor;
+                    btnPortalSetting.BackColor = ThemeManager.CurrentTheme.ButtonBackColor;
+                    btnWebURLOpen.BackColor = ThemeManager.CurrentTheme.ButtonBackColor;
+                    btnRoomRecording.BackColor = ThemeManager.CurrentTheme.ButtonBackColor;
                 }
                 // Both references point at this instance before LoadEntity starts any asynchronous
                 // requests.
                 MinolorController_ControlConference.Instance.roomSettingsForm = this;
-                SharedData.MainForm.roomSettings = this;
+                Program.vidyoClientAPI.roomSettings = this;
                 LoadEntity(entity);
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         /// <summary>
@@ -88,9 +87,9 @@ namespace Minolor
                 // The label is fixed from the entity state at load time. It changes only when
                 // LoadEntity or RefreshEntity runs again.
                 if (GeneralHelper.IsRoomStartRecording(entity))
-                    btnRoomRecording.Text = Resources.StopRoomRecording;
+                    btnRoomRecording.Text = Program.Lang("StopRoomRecording");
                 else
-                    btnRoomRecording.Text = Resources.StartRoomRecording;
+                    btnRoomRecording.Text = Program.Lang("StartRoomRecording");
 
                 // When the extension number may not be updated, both PIN boxes start empty rather
                 // than showing the current value.
@@ -109,14 +108,14 @@ namespace Minolor
                 // Method should be recalled into UI thread. Also no need to wait list of prefixes.
                 ControlConferenceManager.GetRecorders(MinolorController_ControlConference.Instance, new RecordProfileReady(LoadRecordingPrefixes));
                 ControlConferenceManager.CheckIfRecordingIsRein(MinolorController_ControlConference.Instance, ControlConferenceManager.GetRoomID(entity));
-                txtWebcastURL.Text = SettingManager.changeItemFromVidyoFormatToWeChatFormat(entity.roomURL);
+                txtWebcastURL.Text = entity.roomURL;
                 txtWebcastURL.Enabled = true;
                 btnPortalSetting.Enabled = true;
                 btnWebURLOpen.Enabled = true;
                 lblWebcast.Enabled = true;
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         /// <summary>
@@ -136,8 +135,8 @@ namespace Minolor
                 // marshalled with BeginInvoke.
                 this.BeginInvoke(new System.Windows.Forms.MethodInvoker(UpdateRecordButton));
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         /// <summary>
@@ -147,11 +146,11 @@ namespace Minolor
         {
             try
             {
-                btnRecordMeeting.Text = ((!IsRecording) ? Resources.StartRecording : Resources.StopRecording);
+                btnRecordMeeting.Text = ((!IsRecording) ? Program.Lang("StartRecording") : Program.Lang("StopRecording"));
                 btnRecordMeeting.Enabled = true;
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         /// <summary>
@@ -165,8 +164,8 @@ namespace Minolor
                 // is shown again.
                 LoadEntity(entity);
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         private void UpdateRecordButton()
@@ -175,8 +174,8 @@ namespace Minolor
             {
                 StartRecordButton_SetProperties();
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
         #region :: Button Events ::
 
@@ -184,17 +183,17 @@ namespace Minolor
         {
             try
             {
-                FormHelper.CloseForm(this);
+                this.Close();
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         private void btnUpdateName_Click(object sender, EventArgs e)
         {
             try
             {
-                LogManager.WriteLog(LogSender.RoomSettingsForm, Resources.RoomSettingsForm_btnUpdateName_Click, LogType.Information, LoggedFor.Minolor);
+                LogManager.Log(LogSender.GUI, Program.Lang("RoomSettingsForm_btnUpdateName_Click"), LogType.Info, LoggedFor.Programmer);
 
                 // Unlike the OK button, this path only checks that the two entries match. It
                 // applies no length or digit rule.
@@ -206,10 +205,10 @@ namespace Minolor
                 ControlConferenceManager.UpdateRoomName(MinolorController_ControlConference.Instance,
                                                     ControlConferenceManager.GetRoomID(entity),
                                                     txtMeetingName.Text);
-                FormHelper.CloseForm(this);
+                this.Close();
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         private void buttonOk_Click(object sender, EventArgs e)
@@ -217,16 +216,16 @@ namespace Minolor
             long count;
             try
             {
-                LogManager.WriteLog(LogSender.RoomSettingsForm, Resources.RoomSettingsForm_btnUpdateName_Click, LogType.Information, LoggedFor.Minolor);
+                LogManager.Log(LogSender.GUI, Program.Lang("RoomSettingsForm_btnUpdateName_Click"), LogType.Info, LoggedFor.Programmer);
 
-                bool containOnlyDigit = SettingManager.IsValidExtensionPin(txtMeetingName.Text, out count);
+                bool containOnlyDigit = long.TryParse(txtMeetingName.Text, System.Globalization.NumberStyles.None, null, out count);
                 // Checks run in this order: length, match, then digits. One or two characters are
                 // rejected ("12" fails, "123" passes). An empty PIN passes every check and is sent
                 // as is.
                 if ((txtMeetingName.Text.Length > 0) && (txtMeetingName.Text.Length <= 2))
                 {
                     lblErrorMessage.Visible = true;
-                    lblErrorMessage.Text = Resources.RoomPINLengthIsInvalid;
+                    lblErrorMessage.Text = Program.Lang("RoomPINLengthIsInvalid");
                     return;
                 }
 
@@ -235,7 +234,7 @@ namespace Minolor
                 if (txtMeetingName.Text != txtMeetingNameWithPrefix.Text)
                 {
                     lblErrorMessage.Visible = true;
-                    lblErrorMessage.Text = Resources.RoomPINsDoNotMatch;
+                    lblErrorMessage.Text = Program.Lang("RoomPINsDoNotMatch");
                     return;
                 }
 
@@ -243,7 +242,7 @@ namespace Minolor
                 if (txtMeetingName.Text != "" && !containOnlyDigit)
                 {
                     lblErrorMessage.Visible = true;
-                    lblErrorMessage.Text = Resources.InvalidPinIdLocalPINNumShouldBeAnNumeric;
+                    lblErrorMessage.Text = Program.Lang("InvalidPinIdLocalPINNumShouldBeAnNumeric");
                     return;
                 }
 
@@ -255,19 +254,19 @@ namespace Minolor
                 // DialogResult is set to OK only after a successful update. A cancel leaves the
                 // Cancel result from the designer.
                 DialogResult = DialogResult.OK;
-                FormHelper.CloseForm(this);
+                this.Close();
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
         private void HideErrorMessageForTakingFocus(object sender, EventArgs e)
         {
             try
             {
-                FormHelper.HideErrorMessageForTakingFocus(sender);
+                lblErrorMessage.Visible = false;
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
 
         }
 
@@ -275,10 +274,10 @@ namespace Minolor
         {
             try
             {
-                FormHelper.HideErrorMessageForTakingFocus(sender);
+                lblErrorMessage.Visible = false;
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
 
         }
         #endregion
@@ -288,13 +287,13 @@ namespace Minolor
         {
             try
             {
-                LogManager.WriteLog(LogSender.RoomSettingsForm, Resources.RoomSettingsForm_btnPortalSetting_Click, LogType.Information, LoggedFor.Minolor);
+                LogManager.Log(LogSender.GUI, Program.Lang("RoomSettingsForm_btnPortalSetting_Click"), LogType.Info, LoggedFor.Programmer);
 
                 ControlConferenceManager.UpdateSettingsOverride(MinolorController_ControlConference.Instance, ControlConferenceManager.GetRoomID(entity));
 
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         private void btnRecordMeeting_Click(object sender, EventArgs e)
@@ -313,23 +312,23 @@ namespace Minolor
                 // selected.
                 recorderNamePrefix_index = recordingPrefixesComboBox.SelectedIndex;
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         private void btnRoomRecording_Click(object sender, EventArgs e)
         {
             try
             {
-                LogManager.WriteLog(LogSender.RoomSettingsForm, Resources.ButtonClickLogPrefix + btnRoomRecording.Text + Resources.ButtonClickLogSuffix, LogType.Information, LoggedFor.Minolor);
+                LogManager.Log(LogSender.GUI, Program.Lang("ButtonClickLogPrefix") + btnRoomRecording.Text + Program.Lang("ButtonClickLogSuffix"), LogType.Info, LoggedFor.Programmer);
 
                 if (GeneralHelper.IsRoomStartRecording(entity))
                     ControlConferenceManager.StopRecording(MinolorController_ControlConference.Instance, ControlConferenceManager.GetRoomID(entity));
                 else
                     ControlConferenceManager.StartRecording(MinolorController_ControlConference.Instance, ControlConferenceManager.GetRoomID(entity));
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         public void LoadRecordingPrefixes(Recorder[] recorders)
@@ -349,7 +348,7 @@ namespace Minolor
                 {
                     recordingPrefixesComboBox.Items.Clear();
                     foreach (Recorder recorder in recorders)
-                        recordingPrefixesComboBox.Items.Add(recorder.id + Resources.RecorderNameSeparator + recorder.name.Substring(1, recorder.name.Length - 2));
+                        recordingPrefixesComboBox.Items.Add(recorder.id + Program.Lang("RecorderNameSeparator") + recorder.name.Substring(1, recorder.name.Length - 2));
 
                     // The index is static, so every later dialog preselects the recorder last
                     // used. It must be below the new item count, or the assignment throws and the
@@ -361,8 +360,8 @@ namespace Minolor
                     ControlConferenceManager.GetParticipants(MinolorController_RoomControl.Instance, ControlConferenceManager.GetRoomID(entity),
                                                              new GetParticipantsReady(SetStartRecordButtonProperties), ParticipantsRequest.Default);
                 }
-                catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-                catch (Exception ex) { ExceptionManager.HandleException(ex); }
+                catch (ThreadAbortException) { Program.HandleThreadException(true); }
+                catch (Exception ex) { Program.HandleException(ex); }
             }));
         }
 
@@ -378,8 +377,8 @@ namespace Minolor
                 else
                     btnWebcastURLDiabled.Enabled = true;
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         private void btn_PortalSetting_Click_1(object sender, EventArgs e)
@@ -388,27 +387,27 @@ namespace Minolor
             {
                 // The box shows the converted form of the room URL, so it is converted back before
                 // the HTTPS scheme is prefixed.
-                string meetinUrl = SettingManager.changeItemFromWeChatFormatToVidyoFormat(txtWebcastURL.Text, Resources.PortalPrefixPath, "");
+                string meetinUrl = txtWebcastURL.Text.Replace(Uri.UriSchemeHttps + Uri.SchemeDelimiter, "");
                 // Process.Start with a URL opens it in the default browser.
-                Process.Start(Resources.ProtocolHTTPS + meetinUrl);
+                Process.Start(Uri.UriSchemeHttps + Uri.SchemeDelimiter + meetinUrl);
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         private void btnRecordsList_Click(object sender, EventArgs e)
         {
             try
             {
-                LogManager.WriteLog(LogSender.RoomSettingsForm, Resources.ButtonClickLogPrefix + btnRecordsList.Text + Resources.ButtonClickLogSuffix, LogType.Information, LoggedFor.Minolor);
+                LogManager.Log(LogSender.GUI, Program.Lang("ButtonClickLogPrefix") + btnRecordsList.Text + Program.Lang("ButtonClickLogSuffix"), LogType.Info, LoggedFor.Programmer);
 
                 RecordListForm recordListForm = RecordListForm.GetInstance();
                 if (recordListForm != null)
                     recordListForm.ShowDialog();
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (MinolorClient.CustomException.InvalidUrlException) { MessageBox.Show(Resources.InvalidURLMessage); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (MinolorClient.CustomException.InvalidUrlException) { MessageBox.Show(Program.Lang("InvalidURLMessage")); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         private void StopRecording(object sender, EventArgs e)
@@ -419,9 +418,9 @@ namespace Minolor
                 // Stops all recordings of the room, whichever recorder is selected.
                 ControlConferenceManager.StopAllRoomRecordings(MinolorController_ControlConference.Instance, ControlConferenceManager.GetRoomID(entity));
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (MinolorClient.CustomException.InvalidUrlException) { MessageBox.Show(Resources.InvalidURLMessage); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (MinolorClient.CustomException.InvalidUrlException) { MessageBox.Show(Program.Lang("InvalidURLMessage")); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         private void btnWebcastURLDiabled_Click(object sender, EventArgs e)
@@ -430,9 +429,9 @@ namespace Minolor
             {
                 ControlConferenceManager.SendWebcastURL(MinolorController_ControlConference.Instance, ControlConferenceManager.GetRoomID(entity));
             }
-            catch (ThreadAbortException) { GeneralHelper.ReleaseResources(true); }
-            catch (MinolorClient.CustomException.InvalidUrlException) { MessageBox.Show(Resources.InvalidURLMessage); }
-            catch (Exception ex) { ExceptionManager.HandleException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (MinolorClient.CustomException.InvalidUrlException) { MessageBox.Show(Program.Lang("InvalidURLMessage")); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
         #endregion
     }

@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using Minolor.Infrastructure;
+using Minolor.Infrastructure.Cache;
+using Minolor.Infrastructure.Log;
 using MinolorClient;
 using LogSender = Minolor.Infrastructure.Log.LogSender;
 using LogType = Minolor.Infrastructure.Log.LogType;
@@ -41,23 +43,23 @@ namespace Minolor
             {
                 InitializeComponent();
                 // Registers this instance on the application so other code can reach the page.
-                ClientApplication.Instance.statusPage = this;
+                Program.conferenceForm.statusPage = this;
 
-                copyLinkButton.Text = UltralightClientStrings.CopyLink;
-                endConferenceButton.Text = UltralightClientStrings.EndConference;
-                fullscreenButton.Text = UltralightClientStrings.Fullscreen;
-                conferenceInfoButton.Text = UltralightClientStrings.ConferenceInfo;
-                guestLabel.Text = UltralightClientStrings.GuestComingSoon;
+                copyLinkButton.Text = Program.Lang("CopyLink");
+                endConferenceButton.Text = Program.Lang("EndConference");
+                fullscreenButton.Text = Program.Lang("Fullscreen");
+                conferenceInfoButton.Text = Program.Lang("ConferenceInfo");
+                guestLabel.Text = Program.Lang("GuestComingSoon");
                 // Must run after InitializeComponent, which sets RightToLeft.No. Children that set
                 // RightToLeft.No explicitly (the room label and the button strip) stay
                 // left-to-right.
-                RightToLeft = COBrand.isRTL() ? RightToLeft.Yes : RightToLeft.No;
+                RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
                 // The designer creates this button hidden, so it appears only once construction
                 // gets this far.
                 endConferenceButton.Visible = true;
             }
-            catch (ThreadAbortException) { ExceptionHandler.RethrowAbortException(true); }
-            catch (Exception ex) { ExceptionHandler.log(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         /// <summary>
@@ -69,8 +71,8 @@ namespace Minolor
             {
                 ClipboardManager.set(ParentForm);
             }
-            catch (ThreadAbortException) { ExceptionHandler.RethrowAbortException(true); }
-            catch (Exception ex) { ExceptionHandler.log(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         /// <summary>
@@ -86,23 +88,23 @@ namespace Minolor
                 {
                     // Resets the caption before the name is appended, so showing the page again
                     // does not stack names.
-                    conferenceNameLabel.Text = UltralightClientStrings.ConferenceName + Translator.Instance.Prefix;
-                    userNameLabel.Text = UltralightClientStrings.UserName + Translator.Instance.Prefix;
+                    conferenceNameLabel.Text = Program.Lang("ConferenceName") + Translator.Instance.Prefix;
+                    userNameLabel.Text = Program.Lang("UserName") + Translator.Instance.Prefix;
                     var conferenceBrief = ClientApplication.ConferenceBrief;
                     // With no brief, the name label shows only its caption and the room label
                     // keeps whatever text it had.
                     if (conferenceBrief != null)
                     {
                         conferenceNameLabel.Text = conferenceNameLabel.Text + conferenceBrief.Name;
-                        roomNameLabel.Text = UIHelpers.displayField(UltralightClientStrings.RoomName,
+                        roomNameLabel.Text = UIHelpers.displayField(Program.Lang("RoomName"),
                             conferenceBrief.Room.URL) + ConferenceInfo.ITEM_SEPERATOR + UIHelpers.displayField
-                             (UltralightClientStrings.Pin, conferenceBrief.Room.Pin);
+                             (Program.Lang("Pin"), conferenceBrief.Room.Pin);
                     }
-                    userNameValueLabel.Text = UIHelpers.displayField(UltralightClientStrings.HostLabel, ClientApplication.Instance.LocalUserName);
+                    userNameValueLabel.Text = UIHelpers.displayField(Program.Lang("HostLabel"), CacheManager.GetMyVidyoUserName());
                 }
             }
-            catch (ThreadAbortException) { ExceptionHandler.RethrowAbortException(true); }
-            catch (Exception ex) { ExceptionHandler.log(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         /// <summary>
@@ -124,14 +126,14 @@ namespace Minolor
                 // a second one. The finally block re-enables it on every path, including the early
                 // return and an exception.
                 conferenceInfoButton.Enabled = false;
-                Logger.log(LogSender.THE_CONFERENCE_INFOFORM, Common.THE_USER_CLICK_THE_CONFERENCEINFO, LogType.BUTTON, LoggedFor.USER);
+                LogManager.Log(LogSender.THE_CONFERENCE_INFOFORM, "The user clicked the conference info button.", LogType.BUTTON, LoggedFor.USER);
                 foreach (var form in Application.OpenForms)
                 {
                     // Matches open forms by their Name string, not by type. An existing info form
                     // is restored to Normal instead of opening a second copy.
                     if (nameof(ConferenceInfoForm)?.Equals(((Form)form).Name) == true)
                     {
-                        Logger.log(LogSender.THE_CONFERENCE_INFOFORM, Log.CONFERENCE_INFO_EXISTS, LogType.DIALOG, LoggedFor.USER);
+                        LogManager.Log(LogSender.THE_CONFERENCE_INFOFORM, "The conference info window is already open.", LogType.DIALOG, LoggedFor.USER);
                         var openedForm = (Form)form;
                         openedForm.WindowState = FormWindowState.Normal;
                         return;
@@ -141,10 +143,10 @@ namespace Minolor
                 var conferenceInfoForm = new ConferenceInfoForm();
                 conferenceInfoForm.WindowState = FormWindowState.Normal;
                 ActivationHelper.activateModalDialog(conferenceInfoForm);
-                Logger.log(LogSender.THE_CONFERENCE_INFOFORM, Log.CONFERENCE_INFO_OPEN, LogType.DIALOG, LoggedFor.USER);
+                LogManager.Log(LogSender.THE_CONFERENCE_INFOFORM, "The conference info window is opened.", LogType.DIALOG, LoggedFor.USER);
             }
-            catch (ThreadAbortException) { ExceptionHandler.RethrowAbortException(true); }
-            catch (Exception ex) { ExceptionHandler.log(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
             finally
             {
                 conferenceInfoButton.Enabled = true;
@@ -221,7 +223,7 @@ namespace Minolor
             userNameLabel.TabIndex = 1;
 
             // endConferenceButton
-            endConferenceButton.BackColor = COBrand.Theme.ButtonBackColor;
+            endConferenceButton.BackColor = ThemeManager.CurrentTheme.ButtonBackColor;
             endConferenceButton.BackgroundImageLayout = ImageLayout.Stretch;
             endConferenceButton.BorderRadius = 5;
             endConferenceButton.ButtonColor = 0U;
@@ -241,7 +243,7 @@ namespace Minolor
             endConferenceButton.Click += new EventHandler(endConferenceClickedHandler);
 
             // fullscreenButton
-            fullscreenButton.BackColor = COBrand.Theme.ButtonBackColor;
+            fullscreenButton.BackColor = ThemeManager.CurrentTheme.ButtonBackColor;
             fullscreenButton.BackgroundImageLayout = ImageLayout.Stretch;
             fullscreenButton.BorderRadius = 5;
             fullscreenButton.ButtonColor = 0U;
@@ -260,7 +262,7 @@ namespace Minolor
             fullscreenButton.Visible = false;
 
             // conferenceInfoButton
-            conferenceInfoButton.BackColor = COBrand.Theme.ButtonBackColor;
+            conferenceInfoButton.BackColor = ThemeManager.CurrentTheme.ButtonBackColor;
             conferenceInfoButton.BackgroundImageLayout = ImageLayout.Stretch;
             conferenceInfoButton.BorderRadius = 5;
             conferenceInfoButton.ButtonColor = 0U;
@@ -385,7 +387,7 @@ namespace Minolor
             Controls.Add(mainPanel);
             Controls.Add(buttonsTableLayoutPanel);
             Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            ForeColor = COBrand.Theme.TextColor;
+            ForeColor = ThemeManager.CurrentTheme.TextColor;
             Margin = new Padding(0, 0, 0, 0);
             Name = "StatusControlPage";
             RightToLeft = RightToLeft.No;

@@ -2,7 +2,6 @@ using Minolor.Controls;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Minolor.FontManager;
 namespace Minolor
 {
     partial class UserSettingPage

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Minolor.Business;
 using Minolor.Infrastructure;
-using Minolor.FontManager;
 using System.Runtime.CompilerServices;
 namespace Minolor
 {
@@ -13,18 +12,18 @@ namespace Minolor
             try
             {
                 this.InitializeComponent();
-                SaveButton.Text = Resources.GetValue("HF01b");
-                reportLabel.Text = Resources.GetValue("HF007");
-                logoutButton.Text = Resources.GetValue("HF01f");
-                oldPassLabel.Text = Resources.GetValue("HF004") + ":";
-                repeatNewPassLabel.Text = Resources.GetValue("HF006") + ":";
-                NewPasslabel.Text = Resources.GetValue("HF005") + ":";
-                logoutLabel.Text = Resources.GetValue("HF01c");
-                this.RightToLeft = Validation.RightToLeft() ? RightToLeft.Yes : RightToLeft.No;
+                SaveButton.Text = Program.Lang("HF01b");
+                reportLabel.Text = Program.Lang("HF007");
+                logoutButton.Text = Program.Lang("HF01f");
+                oldPassLabel.Text = Program.Lang("HF004") + ":";
+                repeatNewPassLabel.Text = Program.Lang("HF006") + ":";
+                NewPasslabel.Text = Program.Lang("HF005") + ":";
+                logoutLabel.Text = Program.Lang("HF01c");
+                this.RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
             }
             catch (Exception ex)
             {
-                ExceptionManager.ExeptionHandle(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -32,11 +31,11 @@ namespace Minolor
         {
             try
             {
-                AppUIManager.HandleLogout(this.FindForm());
+                Program.vidyoClientAPI.SignOff();
             }
             catch (Exception ex)
             {
-                ExceptionManager.ExeptionHandle(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -46,40 +45,40 @@ namespace Minolor
             {
 
                 reportLabel.Visible = false;
-                if (SmartTextBox.isNotEmpty(oldPassTextbox.Text, ValidatorType.PASS_TYPE))
+                if (!string.IsNullOrEmpty(oldPassTextbox.Text))
                 {
                     if (MinolorEncryptDecrypt.PasswordStrength(newpassTextbox.Text) >= 2)
                     {
-                        if (SmartTextBox.isRepeatPassMatched(newpassTextbox.Text, RepeatNewPassTextBox.Text))
+                        if (newpassTextbox.Text == RepeatNewPassTextBox.Text)
                         {
                             loadingIcon1.Visible = true;
-                            MinolorBusiness.GetInstance().setChangePassInterface(this);
-                            MinolorBusiness.GetInstance().changePass(newpassTextbox.Text);
+                            Program.userAccount.H = this;
+                            Program.userAccount.ChangePassword(oldPassTextbox.Text, newpassTextbox.Text);
                         }
                         else
                         {
-                            reportLabel.ForeColor = UIResources.UiAppearance.ERROR_MESSAGE_COLOR;
-                            reportLabel.Text = Resources.GetValue("HF01d");
+                            reportLabel.ForeColor = Themes.MinolorTheme.ErrorColor;
+                            reportLabel.Text = Program.Lang("HF01d");
                             reportLabel.Visible = true;
                         }
                     }
                     else
                     {
-                        reportLabel.ForeColor = UIResources.UiAppearance.ERROR_MESSAGE_COLOR;
-                        reportLabel.Text = Resources.GetValue("HF020");
+                        reportLabel.ForeColor = Themes.MinolorTheme.ErrorColor;
+                        reportLabel.Text = Program.Lang("HF020");
                         reportLabel.Visible = true;
                     }
                 }
                 else
                 {
-                    reportLabel.ForeColor = UIResources.UiAppearance.ERROR_MESSAGE_COLOR;
-                    reportLabel.Text = Resources.GetValue("HF021");
+                    reportLabel.ForeColor = Themes.MinolorTheme.ErrorColor;
+                    reportLabel.Text = Program.Lang("HF021");
                     reportLabel.Visible = true;
                 }
             }
             catch (Exception ex)
             {
-                ExceptionManager.ExeptionHandle(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -131,9 +130,9 @@ namespace Minolor
                 this.logoutButton.Enabled = value ? false : true;
                 if (value)
                 {
-                    this.logoutLabel.Font = new System.Drawing.Font(Resources.getFontName(), 8, System.Drawing.FontStyle.Italic);
-                    SaveButton.Text = Resources.GetValue("HF00f");
-                    this.logoutLabel.Text = Resources.GetValue("HF025");
+                    this.logoutLabel.Font = new System.Drawing.Font(this.logoutLabel.Font.Name, 8, System.Drawing.FontStyle.Italic);
+                    SaveButton.Text = Program.Lang("HF00f");
+                    this.logoutLabel.Text = Program.Lang("HF025");
                 }
 
             }

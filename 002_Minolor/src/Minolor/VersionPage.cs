@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using Minolor.Business.Management.Repositories;
+using Minolor.Infrastructure.Log;
 using Minolor.Business;
 using System.Configuration;
 
@@ -21,14 +21,14 @@ namespace Minolor
             {
                 InitializeComponent();
 
-                _TopLabel.Text = StringsushRepo.GetString(LANGUAGE_ID.SOFTWARE_ALPHA);
-                _okButton.Text = StringsushRepo.GetString(LANGUAGE_ID.UPGRADE);
-                _OkButton3.Text = StringsushRepo.GetString(LANGUAGE_ID.OK);
-                _MessageLabel.Text = StringUtils.ReplaceParametersInString(StringsushRepo.GetString(LANGUAGE_ID.FIRST_MESSAGE), Literals.MINOLOR_PRODUCTION_URL);
-                _VersionLabel.Text = StringUtils.AppendParamsInString(StringsushRepo.GetString(LANGUAGE_ID.VERSION_NUMBER), Literals.VERSION_NUMBER, LocalizationUtils.GetVersionNumber());
+                _TopLabel.Text = Program.Lang("SOFTWARE_ALPHA");
+                _okButton.Text = Program.Lang("UPGRADE");
+                _OkButton3.Text = Program.Lang("OK");
+                _MessageLabel.Text = StringUtils.ReplaceParametersInString(Program.Lang("FIRST_MESSAGE"), Literals.MINOLOR_PRODUCTION_URL);
+                _VersionLabel.Text = StringUtils.AppendParamsInString(Program.Lang("VERSION_NUMBER"), Literals.VERSION_NUMBER, LocalizationUtils.GetVersionNumber());
                 DateTime updateDate = LocalizationUtils.ParseLocalizedDateValue(Literals.VERSION_DATE);
-                _VersionDateLabel.Text = StringUtils.AppendParamsInString(StringsushRepo.GetString(LANGUAGE_ID.VERSION_DATE), Literals.VERSION_NUMBER, LocalizationUtils.ConvertDateToLocal(ref updateDate));
-                _AgreementTextLabel.Text = StringUtils.ReplaceParametersInString(StringsushRepo.GetString(LANGUAGE_ID.IN_ORDER_TO_USE), Literals.VERSION_NUMBER);
+                _VersionDateLabel.Text = StringUtils.AppendParamsInString(Program.Lang("VERSION_DATE"), Literals.VERSION_NUMBER, LocalizationUtils.ConvertDateToLocal(ref updateDate));
+                _AgreementTextLabel.Text = StringUtils.ReplaceParametersInString(Program.Lang("IN_ORDER_TO_USE"), Literals.VERSION_NUMBER);
                 Label agreementLabel = _AgreementTextLabel;
                 // This second pass fills the terms link into the text built above. It falls back
                 // to the default link when no terms URL is set.
@@ -36,7 +36,7 @@ namespace Minolor
                 _okButton.Visible = !AppGlobals.IsLatestVersion;
                 // This replaces the designer's RightToLeft.Yes with the current language's
                 // direction.
-                RightToLeft = LocalizationUtils.IsCurrentLanguageRightToLeft() ? RightToLeft.Yes : RightToLeft.No;
+                RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
 
                 // Setting Minolor production URL
                 string currentValue = ConfigurationManager.AppSettings[Literals.MINOLOR_PRODUCTION_URL];
@@ -62,7 +62,7 @@ namespace Minolor
             }
             catch (System.Exception ex)
             {
-                ExceptionUtils.Handle(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -70,7 +70,7 @@ namespace Minolor
         {
             try
             {
-                FormsManager.CloseCurrentPage(StartPage.instance);
+                this.Visible = false;
             }
             catch (System.Threading.ThreadAbortException)
             {
@@ -78,7 +78,7 @@ namespace Minolor
             }
             catch (System.Exception ex)
             {
-                ExceptionUtils.Handle(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -88,7 +88,7 @@ namespace Minolor
             {
                 // Saves the address and closes the page before the update process starts.
                 WritePathToAppConfig();
-                NavigateUpdateProcess.Run(false, "", "", "");
+                AutoUpdater.AutoUpdatingRequested(false, "", "", "");
             }
             catch (System.Threading.ThreadAbortException)
             {
@@ -96,7 +96,7 @@ namespace Minolor
             }
             catch (System.Exception ex)
             {
-                ExceptionUtils.Handle(ex);
+                Program.HandleException(ex);
             }
         }
         private void NextButton_Click(object sender, EventArgs e)
@@ -108,7 +108,7 @@ namespace Minolor
             catch (System.Exception ex)
             {
                 // Only logs, unlike the other handlers, which use ExceptionUtils.Handle.
-                ExceptionUtils.Log(ex);
+                LogManager.LogException(ex);
             }
         }
 
@@ -133,7 +133,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                ExceptionUtils.Log(ex);
+                LogManager.LogException(ex);
             }
         }
 
@@ -319,7 +319,7 @@ namespace Minolor
             _OkButton2.Name = "_OkButton2";
             _OkButton2.Size = new Size(100, 36);
             _OkButton2.TabIndex = 1000;
-            _OkButton2.Text = StringsushRepo.GetString(LANGUAGE_ID.NEXT);
+            _OkButton2.Text = Program.Lang("NEXT");
             _OkButton2.UseVisualStyleBackColor = true;
             _OkButton2.Click += new EventHandler(NextButton_Click);
             // 

@@ -6,6 +6,7 @@ namespace Minolor
     using System.Threading;
     using System.Windows.Forms;
     using A;
+    using Minolor.Infrastructure.Cache;
 
     /// <summary>
     /// One dialog serves both sides. Without a senderUri it posts a question and tallies replies.
@@ -43,26 +44,26 @@ namespace Minolor
             try
             {
                 InitializeComponent();
-                XY.J().VoteForm = this;
-                meetingSizeLabel.Text = ZW.JA(EmbeddedStrings.Get(6786)) + EmbeddedStrings.Get(5881) + (CMO.J() - EmbeddedConstants.GetInt32(4608));
-                questionLabel.Text = ZW.JA(EmbeddedStrings.Get(6831)) + EmbeddedStrings.Get(2477);
-                answersLabel.Text = ZW.JA(EmbeddedStrings.Get(6858)) + EmbeddedStrings.Get(2477);
-                warningLabel.Text = ZW.JA(EmbeddedStrings.Get(6883));
-                closeButton.Text = ZW.JA(EmbeddedStrings.Get(1340));
-                postButton.Text = ZW.JA(EmbeddedStrings.Get(6918));
-                choicesRadioButton.Text = ZW.JA(EmbeddedStrings.Get(6939));
-                descriptiveRadioButton.Text = ZW.JA(EmbeddedStrings.Get(6958));
-                replyCountLabel.Text = ZW.JA(EmbeddedStrings.Get(5848)) + EmbeddedStrings.Get(6991);
+                Program.vidyoClientAPI.VoteForm = this;
+                meetingSizeLabel.Text = Program.Lang(EmbeddedStrings.Get(6786)) + EmbeddedStrings.Get(5881) + (CacheManager.GetParticipantCount() - EmbeddedConstants.GetInt32(4608));
+                questionLabel.Text = Program.Lang(EmbeddedStrings.Get(6831)) + EmbeddedStrings.Get(2477);
+                answersLabel.Text = Program.Lang(EmbeddedStrings.Get(6858)) + EmbeddedStrings.Get(2477);
+                warningLabel.Text = Program.Lang(EmbeddedStrings.Get(6883));
+                closeButton.Text = Program.Lang(EmbeddedStrings.Get(1340));
+                postButton.Text = Program.Lang(EmbeddedStrings.Get(6918));
+                choicesRadioButton.Text = Program.Lang(EmbeddedStrings.Get(6939));
+                descriptiveRadioButton.Text = Program.Lang(EmbeddedStrings.Get(6958));
+                replyCountLabel.Text = Program.Lang(EmbeddedStrings.Get(5848)) + EmbeddedStrings.Get(6991);
                 answersGrid.Columns[EmbeddedConstants.GetInt32(4612)].DefaultCellStyle.WrapMode = (DataGridViewTriState)EmbeddedConstants.GetInt32(4616);
                 postButton.Enabled = (JT.OA ? 1 : 0) == EmbeddedConstants.GetInt32(4620);
             }
             catch (ThreadAbortException)
             {
-                ZW.SA(EmbeddedConstants.GetInt32(4624) != 0);
+                Program.HandleThreadException(EmbeddedConstants.GetInt32(4624) != 0);
             }
             catch (Exception ex)
             {
-                ZW.KA(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -78,7 +79,7 @@ namespace Minolor
                 descriptiveRadioButton.Visible = EmbeddedConstants.GetInt32(4632) != 0;
                 senderUri = senderURI;
                 questionTextBox.Text = question;
-                postButton.Text = ZW.JA(EmbeddedStrings.Get(6998));
+                postButton.Text = Program.Lang(EmbeddedStrings.Get(6998));
                 replyCountLabel.Visible = EmbeddedConstants.GetInt32(4636) != 0;
                 meetingSizeLabel.Visible = EmbeddedConstants.GetInt32(4640) != 0;
                 answersLabel.Visible = EmbeddedConstants.GetInt32(4644) != 0;
@@ -110,16 +111,16 @@ namespace Minolor
                     isDescriptivePoll = EmbeddedConstants.GetInt32(4692) != 0;
                     isChoicePoll = EmbeddedConstants.GetInt32(4696) != 0;
                     DescriptiveTextBox.Visible = EmbeddedConstants.GetInt32(4700) != 0;
-                    answersLabel.Text = ZW.JA(EmbeddedStrings.Get(7017)) + EmbeddedStrings.Get(7030);
+                    answersLabel.Text = Program.Lang(EmbeddedStrings.Get(7017)) + EmbeddedStrings.Get(7030);
                 }
             }
             catch (ThreadAbortException)
             {
-                ZW.SA(EmbeddedConstants.GetInt32(4704) != 0);
+                Program.HandleThreadException(EmbeddedConstants.GetInt32(4704) != 0);
             }
             catch (Exception ex)
             {
-                ZW.KA(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -135,15 +136,15 @@ namespace Minolor
                 // This runs only if the count update succeeded, so replyTotal never counts a reply
                 // that no row received.
                 replyTotal += EmbeddedConstants.GetInt32(3812);
-                LMO.J(this);
+                RefreshAnswersGrid();
             }
             catch (ThreadAbortException)
             {
-                ZW.SA(EmbeddedConstants.GetInt32(3816) != 0);
+                Program.HandleThreadException(EmbeddedConstants.GetInt32(3816) != 0);
             }
             catch (Exception ex)
             {
-                ZW.KA(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -155,7 +156,7 @@ namespace Minolor
             try
             {
                 replyTotal += EmbeddedConstants.GetInt32(3820);
-                replyCountLabel.Text = ZW.JA(EmbeddedStrings.Get(5848)) + EmbeddedStrings.Get(5881) + replyTotal;
+                replyCountLabel.Text = Program.Lang(EmbeddedStrings.Get(5848)) + EmbeddedStrings.Get(5881) + replyTotal;
                 // SelectionColor is set before each AppendText so that the name and the message
                 // each take their own colour. Reordering these lines mixes the colours up.
                 DescriptiveTextBox.SelectionColor = Color.FromArgb(EmbeddedConstants.GetInt32(3824), EmbeddedConstants.GetInt32(3828), EmbeddedConstants.GetInt32(3832));
@@ -170,11 +171,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ZW.SA(EmbeddedConstants.GetInt32(3836) != 0);
+                Program.HandleThreadException(EmbeddedConstants.GetInt32(3836) != 0);
             }
             catch (Exception ex)
             {
-                ZW.KA(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -223,16 +224,32 @@ namespace Minolor
                     row += EmbeddedConstants.GetInt32(3868);
                 }
 
-                replyCountLabel.Text = ZW.JA(EmbeddedStrings.Get(5848)) + EmbeddedStrings.Get(5881) + replyTotal;
+                replyCountLabel.Text = Program.Lang(EmbeddedStrings.Get(5848)) + EmbeddedStrings.Get(5881) + replyTotal;
             }
             catch (ThreadAbortException)
             {
-                ZW.SA(EmbeddedConstants.GetInt32(3872) != 0);
+                Program.HandleThreadException(EmbeddedConstants.GetInt32(3872) != 0);
             }
             catch (Exception ex)
             {
-                ZW.KA(ex);
+                Program.HandleException(ex);
             }
+        }
+
+        /// <summary>
+        /// A participant chose the answer in row index.
+        /// </summary>
+        public void SetVoteCount(int index)
+        {
+            VoteReply(index);
+        }
+
+        /// <summary>
+        /// A participant answered a descriptive poll.
+        /// </summary>
+        public void AddAnswer(string message, string displayName)
+        {
+            VoteReply(message, displayName);
         }
 
         private void PostButton_Click(object sender, EventArgs e)
@@ -247,13 +264,13 @@ namespace Minolor
                     {
                         if (CDO.J(ON.J(answersGrid)) > EmbeddedConstants.GetInt32(3876))
                         {
-                            VMO.J(XY.J(), senderUri, EmbeddedStrings.Get(5924) + XK.J(FN.J(ON.J(answersGrid), EmbeddedConstants.GetInt32(3880))));
+                            Program.vidyoClientAPI.SendPrivateChat(senderUri, EmbeddedStrings.Get(5924) + XK.J(FN.J(ON.J(answersGrid), EmbeddedConstants.GetInt32(3880))));
                             // This is the same call the close button makes.
-                            DY.G(this);
+                            Close();
                         }
                         else
                         {
-                            warningLabel.Text = ZW.JA(EmbeddedStrings.Get(5951));
+                            warningLabel.Text = Program.Lang(EmbeddedStrings.Get(5951));
                             warningLabel.Visible = EmbeddedConstants.GetInt32(3884) != 0;
                         }
                     }
@@ -277,7 +294,7 @@ namespace Minolor
                         // Allocated before the question goes out, so a reply handled after that
                         // point finds the array.
                         replyCounts = new int[answersGrid.RowCount];
-                        HMO.G(XY.J(), message);
+                        Program.vidyoClientAPI.SendGroupChat(message);
                         descriptiveRadioButton.Visible = EmbeddedConstants.GetInt32(3896) != 0;
                         choicesRadioButton.Visible = EmbeddedConstants.GetInt32(3900) != 0;
                         warningLabel.Visible = EmbeddedConstants.GetInt32(3904) != 0;
@@ -285,7 +302,7 @@ namespace Minolor
                         TS.J(answersGrid, EmbeddedConstants.GetInt32(3912) != 0);
                         answersGrid.Columns[EmbeddedStrings.Get(5886)].Visible = EmbeddedConstants.GetInt32(3916) != 0;
                         answersGrid.Columns[EmbeddedStrings.Get(5906)].Visible = EmbeddedConstants.GetInt32(3920) != 0;
-                        LMO.J(this);
+                        RefreshAnswersGrid();
                         replyCountLabel.Visible = EmbeddedConstants.GetInt32(3924) != 0;
                         questionTextBox.Enabled = EmbeddedConstants.GetInt32(3928) != 0;
                         postButton.Visible = EmbeddedConstants.GetInt32(3932) != 0;
@@ -297,12 +314,12 @@ namespace Minolor
                     {
                         if (!JMO.J(DescriptiveTextBox.Text))
                         {
-                            VMO.J(XY.J(), senderUri, EmbeddedStrings.Get(6019) + DescriptiveTextBox.Text);
-                            DY.G(this);
+                            Program.vidyoClientAPI.SendPrivateChat(senderUri, EmbeddedStrings.Get(6019) + DescriptiveTextBox.Text);
+                            Close();
                         }
                         else
                         {
-                            warningLabel.Text = ZW.JA(EmbeddedStrings.Get(5951));
+                            warningLabel.Text = Program.Lang(EmbeddedStrings.Get(5951));
                             warningLabel.Visible = EmbeddedConstants.GetInt32(3936) != 0;
                         }
                     }
@@ -312,7 +329,7 @@ namespace Minolor
                         // Allocated here as well, so a later refresh finds an array even in text
                         // mode.
                         replyCounts = new int[answersGrid.RowCount];
-                        HMO.G(XY.J(), message);
+                        Program.vidyoClientAPI.SendGroupChat(message);
                         descriptiveRadioButton.Visible = EmbeddedConstants.GetInt32(3940) != 0;
                         choicesRadioButton.Visible = EmbeddedConstants.GetInt32(3944) != 0;
                         warningLabel.Visible = EmbeddedConstants.GetInt32(3948) != 0;
@@ -320,7 +337,7 @@ namespace Minolor
                         questionTextBox.Enabled = EmbeddedConstants.GetInt32(3956) != 0;
                         postButton.Visible = EmbeddedConstants.GetInt32(3960) != 0;
                         answersLabel.Visible = EmbeddedConstants.GetInt32(3964) != 0;
-                        answersLabel.Text = ZW.JA(EmbeddedStrings.Get(6068)) + EmbeddedStrings.Get(2477);
+                        answersLabel.Text = Program.Lang(EmbeddedStrings.Get(6068)) + EmbeddedStrings.Get(2477);
                         DescriptiveTextBox.Visible = EmbeddedConstants.GetInt32(3968) != 0;
                         DescriptiveTextBox.ReadOnly = EmbeddedConstants.GetInt32(3972) != 0;
                     }
@@ -328,11 +345,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ZW.SA(EmbeddedConstants.GetInt32(3976) != 0);
+                Program.HandleThreadException(EmbeddedConstants.GetInt32(3976) != 0);
             }
             catch (Exception ex)
             {
-                ZW.KA(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -340,15 +357,15 @@ namespace Minolor
         {
             try
             {
-                DY.G(this);
+                Close();
             }
             catch (ThreadAbortException)
             {
-                ZW.SA(EmbeddedConstants.GetInt32(3980) != 0);
+                Program.HandleThreadException(EmbeddedConstants.GetInt32(3980) != 0);
             }
             catch (Exception ex)
             {
-                ZW.KA(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -360,11 +377,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ZW.SA(EmbeddedConstants.GetInt32(3984) != 0);
+                Program.HandleThreadException(EmbeddedConstants.GetInt32(3984) != 0);
             }
             catch (Exception ex)
             {
-                ZW.KA(ex);
+                Program.HandleException(ex);
             }
         }
 

@@ -45,7 +45,7 @@ namespace Minolor.Controls
 
             // The title bar and its children inherit this value, so it is set before the theme is
             // applied to them.
-            this.RightToLeft = ResourceController.IsRightToLeft() ? RightToLeft.Yes : RightToLeft.No;
+            this.RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
 
             // Applies the current theme once at construction, passing this form as the sender.
             this.DynamicAppTheme_ChangeEvent(
@@ -138,10 +138,10 @@ namespace Minolor.Controls
         {
             // The mouse capture is released first; otherwise the window keeps the capture and the
             // system drag never starts.
-            WindowUtils.ReleaseCapture();
+            MinolorClient.User32.ReleaseCapture();
 
             // Lets the system drag the window by its caption.
-            WindowUtils.SendMessage(this.Handle, 0xA1, 0x2, 0);
+            MinolorClient.User32.SendMessage(this.Handle, 0xA1, 0x2, 0);
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace Minolor.Controls
         {
             // Logs the click before any handler runs, so the entry is written even if a handler
             // throws.
-            Logger.Log(LogSender.ConferenceCustomForm, "Close button, Click event clicked.", LogType.Info, LoggedFor.Debuging);
+            LogManager.Log(LogSender.ConferenceCustomForm, "Close button, Click event clicked.", LogType.Info, LoggedFor.Debuging);
 
             // Subscribers are told before the form closes, while it is still usable.
             this.OnCloseClicked();
@@ -194,11 +194,11 @@ namespace Minolor.Controls
             }
             catch (ThreadAbortException)
             {
-                Logger.LogThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Logger.Log(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -224,11 +224,11 @@ namespace Minolor.Controls
             }
             catch (ThreadAbortException)
             {
-                Logger.LogThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Logger.Log(ex);
+                Program.HandleException(ex);
             }
         }
 

@@ -33,12 +33,12 @@ namespace Minolor.Controls
 
             //Direction you set for CustomForm.
 
-            if (Session.GetInstance().IsArabic)
+            if (Program.rtl)
                 this.RightToLeft = RightToLeft.Yes;
             else
                 this.RightToLeft = RightToLeft.No;
 
-            this.CaptionText = LanguageResourceManagerAdapter.GetInstance().CurrentLanguage;
+            this.CaptionText = Program.language;
 
             // Theme 0 keeps the designer green and the theme's close icon.
             if (Session.GetInstance().Theme != 0)
@@ -112,7 +112,7 @@ namespace Minolor.Controls
 
         private void pct_closeButton_Click(object sender, EventArgs e)
         {
-            LogWriter.Write(LogSender.CustomForm, "All Connections has been closed!", LogType.Info, LoggedFor.User);
+            LogManager.Log(LogSender.CustomForm, "All Connections has been closed!", LogType.Info, LoggedFor.User);
             // Raised before Close so subscribers run while the form is still open.
             this.OnCloseClicked();
 
@@ -147,7 +147,7 @@ namespace Minolor.Controls
             }
             catch (Exception x)
             {
-                LogWriter.WriteException(x);
+                Program.HandleException(x);
             }
         }
 
@@ -168,7 +168,7 @@ namespace Minolor.Controls
             }
             catch (Exception x)
             {
-                LogWriter.WriteException(x);
+                Program.HandleException(x);
             }
         }
 
@@ -184,8 +184,8 @@ namespace Minolor.Controls
         {
             // Releases the panel's mouse capture, then sends WM_NCLBUTTONDOWN with HTCAPTION so
             // Windows drags the form as if by its caption.
-            wind32_Message_detail.ReleaseCapture();
-            wind32_Message_detail.SendMessage(this.Handle, 0xA1, 0x2, 0);
+            MinolorClient.User32.ReleaseCapture();
+            MinolorClient.User32.SendMessage(this.Handle, 0xA1, 0x2, 0);
         }
         public void ChangeCloseIconVisibility(bool visibility)
         {

@@ -67,13 +67,13 @@ namespace Minolor.Controls
             }
             catch (ThreadAbortException)
             {
-                Logger.LogThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
                 // Any failure is logged and not rethrown; the masking may then have changed while
                 // the icon did not.
-                Logger.Log(ex);
+                Program.HandleException(ex);
             }
         }
 

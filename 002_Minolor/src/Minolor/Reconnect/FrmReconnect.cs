@@ -1,10 +1,9 @@
-using Minolor.Business.Controller;
-using Minolor.Business.Dao;
 using Minolor.Business.Handlers;
-using Minolor.Business.Helpers;
 using Minolor.Business.ServerCommunication;
+using Minolor.Infrastructure.Cache;
 using Minolor.Infrastructure.Enums;
 using Minolor.Infrastructure.Log;
+using Minolor.Infrastructure.Threads;
 using MinolorClient.Database;
 using System;
 using System.ComponentModel;
@@ -29,11 +28,11 @@ namespace Minolor.Reconnect
             : base(message, caption)
         {
 
-            Logger.Log(LogSender.FrmReconnect, "Initializing", LogType.Method);
+            LogManager.Log(LogSender.FrmReconnect, "Initializing", LogType.Method);
             _networkManager = new MinolorClient.Network.NetworkManager();
 
 
-            Logger.Log(LogSender.FrmReconnect, "Configuration->Initializing", LogType.Method);
+            LogManager.Log(LogSender.FrmReconnect, "Configuration->Initializing", LogType.Method);
             var configurationDao = new ConfigurationDao();
             // A missing, unparseable or zero value falls back to 60 ticks.
             if (!int.TryParse(configurationDao.Get("maximumWaitTime"), out _maxTimeInterval) || _maxTimeInterval == 0)
@@ -41,7 +40,7 @@ namespace Minolor.Reconnect
                 _maxTimeInterval = 60;
             }
 
-            Logger.Log(LogSender.FrmReconnect, $"Configuration->_maxTimeInterval={_maxTimeInterval}", LogType.Method);
+            LogManager.Log(LogSender.FrmReconnect, $"Configuration->_maxTimeInterval={_maxTimeInterval}", LogType.Method);
 
             int refreshTime;
 
@@ -51,10 +50,10 @@ namespace Minolor.Reconnect
                 refreshTime = 1000;
             }
 
-            Logger.Log(LogSender.FrmReconnect, $"Configuration->refreshTime={refreshTime}", LogType.Method);
+            LogManager.Log(LogSender.FrmReconnect, $"Configuration->refreshTime={refreshTime}", LogType.Method);
 
 
-            Text = LanguageHelper.GetText("ReConectingPar");
+            Text = Program.Lang("ReConectingPar");
             Caption = @caption;
 
             _tmr = new System.Windows.Forms.Timer();
@@ -79,25 +78,25 @@ namespace Minolor.Reconnect
 
             // Other components read this status. tmr_Tick watches for it to turn into
             // LeavingInProgress.
-            ConferenceTerminator.Status = ConferenceStatus.ReconnectingInProgress;
+            CacheManager.SetConferenceStatus(ConferenceStatus.ReconnectingInProgress);
         }
 
         private void FrmReconnect_Load(object sender, EventArgs e)
         {
             try
             {
-                Logger.Log(LogSender.FrmReconnect, "Initializing", LogType.Method);
+                LogManager.Log(LogSender.FrmReconnect, "Initializing", LogType.Method);
                 CloseReconnectForm();
                 Stop();
                 Close();
             }
             catch (ThreadAbortException)
             {
-                ThreadHelper.CheckIfThreadWasForcedToStop = true;
+                Program.HandleThreadException();
             }
             catch (Exception ex)
             {
-                ErrorHandler.RaiseException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -109,7 +108,7 @@ namespace Minolor.Reconnect
         {
             try
             {
-                Logger.Log(LogSender.FrmReconnect, "CancelButton->Initializing", LogType.Method);
+                LogManager.Log(LogSender.FrmReconnect, "CancelButton->Initializing", LogType.Method);
 
                 CloseReconnectForm();
                 Stop();
@@ -117,11 +116,11 @@ namespace Minolor.Reconnect
             }
             catch (ThreadAbortException)
             {
-                ThreadHelper.CheckIfThreadWasForcedToStop = true;
+                Program.HandleThreadException();
             }
             catch (Exception ex)
             {
-                ErrorHandler.RaiseException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -134,15 +133,15 @@ namespace Minolor.Reconnect
         {
             try
             {
-                Logger.Log(LogSender.FrmReconnect, "tmr_tick->Initializing", LogType.Method);
+                LogManager.Log(LogSender.FrmReconnect, "tmr_tick->Initializing", LogType.Method);
 
                 _tmr.Enabled = false;
 
                 // Leaving has priority over reconnecting. The form stops, closes and disposes
                 // itself without showing any error.
-                if (ConferenceTerminator.Status == ConferenceStatus.LeavingInProgress)
+                if (CacheManager.GetConferenceStatus() == ConferenceStatus.LeavingInProgress)
                 {
-                    Logger.Log(LogSender.FrmReconnect, "tmr_tick->ConferenceTerminator.Status == LeavingInProgress>FinishWithoutReconnect", LogType.Method);
+                    LogManager.Log(LogSender.FrmReconnect, "tmr_tick->CacheManager.GetConferenceStatus() == LeavingInProgress>FinishWithoutReconnect", LogType.Method);
 
                     Stop();
                     Close();
@@ -154,9 +153,9 @@ namespace Minolor.Reconnect
                 // sent.
                 if (!_shouldReconnect)
                 {
-                    if (!string.IsNullOrEmpty(ClientConfiguration.ServerName))
+                    if (!string.IsNullOrEmpty(CacheManager.GetLastRouter()))
                     {
-                        if (_networkManager.Ping(ClientConfiguration.ServerName, 1000))
+                        if (_networkManager.Ping(CacheManager.GetLastRouter(), 1000))
                         {
                             CorrectPingTestResult();
                             _shouldReconnect = true;
@@ -170,7 +169,7 @@ namespace Minolor.Reconnect
                 // pinging. A smaller refreshTime shortens the real wait.
                 if (_contor >= _maxTimeInterval - 1)
                 {
-                    Logger.Log(LogSender.FrmReconnect, "Reconnect failed", LogType.Method);
+                    LogManager.Log(LogSender.FrmReconnect, "Reconnect failed", LogType.Method);
 
                     IncorrectPingTestResult();
                     return;
@@ -182,15 +181,15 @@ namespace Minolor.Reconnect
                 }
 
                 _contor += 1;
-                Logger.Log(LogSender.FrmReconnect, $"Reconnect while loop : {_contor}", LogType.Method);
+                LogManager.Log(LogSender.FrmReconnect, $"Reconnect while loop : {_contor}", LogType.Method);
             }
             catch (ThreadAbortException)
             {
-                ThreadHelper.CheckIfThreadWasForcedToStop = true;
+                Program.HandleThreadException();
             }
             catch (Exception ex)
             {
-                ErrorHandler.RaiseException(ex);
+                Program.HandleException(ex);
             }
             finally
             {
@@ -210,17 +209,17 @@ namespace Minolor.Reconnect
         {
             CloseReconnectForm();
             Stop();
-            ConferenceTerminator.JoigingConfrence = JoinigConfrenceType.None;
+            CacheManager.SetJoinigConfrenceType(JoinigConfrenceType.None);
             // The error form is raised on a separate thread. Leaving is checked again there
             // because the status can change between this point and the moment that thread runs.
-            ThreadHelper.RunInNewThread(() =>
+            ThreadManager.NewThreadStart(() =>
             {
-                if (ConferenceTerminator.Status != ConferenceStatus.LeavingInProgress)
+                if (CacheManager.GetConferenceStatus() != ConferenceStatus.LeavingInProgress)
                 {
-                    Logger.Log(LogSender.FrmReconnect, "Reconnect failed->RaiseRoomErrorForm", LogType.Method);
+                    LogManager.Log(LogSender.FrmReconnect, "Reconnect failed->RaiseRoomErrorForm", LogType.Method);
                     RoomErrorHandler.Instance().RaiseRoomErrorForm(string.Empty);
                 }
-            }, ThreadHelper.DefaultApartmentState);
+            });
             Close();
         }
 
@@ -232,18 +231,18 @@ namespace Minolor.Reconnect
         {
             try
             {
-                Logger.Log(LogSender.FrmReconnect, "Reconnect allowed to go forward  CorrectPingTestResult.", LogType.Method);
-                ConferenceTerminator.CallDisconnectedType = ConferenceEndedType.DroppedByMediaServer;
-                CurrentRooms.ResetConferenceRoomForm(CurrentRoomForm.ConferenceRoomForm);
-                CurrentRooms.ShowConferenceRoomForm(CurrentRoomForm.ConferenceRoomForm);
+                LogManager.Log(LogSender.FrmReconnect, "Reconnect allowed to go forward  CorrectPingTestResult.", LogType.Method);
+                CacheManager.SetConferenceEndedType(ConferenceEndedType.DroppedByMediaServer);
+                Program.conferenceForm.ResetConference();
+                Program.conferenceForm.Show();
             }
             catch (ThreadAbortException)
             {
-                ThreadHelper.CheckIfThreadWasForcedToStop = true;
+                Program.HandleThreadException();
             }
             catch (Exception ex)
             {
-                ErrorHandler.RaiseException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -256,46 +255,46 @@ namespace Minolor.Reconnect
         {
             try
             {
-                var typeOfJoin = ConferenceTaker.JoigingConfrence;
-                ConferenceTerminator.JoigingConfrence = typeOfJoin;
+                var typeOfJoin = CacheManager.GetLastJoinigConfrenceTypeForRetrying();
+                CacheManager.SetJoinigConfrenceType(typeOfJoin);
 
                 if (typeOfJoin == JoinigConfrenceType.SingleRoom || typeOfJoin == JoinigConfrenceType.Thrught)
                 {
-                    Logger.Log(LogSender.FrmReconnect, "JoigingConfrence type: ", LogType.Method);
+                    LogManager.Log(LogSender.FrmReconnect, "JoigingConfrence type: ", LogType.Method);
                     // An empty or null RoomUid counts as a failed reconnect.
-                    if (string.IsNullOrEmpty(CurrentRoomConfig.RoomUid))
+                    if (string.IsNullOrEmpty(CacheManager.GetJoinedRoomId()))
                     {
-                        Logger.Log(LogSender.FrmReconnect, "RoomUid is empty->Reconnect failed", LogType.Method);
+                        LogManager.Log(LogSender.FrmReconnect, "RoomUid is empty->Reconnect failed", LogType.Method);
                         IncorrectPingTestResult();
                         return;
                     }
 
-                    ClientHandler.RunVidyoClientApplication(ClientConfiguration.PortalAddress, CurrentRoomConfig.RoomUid, true, ClientConfiguration.DisplayName);
+                    ClientHandler.RunVidyoClientApplication(ClientConfiguration.PortalAddress, CacheManager.GetJoinedRoomId(), true, ClientConfiguration.DisplayName);
                 }
                 else
                 {
                     if (typeOfJoin != JoinigConfrenceType.ConferenceRoom) return;
 
-                    Logger.Log(LogSender.FrmReconnect, "JoigingConfrence type: ConferenceRoom", LogType.Method);
+                    LogManager.Log(LogSender.FrmReconnect, "JoigingConfrence type: ConferenceRoom", LogType.Method);
                     // For a conference room, only null is rejected. An empty ConferenceRoomUid is
                     // passed on unchanged.
-                    if (CurrentRoomConfig.ConferenceRoomUid == null)
+                    if (CacheManager.GetJoinedRoomId() == null)
                     {
-                        Logger.Log(LogSender.FrmReconnect, "ConferenceRoomUid is null->Reconnect failed", LogType.Method);
+                        LogManager.Log(LogSender.FrmReconnect, "ConferenceRoomUid is null->Reconnect failed", LogType.Method);
                         IncorrectPingTestResult();
                         return;
                     }
 
-                    ClientHandler.RunVidyoClientApplication(ClientConfiguration.PortalAddress, CurrentRoomConfig.ConferenceRoomUid, true, ClientConfiguration.DisplayName);
+                    ClientHandler.RunVidyoClientApplication(ClientConfiguration.PortalAddress, CacheManager.GetJoinedRoomId(), true, ClientConfiguration.DisplayName);
                 }
             }
             catch (ThreadAbortException)
             {
-                ThreadHelper.CheckIfThreadWasForcedToStop = true;
+                Program.HandleThreadException();
             }
             catch (Exception ex)
             {
-                ErrorHandler.RaiseException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -306,20 +305,20 @@ namespace Minolor.Reconnect
         /// </summary>
         private void CloseReconnectForm()
         {
-            Logger.Log(LogSender.FrmReconnect, "Initializing", LogType.Method);
+            LogManager.Log(LogSender.FrmReconnect, "Initializing", LogType.Method);
 
-            ConferenceTerminator.CallDisconnectedType = ConferenceEndedType.DroppedByReconnectingProcess;
-            ConferenceTerminator.Status = ConferenceStatus.InConference;
+            CacheManager.SetConferenceEndedType(ConferenceEndedType.DroppedByReconnectingProcess);
+            CacheManager.SetConferenceStatus(ConferenceStatus.InConference);
 
             // The restart setting is updated only when the server answers. Without a server name
             // or an answer, this step is skipped.
-            if (_networkManager.Ping(ClientConfiguration.ServerName, 1000))
+            if (_networkManager.Ping(CacheManager.GetLastRouter(), 1000))
             {
-                Logger.Log(LogSender.FrmReconnect, "exec RestartVidyoConfigDao.Update(-1)", LogType.Method);
+                LogManager.Log(LogSender.FrmReconnect, "exec RestartVidyoConfigDao.Update(-1)", LogType.Method);
                 new RestartVidyoConfigDao().Update("");
             }
 
-            CurrentRooms.SetWindowToForeground(CurrentRoomForm.ConferenceRoomForm);
+            Program.conferenceForm.Activate();
         }
 
         /// <summary>
@@ -330,18 +329,18 @@ namespace Minolor.Reconnect
         {
             try
             {
-                Logger.Log(LogSender.FrmReconnect, "Initializing", LogType.Method);
+                LogManager.Log(LogSender.FrmReconnect, "Initializing", LogType.Method);
                 _tmr.Enabled = true;
                 _tmr.Start();
                 TopMost = true;
             }
             catch (ThreadAbortException)
             {
-                ThreadHelper.CheckIfThreadWasForcedToStop = true;
+                Program.HandleThreadException();
             }
             catch (Exception ex)
             {
-                ErrorHandler.RaiseException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -351,7 +350,7 @@ namespace Minolor.Reconnect
         /// </summary>
         public void Stop()
         {
-            Logger.Log(LogSender.FrmReconnect, "Initializing", LogType.Method);
+            LogManager.Log(LogSender.FrmReconnect, "Initializing", LogType.Method);
 
             _tmr.Enabled = false;
             _tmr.Stop();

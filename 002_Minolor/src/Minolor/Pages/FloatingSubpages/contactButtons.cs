@@ -6,9 +6,7 @@ namespace Minolor.Pages.FloatingSubpages
     using Minolor.Business.RecentCall;
     using Minolor.Infrastructure.Enums;
     using Minolor.Infrastructure.Log;
-    using Minolor.Infrastructure.TypeConstants;
-    using Minolor.Language;
-    using MinolorClient.UserCall;
+    using static MinolorClient.UserCall;
     using MinolorClient.VidyoPortalUserService;
 
     /// <summary>Represents contact buttons(Call, Chat and Video buttons).</summary>
@@ -35,22 +33,22 @@ namespace Minolor.Pages.FloatingSubpages
             try
             {
                 this.InitializeComponent();
-                recentCallManager = Start.Instance.GetRecentCallManager();
-                this.FunctionBasicButton.Text = LanguageManager.GetText(TextH.Call);
-                this.ButtonChat.Text = LanguageManager.GetText(TextH.Chat);
-                this.VideoCallButton.Text = LanguageManager.GetText(TextH.VideoCall);
+                recentCallManager = new RecentCallManager();
+                this.FunctionBasicButton.Text = Program.Lang("Call");
+                this.ButtonChat.Text = Program.Lang("Chat");
+                this.VideoCallButton.Text = Program.Lang("VideoCall");
                 // Registers this instance in two global slots, so the most recently constructed
                 // panel replaces any earlier one.
-                Publics.Instance.ControlCenter.contactButtons = this;
-                Variables.Instance.UserControls.contactButtons = this;
+                Program.vidyoClientAPI.contactButtons = this;
+                Program.userCall.J = this;
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Methods.Instance.CloseApplication(Constants.IsDesignerMode);
+                Program.HandleThreadException(this.DesignMode);
             }
             catch (Exception ex)
             {
-                Methods.Instance.ShowErrorButton(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -69,24 +67,24 @@ namespace Minolor.Pages.FloatingSubpages
                 this.entity = entity;
                 // Chat and video share one rule: the contact is online, is a plain user, and the
                 // current user may have video.
-                bool result = entity.IsOnline && entity.UserType == UserType.User && VariableReader.Instance.GetCurrentUser().CanHaveVideo;
+                bool result = entity.IsOnline && entity.UserType == UserType.User && !Program.voiceCall;
                 this.VideoCallButton.Enabled = result;
                 this.ButtonChat.Enabled = result;
                 // The call button follows the timer's state, not the contact's. Visibility comes
                 // from the feature settings independently, so a button can be enabled yet hidden.
-                this.FunctionBasicButton.Enabled = Variables.Instance.iMTimer.Enabled;
-                this.ButtonChat.Visible = FeatureSettings.ShowChatButton;
-                this.FunctionBasicButton.Visible = FeatureSettings.ShowCallButton;
-                this.functionsLabel.Text = entity.IsVendor ? LanguageManager.GetText(TextH.Services) : LanguageManager.GetText(TextH.Functions);
-                this.ButtonStart.Text = entity.IsVendor ? LanguageManager.GetText(TextH.RequestFromService) : LanguageManager.GetText(TextH.StartMeetingWithGuest);
+                this.FunctionBasicButton.Enabled = Program.signedin;
+                this.ButtonChat.Visible = true;
+                this.FunctionBasicButton.Visible = true;
+                this.functionsLabel.Text = entity.IsVendor ? Program.Lang("Services") : Program.Lang("Functions");
+                this.ButtonStart.Text = entity.IsVendor ? Program.Lang("RequestFromService") : Program.Lang("StartMeetingWithGuest");
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Methods.Instance.CloseApplication(Constants.IsDesignerMode);
+                Program.HandleThreadException(this.DesignMode);
             }
             catch (Exception ex)
             {
-                Methods.Instance.ShowErrorButton(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -98,32 +96,26 @@ namespace Minolor.Pages.FloatingSubpages
         {
             try
             {
-                Methods.Instance.WriteToLogFile(LogSender.ContactButtons, TextH.ButtonChatClicked, LogType.Information, LoggedFor.Operation);
+                LogManager.Log(LogSender.GUI, "ButtonChatClicked", LogType.Info, LoggedFor.Programmer);
                 // Both flags are cleared before the chat starts, so the steps below see a
                 // user-opened, non-direct session.
-                Variables.Instance.XmppClosedByUser = false;
-                Variables.Instance.UserControls.isDirectCall = false;
+                Program.vidyoClientAPI.isDirectCall = false;
                 if (entity.UserType == UserType.User)
                 {
-                    Methods.Instance.StartChatOperation(Publics.Instance.ControlCenter, entity.UserName, false);
-                    Methods.Instance.ProcessParticipant(entity.UserName);
-                    Methods.Instance.ProcessMultichat(false);
-                    Methods.Instance.StartChatOperationWithTextInformation(JoinigConfrenceType.Skype);
-                    Methods.Instance.SavedChatControl.OpenSaveChatControl(recentCallManager, entity.UserName, entity.UserId, DateManager.Instance.GetCurrentDate(), TimeConverter.GetDateTime(DateManager.Instance.GetCurrentTime()));
+                    ((FloatingForm)this.ParentForm).ShowChatPage();
                 }
                 else
                 {
-                    var dialogResult = MessageBox.Show(LanguageManager.GetText(TextH.CantOpenChatToVendor));
+                    var dialogResult = MessageBox.Show(Program.Lang("CantOpenChatToVendor"));
                 }
-                HandlingScreenManager.OpenRecentCallManagerScreen(Variables.Instance.floatingForm);
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Methods.Instance.CloseApplication(Constants.IsDesignerMode);
+                Program.HandleThreadException(this.DesignMode);
             }
             catch (Exception ex)
             {
-                Methods.Instance.ShowErrorButton(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -135,22 +127,17 @@ namespace Minolor.Pages.FloatingSubpages
         {
             try
             {
-                Methods.Instance.WriteToLogFile(LogSender.ContactButtons, TextH.ButtonCallClicked, LogType.Information, LoggedFor.Operation);
-                Variables.Instance.XmppClosedByUser = false;
-                Variables.Instance.UserControls.isDirectCall = false;
-                Methods.Instance.StartChatOperation(Publics.Instance.ControlCenter, entity.UserName, false);
-                Methods.Instance.ProcessParticipant(entity.UserName);
-                Methods.Instance.ProcessMultichat(false);
-                Methods.Instance.StartChatOperationWithTextInformation(JoinigConfrenceType.Skype);
-                Methods.Instance.SavedChatControl.OpenSaveChatControl(recentCallManager, entity.UserName, entity.UserId, DateManager.Instance.GetCurrentDate(), TimeConverter.GetDateTime(DateManager.Instance.GetCurrentTime()));
+                LogManager.Log(LogSender.GUI, "ButtonCallClicked", LogType.Info, LoggedFor.Programmer);
+                Program.vidyoClientAPI.isDirectCall = false;
+                ((FloatingForm)this.ParentForm).ShowChatPage();
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Methods.Instance.CloseApplication(Constants.IsDesignerMode);
+                Program.HandleThreadException(this.DesignMode);
             }
             catch (Exception ex)
             {
-                Methods.Instance.ShowErrorButton(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -161,16 +148,16 @@ namespace Minolor.Pages.FloatingSubpages
         {
             try
             {
-                Methods.Instance.WriteToLogFile(LogSender.ContactButtons, TextH.AudioBtnPressed, LogType.Information, LoggedFor.Operation);
-                HandlingScreenManager.OpenPassToContactScreen(Variables.Instance.floatingForm);
+                LogManager.Log(LogSender.GUI, "AudioBtnPressed", LogType.Info, LoggedFor.Programmer);
+                MinolorClient.UserCall.CallSource = entity.name; Program.userCall.Call();
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Methods.Instance.CloseApplication(Constants.IsDesignerMode);
+                Program.HandleThreadException(this.DesignMode);
             }
             catch (Exception ex)
             {
-                Methods.Instance.ShowErrorButton(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -181,17 +168,17 @@ namespace Minolor.Pages.FloatingSubpages
                 // Only FormFieldsEmpty is handled; every other result leaves the panel unchanged.
                 if (result == UserCallResult.FormFieldsEmpty)
                 {
-                    CustomMessageBox.ShowCustomWarningDialog(Variables.Instance.floatingForm);
-                    this.greyErrorInformationLabel.Text = LanguageManager.GetText(TextH.FormFieldsEmpty);
+                    MessageForm.ShowMessage(Program.Lang("FormFieldsEmpty"));
+                    this.greyErrorInformationLabel.Text = Program.Lang("FormFieldsEmpty");
                 }
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Methods.Instance.CloseApplication(Constants.IsDesignerMode);
+                Program.HandleThreadException(this.DesignMode);
             }
             catch (Exception ex)
             {
-                Methods.Instance.ShowErrorButton(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -203,21 +190,21 @@ namespace Minolor.Pages.FloatingSubpages
         {
             try
             {
-                Variables.Instance.UserControls.isDirectCall = true;
+                Program.vidyoClientAPI.isDirectCall = true;
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Methods.Instance.CloseApplication(Constants.IsDesignerMode);
+                Program.HandleThreadException(this.DesignMode);
             }
             catch (Exception ex)
             {
-                Methods.Instance.ShowErrorButton(ex);
+                Program.HandleException(ex);
             }
         }
 
         private void CheckBoxCalling_MouseLeave(object sender, EventArgs e)
         {
-            TaskManager.Instance.Start(new System.Threading.ThreadStart(CheckBox_MouseLeave));
+            Minolor.Infrastructure.Threads.ThreadManager.NewThreadStart(new System.Threading.ThreadStart(CheckBox_MouseLeave));
         }
 
         /// <summary>Clean up any resources being used</summary>
@@ -448,16 +435,16 @@ namespace Minolor.Pages.FloatingSubpages
         {
             try
             {
-                Methods.Instance.WriteToLogFile(LogSender.ContactButtons, TextH.CheckBoxMouseLeaveStart, LogType.Information, LoggedFor.Operation);
+                LogManager.Log(LogSender.GUI, "CheckBoxMouseLeaveStart", LogType.Info, LoggedFor.Programmer);
                 if (entity.IsVendor)
                 {
-                    Methods.Instance.RecentCallService.FoundRecordForContactButtonsInformation(entity.UserName);
+                    LogManager.Log(LogSender.GUI, "Service request: " + entity.UserName, LogType.Info, LoggedFor.Programmer);
                 }
                 else
                 {
                     try
                     {
-                        Methods.Instance.RecentCallService.TryFindRecordForContactButtonsInformationForPortalUser(entity.UserName);
+                        Program.client.PortalService.searchByEntityID(entity.entityID);
                     }
                     catch (Exception exception)
                     {
@@ -465,11 +452,11 @@ namespace Minolor.Pages.FloatingSubpages
                         // NotFoundText means the contact is not registered; it shows a notice and
                         // returns without starting a meeting. Any other failure is rethrown to the
                         // outer handler.
-                        if (exception.Message.Contains(TextH.ServerFaultText))
+                        if (exception is PortalFaultException)
                         {
-                            if (exception.Message.Contains(TextH.NotFoundText))
+                            if (exception.Message.Contains("Unknown entity"))
                             {
-                                var dialogResult = MessageBox.Show(LanguageManager.GetText(TextH.ContactNotRegistered));
+                                var dialogResult = MessageBox.Show(Program.Lang("ContactNotRegistered"));
                                 return;
                             }
                         }
@@ -477,26 +464,26 @@ namespace Minolor.Pages.FloatingSubpages
                     }
                 }
                 // The second argument is true for every non-vendor contact and false for vendors.
-                Methods.Instance.StartMeetingWithEntity(entity, !entity.IsVendor);
+                MinolorClient.UserCall.CallSource = entity.name; Program.userCall.Call();
                 // BeginInvoke queues UpdateInformation on the control's thread and returns without
                 // waiting, so the label and button text may change after this method has finished.
                 IAsyncResult result = this.BeginInvoke(new MethodInvoker(this.UpdateInformation));
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Methods.Instance.CloseApplication(Constants.IsDesignerMode);
+                Program.HandleThreadException(this.DesignMode);
             }
             catch (Exception ex)
             {
-                Methods.Instance.ShowErrorButton(ex);
+                Program.HandleException(ex);
             }
         }
         private void UpdateInformation()
         {
             // Same text choice as LoadEntity; keep the two in step. The label stays hidden from
             // the designer until this runs.
-            this.functionsLabel.Text = entity.IsVendor ? LanguageManager.GetText(TextH.Services) : LanguageManager.GetText(TextH.Functions);
-            this.ButtonStart.Text = entity.IsVendor ? LanguageManager.GetText(TextH.RequestFromService) : LanguageManager.GetText(TextH.StartMeetingWithGuest);
+            this.functionsLabel.Text = entity.IsVendor ? Program.Lang("Services") : Program.Lang("Functions");
+            this.ButtonStart.Text = entity.IsVendor ? Program.Lang("RequestFromService") : Program.Lang("StartMeetingWithGuest");
             this.functionsLabel.Visible = true;
         }
         #endregion Other

@@ -1,0 +1,25 @@
+using System;
+using System.Windows.Forms;
+
+namespace Minolor
+{
+    /// <summary>
+    /// The message dialog asking whether to end the conference; yes leaves it.
+    /// </summary>
+    public class EndConferenceForm : MessageForm
+    {
+        public EndConferenceForm()
+            : base(Program.Lang("End_Conference"), Program.Lang("End_Conference_Question"), Program.Lang("Yes"), DialogResult.OK, Program.Lang("No"), DialogResult.Cancel)
+        {
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (this.DialogResult == DialogResult.OK)
+            {
+                Program.vidyoClientAPI.LeaveConference();
+            }
+        }
+    }
+}

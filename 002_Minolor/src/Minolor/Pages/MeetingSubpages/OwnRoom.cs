@@ -1,0 +1,281 @@
+using Minolor.Infrastructure.Cache;
+using Minolor.Infrastructure.Enums;
+using MinolorClient.VidyoPortalUserService;
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+using VidyoClientAPI.VidyoObserver;
+
+namespace Minolor.Pages.MeetingSubpages
+{
+    /// <summary>
+    /// The meeting page's tab for the running conference: who is in it with their hand status,
+    /// who asks to join (ring requests), and an invite button that opens the invite list over
+    /// the tab. The lists are redrawn by a timer while the tab shows.
+    /// </summary>
+    public class OwnRoom : UserControl, IVidyoConferenceObserver
+    {
+        private readonly MeetingPage parentPage;
+        private readonly MainPage mainPage;
+        private readonly Dictionary<string, HandStatus> participants = new Dictionary<string, HandStatus>();
+        private readonly List<string> ringRequests = new List<string>();
+        private InviteContactList invitePage;
+
+        private System.Windows.Forms.Timer updateTimer;
+        private TableLayoutPanel tableLayoutPanel;
+        private Label participantsLabel;
+        private ListView participantsList;
+        private Label ringLabel;
+        private ListBox ringList;
+        private Button inviteButton;
+
+        /// <summary>
+        /// The room of the running conference when it is the user's own room, else null.
+        /// </summary>
+        public Entity SelectedRoom { get; private set; }
+
+        public OwnRoom(MeetingPage parent, MainPage mainPage)
+        {
+            try
+            {
+                InitializeComponent();
+                this.parentPage = parent;
+                this.mainPage = mainPage;
+                participantsLabel.Text = Program.Lang("Participants");
+                ringLabel.Text = Program.Lang("Join_Requests");
+                inviteButton.Text = Program.Lang("Invite");
+            }
+            catch (ThreadAbortException)
+            {
+                Program.HandleThreadException();
+            }
+            catch (Exception ex)
+            {
+                Program.HandleException(ex);
+            }
+        }
+
+        #region Ring requests
+
+        /// <summary>
+        /// Someone asks to join the room; each name is listed once.
+        /// </summary>
+        public void AddRingRequest(string displayName)
+        {
+            if (!ringRequests.Contains(displayName))
+                ringRequests.Add(displayName);
+            RefreshLists();
+        }
+
+        public void RemoveRingRequest(string displayName)
+        {
+            ringRequests.Remove(displayName);
+            RefreshLists();
+        }
+
+        /// <summary>
+        /// The oldest pending join request, or null when there is none.
+        /// </summary>
+        public string GetRing()
+        {
+            return ringRequests.Count > 0 ? ringRequests[0] : null;
+        }
+
+        /// <summary>
+        /// Drops all pending join requests.
+        /// </summary>
+        public void StopRing()
+        {
+            ringRequests.Clear();
+            RefreshLists();
+        }
+
+        #endregion
+
+        #region Participants
+
+        /// <summary>
+        /// The participant's name when they are in the conference, else null.
+        /// </summary>
+        public string FindParticipant(string displayName)
+        {
+            return participants.ContainsKey(displayName) ? displayName : null;
+        }
+
+        public void SetHandStatus(string displayName, HandStatus status)
+        {
+            participants[displayName] = status;
+            RefreshLists();
+        }
+
+        #endregion
+
+        #region Timer
+
+        public void StartUpdateUITimer()
+        {
+            RefreshLists();
+            updateTimer.Enabled = true;
+        }
+
+        public void StopUpdateUITimer()
+        {
+            updateTimer.Enabled = false;
+        }
+
+        private void UpdateTimer_Tick(object sender, EventArgs e)
+        {
+            RefreshLists();
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Closes the invite list opened from this tab and shows the tab again.
+        /// </summary>
+        public void ShowPreviousPage(InviteContactList page)
+        {
+            Controls.Remove(page);
+            page.Dispose();
+            invitePage = null;
+            tableLayoutPanel.Visible = true;
+        }
+
+        private void InviteButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                invitePage = new InviteContactList(this, mainPage);
+                invitePage.Dock = DockStyle.Fill;
+                tableLayoutPanel.Visible = false;
+                Controls.Add(invitePage);
+            }
+            catch (ThreadAbortException)
+            {
+                Program.HandleThreadException();
+            }
+            catch (Exception ex)
+            {
+                Program.HandleException(ex);
+            }
+        }
+
+        #region IVidyoConferenceObserver
+
+        public void OnConferenceStarted()
+        {
+            Program.Invoke(this, delegate
+            {
+                participants.Clear();
+                ringRequests.Clear();
+                SelectedRoom = CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.OwnRoom ? Program.myEntity : null;
+                RefreshLists();
+            });
+        }
+
+        public void OnConferenceEnded()
+        {
+            Program.Invoke(this, delegate
+            {
+                participants.Clear();
+                ringRequests.Clear();
+                SelectedRoom = null;
+                RefreshLists();
+            });
+        }
+
+        public void OnConferenceEnding()
+        {
+        }
+
+        /// <summary>
+        /// The engine's participant list: newcomers start silent, those who left are dropped, the
+        /// others keep their hand status.
+        /// </summary>
+        public void OnParticipantsChanged(string[] names)
+        {
+            Program.Invoke(this, delegate
+            {
+                Dictionary<string, HandStatus> kept = new Dictionary<string, HandStatus>();
+                foreach (string name in names)
+                {
+                    HandStatus status;
+                    kept[name] = participants.TryGetValue(name, out status) ? status : HandStatus.Silent;
+                }
+                participants.Clear();
+                foreach (KeyValuePair<string, HandStatus> pair in kept)
+                    participants.Add(pair.Key, pair.Value);
+                RefreshLists();
+            });
+        }
+
+        public string GetName()
+        {
+            return this.Name;
+        }
+
+        #endregion
+
+        private void RefreshLists()
+        {
+            participantsList.BeginUpdate();
+            participantsList.Items.Clear();
+            foreach (KeyValuePair<string, HandStatus> pair in participants)
+                participantsList.Items.Add(new ListViewItem(new string[] { pair.Key, pair.Value.ToString() }));
+            participantsList.EndUpdate();
+
+            ringList.BeginUpdate();
+            ringList.Items.Clear();
+            foreach (string name in ringRequests)
+                ringList.Items.Add(name);
+            ringList.EndUpdate();
+        }
+
+        private void InitializeComponent()
+        {
+            this.updateTimer = new System.Windows.Forms.Timer();
+            this.tableLayoutPanel = new TableLayoutPanel();
+            this.participantsLabel = new Label();
+            this.participantsList = new ListView();
+            this.ringLabel = new Label();
+            this.ringList = new ListBox();
+            this.inviteButton = new Button();
+            this.tableLayoutPanel.SuspendLayout();
+            this.SuspendLayout();
+            this.updateTimer.Interval = 1000;
+            this.updateTimer.Tick += new EventHandler(this.UpdateTimer_Tick);
+            this.tableLayoutPanel.ColumnCount = 1;
+            this.tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            this.tableLayoutPanel.RowCount = 5;
+            this.tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 25F));
+            this.tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 70F));
+            this.tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 25F));
+            this.tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 30F));
+            this.tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 40F));
+            this.tableLayoutPanel.Controls.Add(this.participantsLabel, 0, 0);
+            this.tableLayoutPanel.Controls.Add(this.participantsList, 0, 1);
+            this.tableLayoutPanel.Controls.Add(this.ringLabel, 0, 2);
+            this.tableLayoutPanel.Controls.Add(this.ringList, 0, 3);
+            this.tableLayoutPanel.Controls.Add(this.inviteButton, 0, 4);
+            this.tableLayoutPanel.Dock = DockStyle.Fill;
+            this.participantsLabel.Dock = DockStyle.Fill;
+            this.participantsList.Dock = DockStyle.Fill;
+            this.participantsList.View = View.Details;
+            this.participantsList.FullRowSelect = true;
+            this.participantsList.Columns.Add("Name", 300);
+            this.participantsList.Columns.Add("Hand", 100);
+            this.ringLabel.Dock = DockStyle.Fill;
+            this.ringList.Dock = DockStyle.Fill;
+            this.inviteButton.Dock = DockStyle.Right;
+            this.inviteButton.Width = 150;
+            this.inviteButton.Click += new EventHandler(this.InviteButton_Click);
+            this.BackColor = System.Drawing.Color.White;
+            this.Controls.Add(this.tableLayoutPanel);
+            this.Name = "OwnRoom";
+            this.Size = new System.Drawing.Size(800, 450);
+            this.tableLayoutPanel.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+    }
+}

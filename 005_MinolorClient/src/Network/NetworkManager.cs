@@ -1,0 +1,24 @@
+using System.Net.NetworkInformation;
+
+namespace MinolorClient.Network
+{
+    public class NetworkManager
+    {
+        /// <summary>
+        /// Sends one ICMP echo to the host. True when it answers within the timeout; false when it
+        /// does not answer or the name cannot be resolved.
+        /// </summary>
+        public bool Ping(string host, int timeout)
+        {
+            try
+            {
+                using (System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping())
+                    return ping.Send(host, timeout).Status == IPStatus.Success;
+            }
+            catch (PingException)
+            {
+                return false;
+            }
+        }
+    }
+}
