@@ -28,7 +28,8 @@ namespace MinolorClient
         public List<KeyValuePair<string, string>> GetLogins()
         {
             List<KeyValuePair<string, string>> logins = new List<KeyValuePair<string, string>>();
-            using (SqliteDataReader reader = client.Reader("SELECT PortalAddress, UserName FROM LoginHistory ORDER BY Id"))
+            using (SqliteCommand command = client.Command("SELECT PortalAddress, UserName FROM LoginHistory ORDER BY Id", new object[0]))
+            using (SqliteDataReader reader = command.ExecuteReader())
             {
                 while (reader.Read())
                     logins.Add(new KeyValuePair<string, string>(reader.GetString(0), reader.GetString(1)));

@@ -6,7 +6,7 @@ using VidyoClient.Net.Structures;
 namespace MinolorClient
 {
     /// <summary>
-    /// The root client object: it holds the data and working folders, owns the local database and
+    /// The root client object: it holds the data folder, owns the local database and
     /// references the engine wrapper. Every manager takes it in its constructor.
     /// </summary>
     public partial class MinolorClientClass
@@ -14,7 +14,6 @@ namespace MinolorClient
         private const string DataBaseFile = "Minolor.db";
 
         private readonly string dataDirectory;
-        private readonly string currentDirectory;
 
         /// <summary>
         /// The open local database, or null before InitializeDataBase and after
@@ -31,7 +30,6 @@ namespace MinolorClient
         public MinolorClientClass(string dataDirectory, string currentDirectory)
         {
             this.dataDirectory = dataDirectory;
-            this.currentDirectory = currentDirectory;
         }
 
         public VidyoClientAPI.VidyoClientAPI vidyoAPI { get; set; }
@@ -115,15 +113,7 @@ namespace MinolorClient
                 command.ExecuteNonQuery();
         }
 
-        /// <summary>
-        /// Runs a parameterised query on the open database; the reader closes its command.
-        /// </summary>
-        internal SqliteDataReader Reader(string sql, params object[] values)
-        {
-            return Command(sql, values).ExecuteReader(System.Data.CommandBehavior.Default);
-        }
-
-        private SqliteCommand Command(string sql, object[] values)
+        internal SqliteCommand Command(string sql, object[] values)
         {
             SqliteCommand command = connection.CreateCommand();
             command.CommandText = sql;

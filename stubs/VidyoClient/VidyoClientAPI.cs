@@ -732,14 +732,14 @@ namespace VidyoClientAPI
                 {
                     conferences.Remove(conference.Key);
                 }
+                conference = null;
+                self = null;
             }
             if (roomId != null)
             {
                 string room = roomId;
                 PortalCall(service => service.leaveConference(room));
             }
-            conference = null;
-            self = null;
             roomId = null;
             viewedShare = null;
             serverAudioMuted = false;

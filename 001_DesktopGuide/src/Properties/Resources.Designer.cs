@@ -368,5 +368,12 @@ namespace DesktopGuide.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        internal static System.Drawing.Bitmap Farsi_Show_Logs {
+            get {
+                object obj = ResourceManager.GetObject("Farsi_Show_Logs", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

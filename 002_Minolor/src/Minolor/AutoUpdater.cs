@@ -31,18 +31,18 @@ namespace Minolor
         {
             try
             {
-                Logger.Write(LogSender.AUTO_UPDATER, "** Automatic Upater Checking ==>", LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                LogManager.Log(LogSender.AUTO_UPDATER, "** Automatic Upater Checking ==>", LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
                 ThreadPool.QueueUserWorkItem(p =>
                 {
                     try
                     {
-                        Logger.Write(LogSender.AUTO_UPDATER, "Entering Threadpool", LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                        LogManager.Log(LogSender.AUTO_UPDATER, "Entering Threadpool", LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
                         string lastVersion;
                         string url = ConfigurationManager.AppSettings["UpdateServerUrl"];
                         if (string.IsNullOrEmpty(url))
                         {
                             string msg = $"آدرس داده‌های جدید بروزرسانی در دسترس نیست.";
-                            Logger.Write(LogSender.AUTO_UPDATER, msg, LogType.ERROR, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                            LogManager.Log(LogSender.AUTO_UPDATER, msg, LogType.ERROR, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
                             url = "https://update-server.example/";
                             try
                             {
@@ -53,28 +53,28 @@ namespace Minolor
                             }
                             catch (Exception configException)
                             {
-                                Logger.Write(LogSender.AUTO_UPDATER, configException, LogType.ERROR, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                                LogManager.Log(LogSender.AUTO_UPDATER, configException.ToString(), LogType.ERROR, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
                             }
                         }
 
                         string sUri = url + "update.txt";
-                        Logger.Write(LogSender.AUTO_UPDATER, sUri, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                        LogManager.Log(LogSender.AUTO_UPDATER, sUri, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
                         GetLastUpdatePackage(ref sUri, out lastVersion);
 
                         #region "Working with update packet"
                         if (lastVersion != null && new Version(lastVersion) > new Version(Application.ProductVersion))
                         {
                             processGoneSafely = true;
-                            if (MessageBox.Show(MBStrings.NewVersionAvailable, MBStrings.UpdateTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                            if (MessageBox.Show(Program.Lang("NewVersionAvailable"), Program.Lang("UpdateTitle"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                             {
-                                if (!Settings.IsRunAsAdministrator())
+                                if (!new System.Security.Principal.WindowsPrincipal(System.Security.Principal.WindowsIdentity.GetCurrent()).IsInRole(System.Security.Principal.WindowsBuiltInRole.Administrator))
                                 {
-                                    MessageBox.Show(MBStrings.AdminPrivilegeRequired);
+                                    MessageBox.Show(Program.Lang("AdminPrivilegeRequired"));
                                 }
                                 DoUpgrade(sUri);
                                 return;
                             }
-                            MessageBox.Show(MBStrings.UpdateRequired);
+                            MessageBox.Show(Program.Lang("UpdateRequired"));
                             Process.GetCurrentProcess().CloseMainWindow();
                             Process.GetCurrentProcess().Kill();
                             return;
@@ -83,7 +83,7 @@ namespace Minolor
 
                         if (isChecker)
                         {
-                            MessageBox.Show(MBStrings.NoUpdateAvailable);
+                            MessageBox.Show(Program.Lang("NoUpdateAvailable"));
                         }
                         else
                         {
@@ -99,7 +99,7 @@ namespace Minolor
                     }
                     catch (Exception EException)
                     {
-                        Logger.Write(LogSender.AUTO_UPDATER, EException.Message, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                        LogManager.Log(LogSender.AUTO_UPDATER, EException.Message, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
                     }
                 });
             }
@@ -109,7 +109,7 @@ namespace Minolor
             }
             catch (Exception EException)
             {
-                Logger.Write(LogSender.AUTO_UPDATER, EException, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                LogManager.Log(LogSender.AUTO_UPDATER, EException.ToString(), LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
             }
         }
         private static void DoUpgrade(string url)
@@ -120,13 +120,13 @@ namespace Minolor
 
                 using (var wc = new WebClient())
                 {
-                    wc.Proxy = Settings.GetNetworkSettings().Proxy;
+                    wc.Proxy = WebRequest.DefaultWebProxy;
                     wc.DownloadProgressChanged += Wc_DownloadProgressChanged;
                     wc.DownloadFileCompleted += Wc_DownloadFileCompleted;
-                    wc.DownloadFileAsync(upgradeUri, Settings.GetRoamingMinolorPath() + "\\Minolor.Update.msi");
+                    wc.DownloadFileAsync(upgradeUri, Program.DataDirectory + "\\Minolor.Update.msi");
 
                     //Showing progress bar
-                    diag = new ProgressDialog(MBStrings.PleaseWait + " - " + MBStrings.Updating, MBStrings.GettingUpdate);
+                    diag = new ProgressDialog(Program.Lang("PleaseWait") + " - " + Program.Lang("Updating"), Program.Lang("GettingUpdate"));
                     DialogResult result = diag.ShowDialog();
 
                     switch (result)
@@ -139,8 +139,8 @@ namespace Minolor
                             break;
                         case DialogResult.OK:
                             // Install the Upgrade.
-                            Process sysProcess = Process.Start(Settings.GetRoamingMinolorPath() + "\\Minolor.Update.msi", "/passive TARGETDIR=\"" + Application.StartupPath + "\"");
-                            MainForm.Instance.BeginInvoke(new MethodInvoker(() => MainForm.Instance.Close()));
+                            Process sysProcess = Process.Start(Program.DataDirectory + "\\Minolor.Update.msi", "/passive TARGETDIR=\"" + Application.StartupPath + "\"");
+                            Program.mainForm.BeginInvoke(new MethodInvoker(() => Program.mainForm.Close()));
                             break;
                     }
                 }
@@ -151,7 +151,7 @@ namespace Minolor
             }
             catch (Exception EException)
             {
-                Logger.Write(LogSender.AUTO_UPDATER, EException, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                LogManager.Log(LogSender.AUTO_UPDATER, EException.ToString(), LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
             }
         }
         private static void GetLastUpdatePackage(ref string url, out string lastVersion)
@@ -159,7 +159,7 @@ namespace Minolor
             lastVersion = null;
             try
             {
-                Logger.Write(LogSender.AUTO_UPDATER, "LUP is " + url, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                LogManager.Log(LogSender.AUTO_UPDATER, "LUP is " + url, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
                 System.Uri updateUri = new Uri(url);
                 //get remote update ver
                 string dog = "";
@@ -169,9 +169,9 @@ namespace Minolor
                 {
                     try
                     {
-                        wc.Proxy = Settings.GetNetworkSettings().Proxy;
+                        wc.Proxy = WebRequest.DefaultWebProxy;
                         System.Net.IPHostEntry myIPHostEntry = System.Net.Dns.GetHostEntry(updateUri.Host);
-                        Logger.Write(LogSender.AUTO_UPDATER, string.Format("Update server IP: {0}", myIPHostEntry.AddressList[0]), LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                        LogManager.Log(LogSender.AUTO_UPDATER, string.Format("Update server IP: {0}", myIPHostEntry.AddressList[0]), LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
 
                         using (var stream = wc.OpenRead(updateUri))
                         {
@@ -185,7 +185,7 @@ namespace Minolor
                                     alternativeUpdateUrl = reader.ReadLine();
                             }
                         }
-                        Logger.Write(LogSender.AUTO_UPDATER, $"lastVersion is: {lastVersion}", LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                        LogManager.Log(LogSender.AUTO_UPDATER, $"lastVersion is: {lastVersion}", LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
                     }
                     catch (ThreadAbortException)
                     {
@@ -193,7 +193,7 @@ namespace Minolor
                     }
                     catch (Exception e)
                     {
-                        Logger.Write(LogSender.AUTO_UPDATER, $"خطا در دسترسی به داده‌های بروزرسانی: {e.Message}", LogType.ERROR, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                        LogManager.Log(LogSender.AUTO_UPDATER, $"خطا در دسترسی به داده‌های بروزرسانی: {e.Message}", LogType.ERROR, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
                         return;
                     }
                 }
@@ -216,7 +216,7 @@ namespace Minolor
             }
             catch (Exception EException)
             {
-                Logger.Write(LogSender.AUTO_UPDATER, EException, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                LogManager.Log(LogSender.AUTO_UPDATER, EException.ToString(), LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
             }
         }
         #endregion
@@ -237,8 +237,8 @@ namespace Minolor
                         }
                         else
                         {
-                            Logger.Write(LogSender.AUTO_UPDATER, e.Error.Message, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
-                            if (MessageBox.Show(MBStrings.DownloadFailedRetry, MBStrings.Error, MessageBoxButtons.RetryCancel, MessageBoxIcon.Error) == DialogResult.Retry)
+                            LogManager.Log(LogSender.AUTO_UPDATER, e.Error.Message, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                            if (MessageBox.Show(Program.Lang("DownloadFailedRetry"), Program.Lang("Error"), MessageBoxButtons.RetryCancel, MessageBoxIcon.Error) == DialogResult.Retry)
                             {
                                 diag.DialogResult = DialogResult.Retry;
                                 diag.Close();
@@ -256,7 +256,7 @@ namespace Minolor
                     }
                     catch (Exception ex)
                     {
-                        Logger.Write(LogSender.AUTO_UPDATER, ex.Message, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                        LogManager.Log(LogSender.AUTO_UPDATER, ex.Message, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
                     }
                 }));
             }
@@ -266,7 +266,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                Logger.Write(LogSender.AUTO_UPDATER, ex.Message, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                LogManager.Log(LogSender.AUTO_UPDATER, ex.Message, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
             }
         }
 
@@ -286,7 +286,7 @@ namespace Minolor
                     }
                     catch (Exception ex)
                     {
-                        Logger.Write(LogSender.AUTO_UPDATER, ex.Message, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                        LogManager.Log(LogSender.AUTO_UPDATER, ex.Message, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
                     }
                 }));
             }
@@ -296,7 +296,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                Logger.Write(LogSender.AUTO_UPDATER, ex.Message, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
+                LogManager.Log(LogSender.AUTO_UPDATER, ex.Message, LogType.INFO, LoggedFor.DEBUGGING_AND_TROUBLESHOOTING);
             }
         }
 

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using MinolorClient;
 using Minolor.Controls;
 using Minolor.Infrastructure.Log;
+using Minolor.Infrastructure.Threads;
 using Minolor.Business;
 
 namespace Minolor
@@ -45,34 +46,34 @@ namespace Minolor
             try
             {
                 this.InitializeComponent();
-                this.lblReport.Text = ClsAppData.Translate(LanguageKeys.BugReportDescription);
-                this.lblName.Text = ClsAppData.Translate(LanguageKeys.Name) + "*";
-                this.lblEmail.Text = ClsAppData.Translate(LanguageKeys.Email) + "*";
-                this.lblPhone.Text = ClsAppData.Translate(LanguageKeys.Phone) + "*";
-                this.btnNo.Text = ClsAppData.Translate(LanguageKeys.Cancel);
-                this.btnBugReport.Text = ClsAppData.Translate(LanguageKeys.SendBugReport);
-                this.lblFooter.Text = ClsAppData.Translate(LanguageKeys.BugReportFooter);
-                this.Text = ClsAppData.Translate(LanguageKeys.BugReportTitle);
+                this.lblReport.Text = Program.Lang("BugReportDescription");
+                this.lblName.Text = Program.Lang("Name") + "*";
+                this.lblEmail.Text = Program.Lang("Email") + "*";
+                this.lblPhone.Text = Program.Lang("Phone") + "*";
+                this.btnNo.Text = Program.Lang("Cancel");
+                this.btnBugReport.Text = Program.Lang("SendBugReport");
+                this.lblFooter.Text = Program.Lang("BugReportFooter");
+                this.Text = Program.Lang("BugReportTitle");
                 this.ControlBox = false;
-                MinolorClient.VidyoPortalUserService.Entity user = UserServices.GetUser();
+                MinolorClient.VidyoPortalUserService.Entity user = Program.myEntity;
                 if (user != null)
                 {
                     this.txtName.Text = user.DisplayName;
                     this.txtEmail.Text = user.EmailAddress;
-                    this.txtPhone.Text = ClsAppData.PhoneNumber;
+                    this.txtPhone.Text = Program.phoneNumber;
                     this.mStrKey = user.UserID;
                 }
                 this.txtReport.Text = details;
                 // Setting Enabled makes GreenButton recolour itself as enabled or disabled.
-                this.btnBugReport.Enabled = AppSettings.BugReportEnabled;
+                this.btnBugReport.Enabled = Program.bugReport;
             }
             catch (ThreadAbortException)
             {
-                ClsAppData.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                ClsAppData.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -88,11 +89,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ClsAppData.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                ClsAppData.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -102,15 +103,15 @@ namespace Minolor
             {
                 // Runs the dialog on its own thread so the caller returns at once; details is
                 // captured by the lambda.
-                ThreadHelper.StartThread(new ThreadStart(() => BugReportForm.ShowDialogWait(details)), null);
+                ThreadManager.NewThreadStart(new ThreadStart(() => BugReportForm.ShowDialogWait(details)), null);
             }
             catch (ThreadAbortException)
             {
-                ClsAppData.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                ClsAppData.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -122,11 +123,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ClsAppData.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                ClsAppData.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -137,17 +138,17 @@ namespace Minolor
                 // Phone is the only field checked; name, email and description may be empty.
                 if (string.IsNullOrEmpty(this.txtPhone.Text))
                 {
-                    MessageBox.Show(ClsAppData.Translate(LanguageKeys.PhoneRequired));
+                    MessageBox.Show(Program.Lang("PhoneRequired"));
                     return;
                 }
                 if (!ClsAppData.PhoneNumberRegex.IsMatch(this.txtPhone.Text))
                 {
-                    MessageBox.Show(ClsAppData.Translate(LanguageKeys.InvalidPhone));
+                    MessageBox.Show(Program.Lang("InvalidPhone"));
                     return;
                 }
                 // The accepted number is saved so later reports can be prefilled with it.
-                ClsAppData.PhoneNumber = this.txtPhone.Text;
-                ClsAppData.SaveUsernameAndPassword();
+                Program.phoneNumber = this.txtPhone.Text;
+                Program.WriteConfigFile();
                 string str = string.Concat(new string[]
                 {
                     "Name: ",
@@ -161,7 +162,7 @@ namespace Minolor
                     "\r\nDescription:\r\n",
                     this.txtReport.Text
                 });
-                Logger.WriteLog(LogSender.BugReport, "Bug report: " + str, LogType.Info, LoggedFor.Support);
+                LogManager.Log(LogSender.BugReport, "Bug report: " + str, LogType.Info, LoggedFor.Support);
                 // Hidden first so only the progress dialog shows. SendBugReport returns only after
                 // that dialog closes, and then this form is closed.
                 this.Hide();
@@ -170,11 +171,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ClsAppData.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                ClsAppData.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -190,18 +191,18 @@ namespace Minolor
             // CRLF becomes <br/> so line breaks survive in the HTML body.
             string body = string.Format("<html><body>{0}</body></html>", report.Replace("\r\n", "<br/>"));
             List<string> files = new List<string>();
-            if (File.Exists(Logger.GetLogFolder() + "\\client.log"))
+            if (File.Exists(Program.DataDirectory + "\\client.log"))
             {
-                files.Add(Logger.GetLogFolder() + "\\client.log");
+                files.Add(Program.DataDirectory + "\\client.log");
             }
-            files.AddRange(Directory.GetFiles(Logger.GetLogFolder(), "*.log"));
-            files.AddRange(Directory.GetFiles(Logger.GetLogFolder() + "\\Vidyo", "*.log"));
+            files.AddRange(Directory.GetFiles(Program.DataDirectory, "*.log"));
+            files.AddRange(Directory.GetFiles(Program.DataDirectory + "\\Vidyo", "*.log"));
             // The zip is written into the log folder; the *.log patterns keep it out of its own
             // file list.
-            string zipPath = Logger.GetLogFolder() + "\\BugReport.zip";
-            ZipHelper.CreateZip(zipPath, files.ToArray(), true);
-            ProgressDialog3 frmProgress = new ProgressDialog3(ClsAppData.Translate(LanguageKeys.SendingBugReport) + "\r\n" + ClsAppData.Translate(LanguageKeys.PleaseWait), ClsAppData.Translate(LanguageKeys.SendingBugReportTitle));
-            ThreadHelper.StartThread(new ThreadStart(() =>
+            string zipPath = Program.DataDirectory + "\\BugReport.zip";
+            ZipCompress.Compress(zipPath, files.ToArray(), true);
+            ProgressDialog3 frmProgress = new ProgressDialog3(Program.Lang("SendingBugReport") + "\r\n" + Program.Lang("PleaseWait"), Program.Lang("SendingBugReportTitle"));
+            ThreadManager.NewThreadStart(new ThreadStart(() =>
             {
                 try
                 {
@@ -241,7 +242,7 @@ namespace Minolor
                         }
                         try
                         {
-                            Logger.WriteLog(LogSender.BugReport, "Sending bug report from " + account + "...", LogType.Info, LoggedFor.Support);
+                            LogManager.Log(LogSender.BugReport, "Sending bug report from " + account + "...", LogType.Info, LoggedFor.Support);
                             // Disposing the message also disposes the attachment, which releases
                             // the zip before File.Delete below.
                             using (MailMessage email = new MailMessage(account, "support@mail.example"))
@@ -271,16 +272,16 @@ namespace Minolor
                                 // time.
                                 frmProgress = null;
                             }
-                            MessageBox.Show(ClsAppData.Translate(LanguageKeys.BugReportSent));
+                            MessageBox.Show(Program.Lang("BugReportSent"));
                             break;
                         }
                         catch (ThreadAbortException)
                         {
-                            ClsAppData.HandleThreadAbort(false);
+                            Program.HandleThreadException(false);
                         }
                         catch (Exception ex)
                         {
-                            Logger.WriteLog(LogSender.BugReport, ex.Message, LogType.Error, LoggedFor.Support);
+                            LogManager.Log(LogSender.BugReport, ex.Message, LogType.Error, LoggedFor.Support);
                             // Attempts 0 → 1 → 2 advance without asking. Only a failure at 2
                             // prompts the user, and Retry restarts at 0.
                             if (attempt == 0)
@@ -291,7 +292,7 @@ namespace Minolor
                             {
                                 attempt = 2;
                             }
-                            else if (MessageBox.Show(ClsAppData.Translate(LanguageKeys.SendBugReportFailed), ClsAppData.Translate(LanguageKeys.SendBugReportFailedTitle), MessageBoxButtons.RetryCancel) == DialogResult.Retry)
+                            else if (MessageBox.Show(Program.Lang("SendBugReportFailed"), Program.Lang("SendBugReportFailedTitle"), MessageBoxButtons.RetryCancel) == DialogResult.Retry)
                             {
                                 attempt = 0;
                             }
@@ -304,11 +305,11 @@ namespace Minolor
                 }
                 catch (ThreadAbortException)
                 {
-                    ClsAppData.HandleThreadAbort(false);
+                    Program.HandleThreadException(false);
                 }
                 catch (Exception ex)
                 {
-                    ClsAppData.LogException(ex);
+                    Program.HandleException(ex);
                 }
                 finally
                 {
@@ -332,11 +333,11 @@ namespace Minolor
             }
             catch (ThreadAbortException)
             {
-                ClsAppData.HandleThreadAbort(false);
+                Program.HandleThreadException(false);
             }
             catch (Exception ex)
             {
-                ClsAppData.LogException(ex);
+                Program.HandleException(ex);
             }
         }
 

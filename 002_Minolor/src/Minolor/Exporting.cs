@@ -18,43 +18,43 @@ namespace Minolor
         {
             try
             {
-                Logging.Log(LogSender.Presenter, Resources.Log_PresenterExportStarted, LogType.Info, LoggedFor.All);
+                LogManager.Log(LogSender.Presenter, Program.Lang("Log_PresenterExportStarted"), LogType.Info, LoggedFor.All);
 
-                using (ZipFile zip = ZipFileUtilities.Create())
+                using (ZipFile zip = new ZipFile())
                 {
-                    ZipFileEvents.SaveProgress(zip, zip_SaveProgress);
-                    ZipFileEvents.ZipErrorHandling(zip, zip_ZipError);
+                    zip.SaveProgress += zip_SaveProgress;
+                    zip.ZipError += zip_ZipError;
 
                     if (showProgress)
                     {
-                        progressDialog = TSCApp.CreateProgressDialog(Resources.Exporting_ProgressDialog_Title, Resources.Exporting_ProgressDialog_Message);
-                        TSCControls.SetProgressBarStyle(progressDialog.progressBar1, ProgressBarStyle.Marquee);
-                        TSCControls.EnableControl(progressDialog.greenButton1, false);
+                        progressDialog = new ProgressDialog(Program.Lang("Exporting_ProgressDialog_Message"), Program.Lang("Exporting_ProgressDialog_Title"));
+                        progressDialog.progressBar1.Style = ProgressBarStyle.Marquee;
+                        progressDialog.greenButton1.Enabled = false;
                         // ShowDialog blocks, so the dialog runs on its own thread while this
                         // thread builds and saves the archive.
                         new Thread(delegate() 
                         {
                             try
                             {
-                                DialogResult dialogResult = TSCControls.ShowDialog(progressDialog);
+                                DialogResult dialogResult = progressDialog.ShowDialog();
                                 if (dialogResult != DialogResult.OK)
                                 {
                                     // Yes is set only by the zip error handler. The user is then
                                     // asked whether to export again, and the retry runs on this
                                     // dialog thread with a new progress dialog.
-                                    if (dialogResult == DialogResult.Yes && TSCApp.ShowQuestion(Resources.LogBreakPointEvent_StopExportOperationBeforeCompleting, Resources.Exporting_RetryQuestion_Title) == DialogResult.Yes)
+                                    if (dialogResult == DialogResult.Yes && QuestionForm.ShowDialog(Program.Lang("LogBreakPointEvent_StopExportOperationBeforeCompleting"), Program.Lang("Exporting_RetryQuestion_Title")) == DialogResult.Yes)
                                     {
                                         Export(destinationFileName, jsonNames, true);
                                     }
                                 }
                             }
                             catch (ThreadAbortException) { }
-                            catch (Exception ex) { TSCApp.LogUnhandledException(ex); }
+                            catch (Exception ex) { Program.HandleException(ex); }
                         }).Start();
                     }
                     else
                     {
-                        progressDialog = TSCApp.MonitoringDialog;
+                        progressDialog = null;
                     }
 
                     foreach (string jsonName in jsonNames)
@@ -75,43 +75,43 @@ namespace Minolor
                     // the log records it either way.
                     if (!File.Exists(destinationFileName))
                     {
-                        Logging.Log(LogSender.Presenter, Resources.Log_PresenterExportFailed, LogType.Error, LoggedFor.All);
+                        LogManager.Log(LogSender.Presenter, Program.Lang("Log_PresenterExportFailed"), LogType.Error, LoggedFor.All);
                     }
                     else
                     {
-                        Logging.Log(LogSender.Presenter, Resources.Log_PresenterExportCompleted, LogType.Info, LoggedFor.All);
+                        LogManager.Log(LogSender.Presenter, Program.Lang("Log_PresenterExportCompleted"), LogType.Info, LoggedFor.All);
                     }
 
-                    ZipFileSecurity.RemovePasswordsDemand(zip);
+                    zip.Password = null;
 
                     // The dialog belongs to another thread, so closing it is marshalled through
                     // Invoke.
-                    TSCControls.Invoke(progressDialog, () =>
+                    Program.Invoke(progressDialog, () =>
                     {
-                        TSCControls.SetDialogResult(progressDialog, DialogResult.OK);
-                        TSCControls.CloseForm(progressDialog);
+                        progressDialog.DialogResult = DialogResult.OK;
+                        progressDialog.Close();
                     });
                 }
             }
             catch (ThreadAbortException) { }
-            catch (Exception ex) { TSCApp.LogUnhandledException(ex); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         static void zip_ZipError(object sender, ZipErrorEventArgs e)
         {
             try
             {
-                Logging.Log(ZipFileEvents.GetErrorMessage(e));
+                LogManager.LogException(e.Exception);
                 // Closing with Yes rather than OK tells the dialog thread in Export that saving
                 // failed.
-                TSCControls.Invoke(progressDialog, () =>
+                Program.Invoke(progressDialog, () =>
                 {
-                    TSCControls.SetDialogResult(progressDialog, DialogResult.Yes);
-                    TSCControls.CloseForm(progressDialog);
+                    progressDialog.DialogResult = DialogResult.Yes;
+                    progressDialog.Close();
                 });
             }
             catch (ThreadAbortException) { }
-            catch (Exception ex) { TSCApp.LogUnhandledException(ex); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
 
         static void zip_SaveProgress(object sender, SaveProgressEventArgs e)
@@ -124,7 +124,7 @@ namespace Minolor
                 {
                     if (e.EntriesTotal != 0)
                     {
-                        TSCControls.Invoke(progressDialog, delegate()
+                        Program.Invoke(progressDialog, delegate()
                         {
                             // Entries already saved give the base percentage, and the current
                             // entry adds its share scaled by bytes transferred. With 4 entries, 1
@@ -132,13 +132,13 @@ namespace Minolor
                             // 37.
                             double baseProgress = 100.0 * e.EntriesSaved / e.EntriesTotal;
                             double subProgress = 100.0 / e.EntriesTotal * e.BytesTransferred / e.TotalBytesToTransfer;
-                            TSCControls.SetProgress(progressDialog.progressBar1, (int)(baseProgress + subProgress));
+                            progressDialog.progressBar1.Value = (int)(baseProgress + subProgress);
                         });
                     }
                 }
             }
             catch (ThreadAbortException) { }
-            catch (Exception ex) { TSCApp.LogUnhandledException(ex); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
     }
 }

@@ -8,7 +8,6 @@ using MinolorClient;
 using MinolorClient.VidyoPortalUserService;
 using Minolor.Infrastructure.Log;
 using Minolor.Controls;
-using Minolor.Pages.NotificationsSubpages;
 using Minolor.Pages.MeetingSubpages;
 using Minolor.Properties;
 using Minolor.Pages.FloatingSubpages;

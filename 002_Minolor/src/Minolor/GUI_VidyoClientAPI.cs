@@ -1025,11 +1025,11 @@ namespace Minolor
                     isManyParticipants = true;
                 }
 
-                if (participantCount == ParticipantsPage.ParticipantCount)
+                if (participantCount == CacheManager.GetParticipantCount())
                 {
                     return;
                 }
-                if (participantCount > ParticipantsPage.ParticipantCount && ownRoom != null)
+                if (participantCount > CacheManager.GetParticipantCount() && ownRoom != null)
                 {
                     string ring = ownRoom.GetRing();
                     if (ring != null)
@@ -1060,13 +1060,13 @@ namespace Minolor
                 }
                 if (GlobalResource.IsLectureMode)
                 {
-                    if (ParticipantsPage.ParticipantCount < participantCount)
+                    if (CacheManager.GetParticipantCount() < participantCount)
                     {
                         bool sent = SendGroupChat(ChatCommands.LectureMode);
                         ThreadManager.NewThreadStart(ResendLectureModeLater, string.Empty);
                     }
                 }
-                ParticipantsPage.ParticipantCount = (int)participantCount;
+                CacheManager.SetParticipantCount((int)participantCount);
                 UserJoinConference(cuurentNames);
                 UserLeaveConference(cuurentNames);
                 lstParticipants = cuurentNames;
@@ -1274,7 +1274,7 @@ namespace Minolor
             if (!GlobalResource.IsShareEnabled) return false;
 
             VidyoClientWindowShares sharedWindowsInCurrentConference =
-                MinolorClientManager.GetShareList(Program.vidyoClientAPI);
+                GetShareList(Program.vidyoClientAPI);
 
             string[] userNameList = sharedWindowsInCurrentConference.GetNames();
 

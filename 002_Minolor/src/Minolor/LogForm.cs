@@ -6,7 +6,6 @@ namespace Minolor
    using System.Threading;
    using System.Windows.Forms;
    using Minolor.Infrastructure.Log;
-   using Extensions;
    
    public class LogForm : Form
    {
@@ -54,11 +53,11 @@ namespace Minolor
          }
          catch (ThreadAbortException)
          {
-            Log.Backup(LogSender.UI);
+            Program.HandleThreadException();
          }
          catch (Exception ex)
          {
-            Log.Error(ex);
+            Program.HandleException(ex);
          }
       }
 
@@ -72,7 +71,7 @@ namespace Minolor
             {
                try
                {
-                  _UiThread.AddMessageToWindow(this, () =>
+                  Program.Invoke(this, () =>
                   {
                      try
                      {
@@ -81,21 +80,21 @@ namespace Minolor
                      }
                      catch (ThreadAbortException)
                      {
-                        Log.Backup(LogSender.UI);
+                        Program.HandleThreadException();
                      }
                      catch (Exception ex)
                      {
-                        Log.Error(ex);
+                        Program.HandleException(ex);
                      }
                   });
                }
                catch (ThreadAbortException)
                {
-                  Log.Backup(LogSender.UI);
+                  Program.HandleThreadException();
                }
                catch (Exception ex)
                {
-                  Log.Error(ex);
+                  Program.HandleException(ex);
                }
             });
 
@@ -103,11 +102,11 @@ namespace Minolor
          }
          catch (ThreadAbortException)
          {
-            Log.Backup(LogSender.UI);
+            Program.HandleThreadException();
          }
          catch (Exception ex)
          {
-            Log.Error(ex);
+            Program.HandleException(ex);
          }
       }
 
@@ -177,11 +176,11 @@ namespace Minolor
          }
          catch (ThreadAbortException)
          {
-            Log.Backup(LogSender.UI);
+            Program.HandleThreadException();
          }
          catch (Exception ex)
          {
-            Log.Error(ex);
+            Program.HandleException(ex);
          }
       }
 
@@ -207,11 +206,11 @@ namespace Minolor
          }
          catch (ThreadAbortException)
          {
-            Log.Backup(LogSender.UI);
+            Program.HandleThreadException();
          }
          catch (Exception ex)
          {
-            Log.Error(ex);
+            Program.HandleException(ex);
          }
       }
 

@@ -70,7 +70,7 @@ namespace Minolor
 
             // Set after InitializeComponent so the language direction overrides the designer's
             // RightToLeft.No.
-            this.RightToLeft = ApplicationLanguage.ChangeDirection() ? RightToLeft.Yes : RightToLeft.No;
+            this.RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
         }
 
         void LoginPage_HandleCreated(object sender, EventArgs e)
@@ -85,14 +85,14 @@ namespace Minolor
             {
                 this.loginManager = LoginManager.GetInstance();
                 this.options = OptionManager.GetInstance();
-                this.btnLogIn.Text = Global.Translate("protocol");
-                this.lblCompany.Text = Global.Translate("firmLabel") + ":";
-                this.lblCorporateName.Text = Global.Translate("corporateNameLabel") + ":";
-                this.lblPassword.Text = Global.Translate("password") + ":";
-                this.loadingIcon.Text = Global.Translate("loadingProcess");
-                this.chkRememberMe.Text = Global.Translate("rememberMe");
-                this.toolTip.SetToolTip(this.picMinimize, Global.Translate("minimizeApp"));
-                this.toolTip.SetToolTip(this.picClose, Global.Translate("closeApp"));
+                this.btnLogIn.Text = Program.Lang("protocol");
+                this.lblCompany.Text = Program.Lang("firmLabel") + ":";
+                this.lblCorporateName.Text = Program.Lang("corporateNameLabel") + ":";
+                this.lblPassword.Text = Program.Lang("password") + ":";
+                this.loadingIcon.Text = Program.Lang("loadingProcess");
+                this.chkRememberMe.Text = Program.Lang("rememberMe");
+                this.toolTip.SetToolTip(this.picMinimize, Program.Lang("minimizeApp"));
+                this.toolTip.SetToolTip(this.picClose, Program.Lang("closeApp"));
 
 
                 // When the company is locked, the list stays empty, so the first-entry fallback
@@ -146,7 +146,7 @@ namespace Minolor
                     this.txtPassword.Text = password;
 
                 // The help link is shown for English only.
-                if (Global.CurrentLanguage != "English")
+                if (Program.language != "English")
                 {
                     this.lblProblem.Visible = false;
                 }
@@ -195,11 +195,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Global.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Global.ShowException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -237,17 +237,17 @@ namespace Minolor
                     if (e.Button == MouseButtons.Left)
                     {
                         WindowHelper.DragForm(this, this.FindForm());
-                        Trace.WriteLine(LogSender.LoginPage, "Form is moving", LogType.DEBUG, LoggedFor.DEBUG);
+                        LogManager.Log(LogSender.LoginPage, "Form is moving", LogType.DEBUG, LoggedFor.DEBUG);
                     }
                 }
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Global.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Global.ShowException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -255,16 +255,16 @@ namespace Minolor
         {
             try
             {
-                Trace.WriteLine(LogSender.LoginPage, "Form Maximize and Minimize", LogType.DEBUG, LoggedFor.DEBUG);
+                LogManager.Log(LogSender.LoginPage, "Form Maximize and Minimize", LogType.DEBUG, LoggedFor.DEBUG);
                 this.FindForm().WindowState = FormWindowState.Minimized;
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Global.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Global.ShowException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -281,11 +281,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Global.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Global.ShowException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -297,11 +297,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Global.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Global.ShowException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -313,11 +313,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Global.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Global.ShowException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -332,11 +332,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Global.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Global.ShowException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -351,11 +351,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Global.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Trace.WriteException(LogSender.LoginPage, ex.Message, LogType.DEBUG, LoggedFor.DEBUG);
+                LogManager.Log(LogSender.LoginPage, ex.Message, LogType.DEBUG, LoggedFor.DEBUG);
             }
         }
 
@@ -367,19 +367,19 @@ namespace Minolor
                 // brings the main form forward instead of starting a second one.
                 if (!this.loadingIcon.Visible)
                 {
-                    Trace.WriteLine(LogSender.LoginPage, "Starting Login Procedure...", LogType.DEBUG, LoggedFor.DEBUG);
+                    LogManager.Log(LogSender.LoginPage, "Starting Login Procedure...", LogType.DEBUG, LoggedFor.DEBUG);
 
                     string message = string.Empty;
 
                     // The checks run in this order so the last empty field wins. With all three
                     // empty the message is firmError.
-                    if (string.Empty.Equals(this.txtPassword.Text)) message = Global.Translate("passError");
-                    if (string.Empty.Equals(this.cmbCorporateName.Text)) message = Global.Translate("corporateError");
-                    if (string.Empty.Equals(this.cmbCompanyCPN.Text)) message = Global.Translate("firmError");
+                    if (string.Empty.Equals(this.txtPassword.Text)) message = Program.Lang("passError");
+                    if (string.Empty.Equals(this.cmbCorporateName.Text)) message = Program.Lang("corporateError");
+                    if (string.Empty.Equals(this.cmbCompanyCPN.Text)) message = Program.Lang("firmError");
 
                     if (!message.Equals(string.Empty))
                     {
-                        Trace.WriteLine(LogSender.LoginPage, "Login Error ! Reason: " + message + ".", LogType.ERROR, LoggedFor.DEBUG);
+                        LogManager.Log(LogSender.LoginPage, "Login Error ! Reason: " + message + ".", LogType.ERROR, LoggedFor.DEBUG);
 
                         // The message text is queued before the label is shown. The lambda
                         // captures the final message.
@@ -411,18 +411,18 @@ namespace Minolor
                 }
                 else
                 {
-                    MainForm.Instance.BringToFront();
-                    MainForm.Instance.Activate();
+                    Program.mainForm.BringToFront();
+                    Program.mainForm.Activate();
                     Cursor.Current = Cursors.Default;
                 }
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Global.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Global.ShowException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -435,16 +435,16 @@ namespace Minolor
         {
             try
             {
-                Trace.WriteLine(LogSender.LoginPage, "Application is closing", LogType.DEBUG, LoggedFor.DEBUG);
+                LogManager.Log(LogSender.LoginPage, "Application is closing", LogType.DEBUG, LoggedFor.DEBUG);
                 this.FindForm().Close();
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Global.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Global.ShowException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -488,11 +488,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Global.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Global.ShowException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -512,11 +512,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Global.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Global.ShowException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -561,11 +561,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Global.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Global.ShowException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -583,11 +583,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Global.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Global.ShowException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -606,11 +606,11 @@ namespace Minolor
             }
             catch (System.Threading.ThreadAbortException)
             {
-                Global.HandleThreadAbort(true);
+                Program.HandleThreadException(true);
             }
             catch (Exception ex)
             {
-                Global.ShowException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -656,7 +656,7 @@ namespace Minolor
 
         void LoginButtonChanging()
         {
-            this.btnLogIn.Text = Global.Translate("wait");
+            this.btnLogIn.Text = Program.Lang("wait");
         }
 
         #endregion

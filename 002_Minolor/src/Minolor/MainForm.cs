@@ -8,7 +8,7 @@ namespace Minolor
     /// The main window: it shows the LoginPage, and the MainPage once signed in. The page shown
     /// is ucontrol.
     /// </summary>
-    public class MainForm : Form
+    public partial class MainForm : Form
     {
         /// <summary>
         /// The page shown: the login page or the main page.
@@ -96,6 +96,14 @@ namespace Minolor
         {
             Program.conferenceForm.Show();
             Program.conferenceForm.BringToFront();
+        }
+
+        /// <summary>
+        /// A new form asking for the name of a recording.
+        /// </summary>
+        public RecordNameForm NewRecordForm()
+        {
+            return new RecordNameForm();
         }
 
         private void ShowPage(Control page)

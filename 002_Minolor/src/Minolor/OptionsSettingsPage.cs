@@ -69,26 +69,26 @@ namespace Minolor
 
 				// Designer placeholder texts are replaced here with localized strings. The
 				// description strings take the product name as argument {0}.
-				checkBoxShowWebcamLabels.Text = Global.ReplaceAccelerators(Lang.str_opt_check_ShowWebcamLabels);
-				labelShowWebcamLabelsDescription.Text = String.Format(Global.ReplaceAccelerators(Lang.str_opt_description_ShowWebcamLabels), Application.ProductName);
-				checkBoxShowNetworkQualityInfo.Text = Global.ReplaceAccelerators(Lang.str_opt_check_ShowNetworkQualityInfo);
-				labelShowNetworkQualityInfoDescription.Text = String.Format(Global.ReplaceAccelerators(Lang.str_opt_description_ShowNetworkQualityInfo), Application.ProductName);
-				checkBoxShowConfParticipantName.Text = Global.ReplaceAccelerators(Lang.str_opt_check_ShowConfParticipantName);
-				checkBoxEntryTone.Text =		Global.ReplaceAccelerators(Lang.str_opt_check_EntryTone);
-				checkBoxAutoAnswer.Text =		Global.ReplaceAccelerators(Lang.str_opt_check_AutoAnswer);
-				checkBoxAutostart.Text =		Global.ReplaceAccelerators(Lang.str_opt_check_Autostart);
-				labelShowConfParticipantNameDescription.Text = String.Format(Global.ReplaceAccelerators(Lang.str_opt_description_ShowConfParticipantName), Application.ProductName);
-				labelEntryToneDescription.Text = String.Format(Global.ReplaceAccelerators(Lang.str_opt_description_EntryTone), Application.ProductName);
-				labelAutoAnswerDescription.Text = String.Format(Global.ReplaceAccelerators(Lang.str_opt_description_AutoAnswer), Application.ProductName);
-				labelAutostartDescription.Text = String.Format(Global.ReplaceAccelerators(Lang.str_opt_description_Autostart), Application.ProductName);
-				labelGeneral.Text =				Global.ReplaceAccelerators(Lang.str_opt_label_General);
-				buttonApply.Text =				Global.ReplaceAccelerators(Lang.str_but_Apply);
-				buttonCancel.Text =				Global.ReplaceAccelerators(Lang.str_but_Cancel);
-				labelMailToDescription.Text =	String.Format(Global.ReplaceAccelerators(Lang.str_opt_description_MailTo), Application.ProductName);
-				checkBoxMailTo.Text =			Global.ReplaceAccelerators(Lang.str_opt_check_MailTo);
+				checkBoxShowWebcamLabels.Text = Program.Lang("str_opt_check_ShowWebcamLabels");
+				labelShowWebcamLabelsDescription.Text = String.Format(Program.Lang("str_opt_description_ShowWebcamLabels"), Application.ProductName);
+				checkBoxShowNetworkQualityInfo.Text = Program.Lang("str_opt_check_ShowNetworkQualityInfo");
+				labelShowNetworkQualityInfoDescription.Text = String.Format(Program.Lang("str_opt_description_ShowNetworkQualityInfo"), Application.ProductName);
+				checkBoxShowConfParticipantName.Text = Program.Lang("str_opt_check_ShowConfParticipantName");
+				checkBoxEntryTone.Text =		Program.Lang("str_opt_check_EntryTone");
+				checkBoxAutoAnswer.Text =		Program.Lang("str_opt_check_AutoAnswer");
+				checkBoxAutostart.Text =		Program.Lang("str_opt_check_Autostart");
+				labelShowConfParticipantNameDescription.Text = String.Format(Program.Lang("str_opt_description_ShowConfParticipantName"), Application.ProductName);
+				labelEntryToneDescription.Text = String.Format(Program.Lang("str_opt_description_EntryTone"), Application.ProductName);
+				labelAutoAnswerDescription.Text = String.Format(Program.Lang("str_opt_description_AutoAnswer"), Application.ProductName);
+				labelAutostartDescription.Text = String.Format(Program.Lang("str_opt_description_Autostart"), Application.ProductName);
+				labelGeneral.Text =				Program.Lang("str_opt_label_General");
+				buttonApply.Text =				Program.Lang("str_but_Apply");
+				buttonCancel.Text =				Program.Lang("str_but_Cancel");
+				labelMailToDescription.Text =	String.Format(Program.Lang("str_opt_description_MailTo"), Application.ProductName);
+				checkBoxMailTo.Text =			Program.Lang("str_opt_check_MailTo");
 
                 // This must come after InitializeComponent, which sets RightToLeft to No.
-                this.RightToLeft = Global.IsRightToLeftLanguage ? RightToLeft.Yes : RightToLeft.No;
+                this.RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
 
                 // Items are the raw ints from IST_DISABLED to IST_VIDEOMIXER in steps of two, so
                 // odd offsets are never offered. Apply turns the chosen item back into an int with
@@ -106,8 +106,8 @@ namespace Minolor
                 comboBoxLanguage.SelectedIndex = 0;
 
 			}
-			catch (System.Threading.ThreadAbortException) { Debug.OK(!PlatformNET.IsDebugBuild()); }
-			catch (System.Exception ex) { Global.RecoverableException(ex); }
+			catch (System.Threading.ThreadAbortException) { Program.HandleThreadException(); }
+			catch (System.Exception ex) { Program.HandleException(ex); }
 		}
 		#endregion
 
@@ -120,8 +120,8 @@ namespace Minolor
                 // The page has to be hosted in a form, or ParentForm is null.
                 this.ParentForm.Close();
 			}
-			catch (System.Threading.ThreadAbortException) { Debug.OK(!PlatformNET.IsDebugBuild()); }
-			catch (System.Exception ex) { Global.RecoverableException(ex); }
+			catch (System.Threading.ThreadAbortException) { Program.HandleThreadException(); }
+			catch (System.Exception ex) { Program.HandleException(ex); }
 		}
 
 		/// <summary>
@@ -159,10 +159,10 @@ namespace Minolor
                 m_vidyoClientRequestConfiguration.enableShowConfParticipantName = (uint)(checkBoxShowConfParticipantName.Checked ? 1 : 0);
 
                 //Vidyo assignment
-                uint status = Global.vidyoInstance.SetRequestConfiguration(m_vidyoClientRequestConfiguration);
+                uint status = Program.vidyoClientAPI.SetRequestConfiguration(m_vidyoClientRequestConfiguration);
 
                 // find right URL from options.xml file from InstallingDirectory
-                string[] xmls = Directory.GetFiles(PlatformNET.GetInstallDirectory(), "options.xml");
+                string[] xmls = Directory.GetFiles(Program.CurrentDirectory, "options.xml");
 
                 // GetFiles is given a plain file name with no wildcard, so only options.xml in the
                 // install directory itself can match.
@@ -186,7 +186,7 @@ namespace Minolor
                     if (URL.Equals(Global.PublicRoomSearchTarget))
                         break;
                     Global.PublicRoomSearchTarget = URL;
-                    DialogResult result = MessageBox.Show(Global.ReplaceAccelerators(Lang.str_mess_publicSearchURLIsUpdated));
+                    DialogResult result = MessageBox.Show(Program.Lang("str_mess_publicSearchURLIsUpdated"));
                     break;
                 }
                 }
@@ -195,18 +195,40 @@ namespace Minolor
                 Global.ShowWebcamLabels = checkBoxShowWebcamLabels.Checked;
                 Global.ShowWebcamQualityInfo = checkBoxShowNetworkQualityInfo.Checked;
                 Global.MailToLaunch = checkBoxMailTo.Checked;
-                Global.SaveOurConfigChanges();
+                Program.WriteConfigFile();
 
                 int imageSource = 0;
                 bool parsed = Int32.TryParse(comboBoxImageSource.SelectedItem.ToString(), out imageSource);
-                Global.vidyoInstance.SetImageSource(imageSource);
+                Program.vidyoClientAPI.SetImageSource(imageSource);
 
                 // Apply closes the page the same way Cancel does. The sender is not used, so null
                 // is passed.
                 buttonCancel_Click(null, EventArgs.Empty);
 			}
-			catch (System.Threading.ThreadAbortException) { Debug.OK(!PlatformNET.IsDebugBuild()); }
-			catch (System.Exception ex) { Global.RecoverableException(ex); }
+			catch (System.Threading.ThreadAbortException) { Program.HandleThreadException(); }
+			catch (System.Exception ex) { Program.HandleException(ex); }
+		}
+
+		/// <summary>
+		/// Shows the current choices: those of the engine configuration, the display options and
+		/// the stored auto-join option.
+		/// </summary>
+		private void OptionsSettingsPage_Load(object sender, EventArgs e)
+		{
+			try
+			{
+                VidyoClientRequestConfiguration configuration = Program.vidyoClientAPI.GetConfiguration();
+                checkBoxAutostart.Checked = configuration.enableAutoStart == 1;
+                checkBoxAutoAnswer.Checked = configuration.enableAutoAnswer == 1;
+                checkBoxEntryTone.Checked = configuration.enableEntryTone == 1;
+                checkBoxShowConfParticipantName.Checked = configuration.enableShowConfParticipantName == 1;
+                checkBoxShowWebcamLabels.Checked = Global.ShowWebcamLabels;
+                checkBoxShowNetworkQualityInfo.Checked = Global.ShowWebcamQualityInfo;
+                checkBoxMailTo.Checked = Global.MailToLaunch;
+                checkBoxAutoJoin.Checked = Convert.ToString(opt.Read(Options.AUTO_JOIN)) == bool.TrueString;
+			}
+			catch (System.Threading.ThreadAbortException) { Program.HandleThreadException(); }
+			catch (System.Exception ex) { Program.HandleException(ex); }
 		}
 
 		//-----------------------------------------------------------------------
@@ -319,7 +341,7 @@ namespace Minolor
 			this.checkBoxAutoJoin.Name = "checkBoxAutoJoin";
 			this.checkBoxAutoJoin.Size = new System.Drawing.Size(480, 24);
 			this.checkBoxAutoJoin.TabIndex = 10;
-			this.checkBoxAutoJoin.Text = Global.ReplaceAccelerators(Lang.str_opt_check_AutoJoin);
+			this.checkBoxAutoJoin.Text = Program.Lang("str_opt_check_AutoJoin");
 			this.checkBoxAutoJoin.UseVisualStyleBackColor = true;
 			// 
 			// comboBoxLanguage
@@ -606,7 +628,7 @@ namespace Minolor
 			this.buttonApply.Name = "buttonApply";
 			this.buttonApply.Size = new System.Drawing.Size(100, 30);
 			this.buttonApply.TabIndex = 1;
-			this.buttonApply.Text = Global.ReplaceAccelerators(Lang.str_but_Apply);
+			this.buttonApply.Text = Program.Lang("str_but_Apply");
 			this.buttonApply.UseVisualStyleBackColor = false;
 			this.buttonApply.Click += new System.EventHandler(this.buttonApply_Click);
 			// 

@@ -9,6 +9,7 @@ using Minolor.Variables.Globals;
 using System.Threading;
 using Minolor.Infrastructure.Log;
 using static Minolor.Business.SecuritySetting;
+using Minolor.Infrastructure.MakeItRound;
 
 #endregion
 
@@ -69,38 +70,38 @@ namespace Minolor
             try
             {
                 InitializeComponent();
-                lblProxyAccount.Text = ResourceLanguageManager.getString("STR_PROXY_ACCOUNT") + ":";
-                lblProxyPassword.Text = ResourceLanguageManager.getString("STR_PROXY_PASSWORD") + ":";
-                lblProxyUsername.Text = ResourceLanguageManager.getString("STR_PROXY_USERNAME") + ":";
-                lblPort.Text = ResourceLanguageManager.getString("STR_PORT_SETTING") + ":";
-                lblIPAddress.Text = ResourceLanguageManager.getString("STR_IP_ADDRESS_SETTING") + ":";
-                chkSelectProxyHTTPS.Text = ResourceLanguageManager.getString("STR_SELECT_PROXY_SERVER_HTTPS");
-                rdbAutoDetectProxySetting.Text = ResourceLanguageManager.getString("STR_SETTING_PROXY_AUTO");
-                rdbManuallyProxySetting.Text = ResourceLanguageManager.getString("STR_SETTING_PROXY_MANUALLY");
-                chkForceTurnSetting.Text = ResourceLanguageManager.getString("STR_SECURITY_TURN_FORCE");
-                lblProxySetting.Text = ResourceLanguageManager.getString("STR_PROXY_SETTING_TITLE") + ":";
-                chkForceProxySetting.Text = ResourceLanguageManager.getString("STR_SETTING_PROXY_FORCE");
-                lblProxyCredentialsDesc.Text = ResourceLanguageManager.getString("STR_PROXY_CREDENTIALS_DESC") + ":";
-                lblProxyCredentials.Text = ResourceLanguageManager.getString("STR_PROXY_CREDENTIALS_TITLE");
-                btnApply.Text = ResourceLanguageManager.getString("STR_SECURITY_APPLY_BUTTON");
-                btnCancel.Text = ResourceLanguageManager.getString("STR_SECURITY_CANCEL_BUTTON");
-                rdbDisableProxySetting.Text = ResourceLanguageManager.getString("STR_SETTING_PROXY_NO");
-                lblUserTURNSetting.Text = ResourceLanguageManager.getString("STR_SECURITY_TURN_SETTING_TITLE");
-                btnSetDefault.Text = ResourceLanguageManager.getString("STR_SECURITY_TAB_SET_DEFAULT_BUTTON");
-                lblTurnSettingDesc.Text = ResourceLanguageManager.getString("STR_SECURITY_TURN_SETTING_DESC");
+                lblProxyAccount.Text = Program.Lang("STR_PROXY_ACCOUNT") + ":";
+                lblProxyPassword.Text = Program.Lang("STR_PROXY_PASSWORD") + ":";
+                lblProxyUsername.Text = Program.Lang("STR_PROXY_USERNAME") + ":";
+                lblPort.Text = Program.Lang("STR_PORT_SETTING") + ":";
+                lblIPAddress.Text = Program.Lang("STR_IP_ADDRESS_SETTING") + ":";
+                chkSelectProxyHTTPS.Text = Program.Lang("STR_SELECT_PROXY_SERVER_HTTPS");
+                rdbAutoDetectProxySetting.Text = Program.Lang("STR_SETTING_PROXY_AUTO");
+                rdbManuallyProxySetting.Text = Program.Lang("STR_SETTING_PROXY_MANUALLY");
+                chkForceTurnSetting.Text = Program.Lang("STR_SECURITY_TURN_FORCE");
+                lblProxySetting.Text = Program.Lang("STR_PROXY_SETTING_TITLE") + ":";
+                chkForceProxySetting.Text = Program.Lang("STR_SETTING_PROXY_FORCE");
+                lblProxyCredentialsDesc.Text = Program.Lang("STR_PROXY_CREDENTIALS_DESC") + ":";
+                lblProxyCredentials.Text = Program.Lang("STR_PROXY_CREDENTIALS_TITLE");
+                btnApply.Text = Program.Lang("STR_SECURITY_APPLY_BUTTON");
+                btnCancel.Text = Program.Lang("STR_SECURITY_CANCEL_BUTTON");
+                rdbDisableProxySetting.Text = Program.Lang("STR_SETTING_PROXY_NO");
+                lblUserTURNSetting.Text = Program.Lang("STR_SECURITY_TURN_SETTING_TITLE");
+                btnSetDefault.Text = Program.Lang("STR_SECURITY_TAB_SET_DEFAULT_BUTTON");
+                lblTurnSettingDesc.Text = Program.Lang("STR_SECURITY_TURN_SETTING_DESC");
 
                 // This must come after InitializeComponent, which sets RightToLeft to No.
-                this.RightToLeft = WindowsHelpers.GetRightToLeftLayout() ? System.Windows.Forms.RightToLeft.Yes : System.Windows.Forms.RightToLeft.No;
+                this.RightToLeft = Program.rtl ? System.Windows.Forms.RightToLeft.Yes : System.Windows.Forms.RightToLeft.No;
 
                 // This logs the force-TURN checkbox. Load has not run yet, so it still holds its
                 // designer state.
-                MinolorService.logSender.addLog(LogSender.GUI_LIBRARY, "SecuritySettingsPage.SecuritySettingPage: Start " + ",chkValidateApplicationCertificate.Checked =" +
+                LogManager.Log(LogSender.GUI_LIBRARY, "SecuritySettingsPage.SecuritySettingPage: Start " + ",chkValidateApplicationCertificate.Checked =" +
                     chkForceTurnSetting.Checked.ToString(), LogType.INFO, LoggedFor.AppMgmt);
             }
             catch (ThreadAbortException) { throw; }
             catch (Exception ex)
             {
-                ExceptionHandler.ProcessException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -118,7 +119,7 @@ namespace Minolor
             catch (ThreadAbortException) { throw; }
             catch (Exception ex)
             {
-                ExceptionHandler.ProcessException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -137,7 +138,7 @@ namespace Minolor
 
                 // The configuration is first read here, not in the constructor. Until Load has run
                 // this field is null, and Apply depends on it.
-                objVidyoClientRequestConfig = VidyoClientConfig.getRequestConfig(Global_Variables.vidyoClientHandle);
+                objVidyoClientRequestConfig = VidyoClientConfig.getRequestConfig(Program.vidyoClientAPI);
                 // Any nonzero value counts as forced.
                 chkForceProxySetting.Checked = (objVidyoClientRequestConfig.enableForceProxy > 0);
                 // The manual radio is only ever set to true here. When the check fails it keeps
@@ -163,7 +164,7 @@ namespace Minolor
             catch (ThreadAbortException) { throw; }
             catch (Exception ex)
             {
-                ExceptionHandler.ProcessException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -202,11 +203,11 @@ namespace Minolor
                 objVidyoClientRequestConfig.webProxyUsername = txbProxyUsername.Text;
                 objVidyoClientRequestConfig.webProxyPassword = txtProxyPassword.Text;
 
-                uint result = VidyoClientConfig.setRequestConfig(Global_Variables.vidyoClientHandle, objVidyoClientRequestConfig);
+                uint result = VidyoClientConfig.setRequestConfig(Program.vidyoClientAPI, objVidyoClientRequestConfig);
 
                 // Read the configuration back after setting it, so the check below compares what
                 // the engine holds now rather than what was sent.
-                objVidyoClientRequestConfig = VidyoClientConfig.getRequestConfig(Global_Variables.vidyoClientHandle);
+                objVidyoClientRequestConfig = VidyoClientConfig.getRequestConfig(Program.vidyoClientAPI);
 
                 // Settings are saved and the page closed only when the engine's HTTPS proxy state
                 // matches the checkbox. Otherwise an error is shown, nothing is saved locally and
@@ -220,13 +221,13 @@ namespace Minolor
                 }
                 else
                 {
-                    DialogResult reply = NotificationManager.showError(ResourceLanguageManager.getString("STR_INVAILD_VALUE"));
+                    DialogResult reply = MessageForm.ShowMessage(Program.Lang("STR_INVAILD_VALUE"));
                 }
             }
             catch (ThreadAbortException) { throw; }
             catch (Exception ex)
             {
-                ExceptionHandler.ProcessException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -242,7 +243,7 @@ namespace Minolor
             catch (ThreadAbortException) { throw; }
             catch (Exception ex)
             {
-                ExceptionHandler.ProcessException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -260,7 +261,7 @@ namespace Minolor
             catch (ThreadAbortException) { throw; }
             catch (Exception ex)
             {
-                ExceptionHandler.ProcessException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -277,7 +278,7 @@ namespace Minolor
             catch (ThreadAbortException) { throw; }
             catch (Exception ex)
             {
-                ExceptionHandler.ProcessException(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -683,7 +684,7 @@ namespace Minolor
             this.btnApply.Name = "btnApply";
             this.btnApply.Size = new Size(110, 30);
             this.btnApply.TabIndex = 1;
-            this.btnApply.Text = ResourceLanguageManager.getString("STR_SECURITY_APPLY_BUTTON");
+            this.btnApply.Text = Program.Lang("STR_SECURITY_APPLY_BUTTON");
             this.btnApply.UseVisualStyleBackColor = true;
             this.btnApply.Click += new EventHandler(this.btnApply_Click);
             // 

@@ -4,6 +4,8 @@ using System.IO;
 using System.Threading;
 using MinolorClient;
 using Ionic.Zip;
+using Minolor.Infrastructure.Log;
+using Minolor.Infrastructure.Threads;
 
 #region [ Zip Compress ]
 namespace Minolor

@@ -32,10 +32,10 @@ namespace Minolor_Corporate_Meeting
             string month_name;
 
             // The month number, from 1 to 12, is passed as plain decimal text, for example "7".
-            month_name = NamrooMah.ZeroTokoon(string.Format("{0}", (object)month_number));
+            month_name = Minolor.Program.Lang(string.Format("{0}", (object)month_number));
 
             return new StringBuilder()
-                .Append(NamrooMah.ZeroTokoon(day_of_week.ToString()))
+                .Append(Minolor.Program.Lang(day_of_week.ToString()))
                 .Append(" ")
                 .Append(day_number)
                 .Append(" ")
@@ -53,10 +53,10 @@ namespace Minolor_Corporate_Meeting
             int MonthofYear = M_HC.GetMonth(dt);
             DayOfWeek DayofWeek = M_HC.GetDayOfWeek(dt);
 
-            string NamrooMrooz = NamrooMah.ZeroTokoon(string.Format("{0}", (object)MonthofYear));
+            string NamrooMrooz = Minolor.Program.Lang(string.Format("{0}", (object)MonthofYear));
 
             return new StringBuilder()
-                .Append(NamrooMah.ZeroTokoon(DayofWeek.ToString()))
+                .Append(Minolor.Program.Lang(DayofWeek.ToString()))
                 .Append(" ")
                 .Append(DayofMonth)
                 .Append(" ")
@@ -74,10 +74,10 @@ namespace Minolor_Corporate_Meeting
             DayOfWeek day_of_week = dt.DayOfWeek;
             string month_name;
 
-            month_name = NamrooMah.ZeroTokoon(string.Format("{0}", (object)month_number));
+            month_name = Minolor.Program.Lang(string.Format("{0}", (object)month_number));
 
             return new StringBuilder()
-                .Append(NamrooMah.ZeroTokoon(day_of_week.ToString()))
+                .Append(Minolor.Program.Lang(day_of_week.ToString()))
                 .Append(" ")
                 .Append(day_number)
                 .Append(" ")

@@ -19,6 +19,11 @@ namespace MinolorClient.Network
             {
                 return false;
             }
+            catch (System.Net.Sockets.SocketException)
+            {
+                // Mono reports a name it cannot resolve this way rather than as a PingException.
+                return false;
+            }
         }
     }
 }

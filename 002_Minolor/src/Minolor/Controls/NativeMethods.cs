@@ -231,6 +231,45 @@ namespace Minolor.Controls
 
         #endregion
 
+        #region Window position
+
+        /// <summary>
+        /// Places the window at the top of the Z order.
+        /// </summary>
+        public static readonly IntPtr HWND_TOP = IntPtr.Zero;
+
+        /// <summary>
+        /// Shows the window.
+        /// </summary>
+        public const uint SWP_SHOWWINDOW = 0x0040;
+
+        /// <summary>
+        /// SetWindowPos for this program's own windows, done through WinForms (this machine has no
+        /// user32): sets the bounds of the control with the handle, brings it to the top for
+        /// HWND_TOP and shows it for SWP_SHOWWINDOW. False for a handle that is no control of
+        /// this program.
+        /// </summary>
+        public static bool SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, int x, int y, int width, int height, uint flags)
+        {
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control == null)
+            {
+                return false;
+            }
+            control.SetBounds(x, y, width, height);
+            if (hWndInsertAfter == HWND_TOP)
+            {
+                control.BringToFront();
+            }
+            if ((flags & SWP_SHOWWINDOW) != 0)
+            {
+                control.Show();
+            }
+            return true;
+        }
+
+        #endregion
+
         #endregion
     }
 }

@@ -11,8 +11,6 @@ using System.Windows.Forms;
 using Minolor.Controls;
 using Minolor.Infrastructure;
 using Minolor.Pages.MeetingSubpages;
-using Minolor.Resource;
-using Minolor.Theme;
 
 namespace Minolor.Pages
 {
@@ -68,7 +66,7 @@ namespace Minolor.Pages
                 }
                 catch (Exception ex)
                 {
-                    SLog.SaveLog(ex);
+                    Program.HandleException(ex);
                 }
             }
             protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
@@ -85,7 +83,7 @@ namespace Minolor.Pages
                 }
                 catch (Exception ex)
                 {
-                    SLog.SaveLog(ex);
+                    Program.HandleException(ex);
                 }
             }
 
@@ -127,12 +125,12 @@ namespace Minolor.Pages
                 // Clearing happens before TextChanged is subscribed further down, so it does not
                 // start a search.
                 txtSearch.Clear();
-                this.txtSearch.Hint = MainPage.language.Translate("searching by account or name or...", "Lobby.Invite.Invite Contact List");
-                this.txtSearch.WaterMark = MainPage.language.Translate("searching by account or name or...", "Lobby.Invite.Invite Contact List");
+                this.txtSearch.Hint = Program.Lang("searching by account or name or...");
+                this.txtSearch.WaterMark = Program.Lang("searching by account or name or...");
                 this.txtSearch.MaxLength = 50;
-                this.loadingIcon2.Text = MainPage.language.Translate("Loading", "HomePage");
-                this.btnBack.Text = MainPage.language.Translate("Back", "Lobby.Invite.Invite Contact List");
-                this.btnInvite.Text = MainPage.language.Translate("Invite", "Lobby.Invite.Invite Contact List");
+                this.loadingIcon2.Text = Program.Lang("Loading");
+                this.btnBack.Text = Program.Lang("Back");
+                this.btnInvite.Text = Program.Lang("Invite");
                 // This overrides the 1000 ms set in InitializeComponent, so periodic refreshes run
                 // every 3 s.
                 this.timerSearchUser.Interval = 3000;
@@ -142,9 +140,9 @@ namespace Minolor.Pages
                 tableContactList.parentClass = this;
                 // The configured row color is applied only when it is not fully transparent.
                 // Otherwise the theme selection colors stay.
-                if (Settings.selectedRowColor.A > 0)
+                if (ThemeManager.CurrentTheme.MainColor.A > 0)
                 {
-                    tableContactList.DefaultCellStyle.SelectionBackColor = Settings.selectedRowColor;
+                    tableContactList.DefaultCellStyle.SelectionBackColor = ThemeManager.CurrentTheme.MainColor;
                     tableContactList.DefaultCellStyle.SelectionForeColor = Color.White;
                 }
                 this.txtSearch.TextChanged += new EventHandler(txtSearch_TextChanged);
@@ -156,7 +154,7 @@ namespace Minolor.Pages
             }
             catch (Exception ex)
             {
-                SLog.SaveLog(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -197,7 +195,7 @@ namespace Minolor.Pages
             }
             catch (Exception ex)
             {
-                SLog.SaveLog(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -209,7 +207,7 @@ namespace Minolor.Pages
             try
             {
                 timerSearchUser.Enabled = false;
-                StatusLabel.SetTextStatus(mainPage.status, string.Empty);
+                mainPage.status.Text = string.Empty;
             }
             catch (ThreadAbortException)
             {
@@ -218,7 +216,7 @@ namespace Minolor.Pages
             }
             catch (Exception ex)
             {
-                SLog.SaveLog(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -226,7 +224,7 @@ namespace Minolor.Pages
         {
             try
             {
-                MinolorInvoke.InvokeMethod(this, delegate
+                Program.Invoke(this, delegate
                 {
                     try
                     {
@@ -235,11 +233,11 @@ namespace Minolor.Pages
                         // with a duration arrives.
                         if (time == System.TimeSpan.Zero)
                         {
-                            StatusLabel.SetTextStatusWithDuration(mainPage);
+                            mainPage.HideSearchTime();
                             return;
                         }
                         var des = time.TotalMilliseconds;
-                        StatusLabel.SetTextStatusWithDuration(mainPage, des);
+                        mainPage.ShowSearchTime(des);
                         if (list != null)
                         {
                             // A default-constructed Entity supplies the ID to drop, and any
@@ -269,14 +267,14 @@ namespace Minolor.Pages
                                 System.Drawing.Image imgStatus;
                                 switch (entity.status)
                                 {
-                                    case MemberStatus.ONLINE: imgStatus = Pics.online;
+                                    case MemberStatus.ONLINE: imgStatus = Properties.Resources.UserOnline;
                                         break;
                                     case MemberStatus.DND:
-                                        imgStatus = Settings.dndStatusImage ?? Pics.dnd;
+                                        imgStatus = Properties.Resources.UserBusy;
                                         break;
                                     // AWAY and every other status not listed fall through to the
                                     // offline image.
-                                    default: imgStatus = Settings.offlineStatusImage ?? Pics.offline;
+                                    default: imgStatus = Properties.Resources.UserOffline;
                                         break;
                                 }
                                 int j;
@@ -351,7 +349,7 @@ namespace Minolor.Pages
                     }
                     catch (Exception ex)
                     {
-                        SLog.SaveLog(ex);
+                        Program.HandleException(ex);
                     }
                 });
             }
@@ -362,7 +360,7 @@ namespace Minolor.Pages
             }
             catch (Exception ex)
             {
-                SLog.SaveLog(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -422,7 +420,7 @@ namespace Minolor.Pages
                         }
                         else
                         {
-                            AM.getProvider().SearchUsers(Converter.getExtensionPrefix(4) + searchValue,
+                            AM.getProvider().SearchUsers(Convert.ToString(0) + searchValue,
                                 new SearchUser.OnSearchCompleted(LoadContacts), 0, true, true);
                         }
                     }
@@ -437,7 +435,7 @@ namespace Minolor.Pages
             {
                 // Any failure stops the periodic refresh until ShownPage enables the timer again.
                 timerSearchUser.Enabled = false;
-                SLog.SaveLog(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -448,12 +446,12 @@ namespace Minolor.Pages
             try
             {
 
-                SLog.WriteLog(LogSender.UISection, "select_invited_contact", LogType.Action, LoggedFor.UI);
+                LogManager.Log(LogSender.GUI, "select_invited_contact", LogType.Info, LoggedFor.Programmer);
                 // With no row selected, the raw search text is sent as the invitee, even if it is
                 // empty.
                 if (tableContactList.SelectedRows.Count == 0)
                 {
-                    SLog.WriteLog(LogSender.UISection, "select_invited_contact_null", LogType.Action, LoggedFor.UI);
+                    LogManager.Log(LogSender.GUI, "select_invited_contact_null", LogType.Info, LoggedFor.Programmer);
                     for (int i = 0; i < InviteRepeatCount; i++)
                         AM.getProvider().InviteUserToRoom(roomID, this.txtSearch.Text, true);
 
@@ -482,7 +480,7 @@ namespace Minolor.Pages
             }
             catch (Exception ex)
             {
-                SLog.SaveLog(ex);
+                Program.HandleException(ex);
             }
         }
         #endregion
@@ -501,7 +499,7 @@ namespace Minolor.Pages
             }
             catch (Exception ex)
             {
-                SLog.SaveLog(ex);
+                Program.HandleException(ex);
             }
         }
         #endregion
@@ -525,7 +523,7 @@ namespace Minolor.Pages
             }
             catch (Exception ex)
             {
-                SLog.SaveLog(ex);
+                Program.HandleException(ex);
             }
         }
 
@@ -593,13 +591,13 @@ namespace Minolor.Pages
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = System.Drawing.Color.White;
             dataGridViewCellStyle1.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            dataGridViewCellStyle1.ForeColor = Settings.theme.TextColor;
-            dataGridViewCellStyle1.SelectionBackColor = Settings.theme.SelectionColor;
-            dataGridViewCellStyle1.SelectionForeColor = Settings.theme.TextColor;
+            dataGridViewCellStyle1.ForeColor = ThemeManager.CurrentTheme.TextColor;
+            dataGridViewCellStyle1.SelectionBackColor = ThemeManager.CurrentTheme.MainColor;
+            dataGridViewCellStyle1.SelectionForeColor = ThemeManager.CurrentTheme.TextColor;
             dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
             this.tableContactList.DefaultCellStyle = dataGridViewCellStyle1;
             this.tableContactList.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableContactList.GridColor = Settings.theme.LineColor;
+            this.tableContactList.GridColor = ThemeManager.CurrentTheme.BorderColor;
             this.tableContactList.Location = new System.Drawing.Point(0, 60);
             this.tableContactList.Margin = new System.Windows.Forms.Padding(0);
             this.tableContactList.Name = "tableContactList";
@@ -641,7 +639,7 @@ namespace Minolor.Pages
             // 
             // panel1
             // 
-            this.panel1.BackColor = Settings.theme.PanelColor;
+            this.panel1.BackColor = ThemeManager.CurrentTheme.PanelBackColor;
             this.tableLayoutPanel1.SetColumnSpan(this.panel1, 3);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel1.Location = new System.Drawing.Point(0, 0);
@@ -672,7 +670,7 @@ namespace Minolor.Pages
             this.txtSearch.BackColor = System.Drawing.SystemColors.Window;
             this.txtSearch.Caption = "";
             this.txtSearch.BorderColor = System.Drawing.Color.White;
-            this.txtSearch.BorderFocusColor = Settings.theme.LineColor;
+            this.txtSearch.BorderFocusColor = ThemeManager.CurrentTheme.BorderColor;
             this.txtSearch.BorderSize = 1;
             this.tableLayoutPanel1.SetColumnSpan(this.txtSearch, 3);
             this.txtSearch.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -690,7 +688,7 @@ namespace Minolor.Pages
             // 
             // panel2
             // 
-            this.panel2.BackColor = Settings.theme.PanelColor;
+            this.panel2.BackColor = ThemeManager.CurrentTheme.PanelBackColor;
             this.tableLayoutPanel1.SetColumnSpan(this.panel2, 3);
             this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel2.Location = new System.Drawing.Point(0, 520);
@@ -701,12 +699,12 @@ namespace Minolor.Pages
             // 
             // btnInvite
             // 
-            this.btnInvite.BaseColor = Settings.theme.ButtonColor;
+            this.btnInvite.BaseColor = ThemeManager.CurrentTheme.ButtonBackColor;
             this.btnInvite.Radius = 5;
             this.btnInvite.Shade = ((uint)(20u));
             this.btnInvite.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnInvite.FlatAppearance.BorderSize = 0;
-            this.btnInvite.FlatAppearance.MouseOverBackColor = Settings.theme.SelectionColor;
+            this.btnInvite.FlatAppearance.MouseOverBackColor = ThemeManager.CurrentTheme.MainColor;
             this.btnInvite.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnInvite.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold);
             this.btnInvite.ForeColor = System.Drawing.Color.White;

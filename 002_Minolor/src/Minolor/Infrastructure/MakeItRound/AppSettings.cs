@@ -1,4 +1,5 @@
 using System.Configuration;
+using System.IO;
 using System.Drawing;
 
 namespace Minolor.Infrastructure.MakeItRound
@@ -6,7 +7,7 @@ namespace Minolor.Infrastructure.MakeItRound
     /// <summary>
     /// Values of the appSettings of App.config: PlusColor (an HTML colour that replaces the
     /// colour scheme of the buttons; none when missing) and BugReportEnabled (false only when set
-    /// to false).
+    /// to false), and the file of the local database in the data folder.
     /// </summary>
     public static class AppSettings
     {
@@ -25,6 +26,11 @@ namespace Minolor.Infrastructure.MakeItRound
             {
                 return ConfigurationManager.AppSettings["BugReportEnabled"] != "false";
             }
+        }
+
+        public static string databaseFilePath
+        {
+            get { return Path.Combine(Program.DataDirectory, "Minolor.db"); }
         }
     }
 }

@@ -1,5 +1,4 @@
 using Minolor.Business.Controllers;
-using Minolor.Constants;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -50,7 +49,7 @@ namespace Minolor.Pages.FloatingSubpages
 			m_floatingForm = floatingForm;
 			// Must run after InitializeComponent, which sets the fixed "Show video" text; this
 			// replaces it with the localized string.
-			gbtn_showvid_floating.Text = Language.getString(Constants.Constants.SHOW_VIDEO);
+			gbtn_showvid_floating.Text = Program.Lang("SHOW_VIDEO");
 		}
 
 		/// <summary>
@@ -61,11 +60,11 @@ namespace Minolor.Pages.FloatingSubpages
 		{
 			try
 			{
-				MinolorConferenceController.sendFECCCommand(MinolorConfManager.getCurrentVidyoConnector(), m_participantURI, VidyoClientCameraControlCommand.VidyoClientCameraControlCommand_TiltUp);
+				MinolorConferenceController.sendFECCCommand(Program.vidyoClientAPI, m_participantURI, VidyoClientCameraControlCommand.VidyoClientCameraControlCommand_TiltUp);
 			}
 			catch (Exception ex)
 			{
-				ErrorLogController.log(ex);
+				Program.HandleException(ex);
 			}
 		}
 
@@ -73,11 +72,11 @@ namespace Minolor.Pages.FloatingSubpages
 		{
 			try
 			{
-				MinolorConferenceController.sendFECCCommand(MinolorConfManager.getCurrentVidyoConnector(), m_participantURI, VidyoClientCameraControlCommand.VidyoClientCameraControlCommand_PanLeft);
+				MinolorConferenceController.sendFECCCommand(Program.vidyoClientAPI, m_participantURI, VidyoClientCameraControlCommand.VidyoClientCameraControlCommand_PanLeft);
 			}
 			catch (Exception ex)
 			{
-				ErrorLogController.log(ex);
+				Program.HandleException(ex);
 			}
 		}
 
@@ -85,11 +84,11 @@ namespace Minolor.Pages.FloatingSubpages
 		{
 			try
 			{
-				MinolorConferenceController.sendFECCCommand(MinolorConfManager.getCurrentVidyoConnector(), m_participantURI, VidyoClientCameraControlCommand.VidyoClientCameraControlCommand_PanRight);
+				MinolorConferenceController.sendFECCCommand(Program.vidyoClientAPI, m_participantURI, VidyoClientCameraControlCommand.VidyoClientCameraControlCommand_PanRight);
 			}
 			catch (Exception ex)
 			{
-				ErrorLogController.log(ex);
+				Program.HandleException(ex);
 			}
 		}
 
@@ -97,11 +96,11 @@ namespace Minolor.Pages.FloatingSubpages
 		{
 			try
 			{
-				MinolorConferenceController.sendFECCCommand(MinolorConfManager.getCurrentVidyoConnector(), m_participantURI, VidyoClientCameraControlCommand.VidyoClientCameraControlCommand_TiltDown);
+				MinolorConferenceController.sendFECCCommand(Program.vidyoClientAPI, m_participantURI, VidyoClientCameraControlCommand.VidyoClientCameraControlCommand_TiltDown);
 			}
 			catch (Exception ex)
 			{
-				ErrorLogController.log(ex);
+				Program.HandleException(ex);
 			}
 		}
 
@@ -109,11 +108,11 @@ namespace Minolor.Pages.FloatingSubpages
 		{
 			try
 			{
-				MinolorConferenceController.sendFECCCommand(MinolorConfManager.getCurrentVidyoConnector(), m_participantURI, VidyoClientCameraControlCommand.VidyoClientCameraControlCommand_ZoomOut);
+				MinolorConferenceController.sendFECCCommand(Program.vidyoClientAPI, m_participantURI, VidyoClientCameraControlCommand.VidyoClientCameraControlCommand_ZoomOut);
 			}
 			catch (Exception ex)
 			{
-				ErrorLogController.log(ex);
+				Program.HandleException(ex);
 			}
 		}
 
@@ -121,11 +120,11 @@ namespace Minolor.Pages.FloatingSubpages
 		{
 			try
 			{
-				MinolorConferenceController.sendFECCCommand(MinolorConfManager.getCurrentVidyoConnector(), m_participantURI, VidyoClientCameraControlCommand.VidyoClientCameraControlCommand_ZoomIn);
+				MinolorConferenceController.sendFECCCommand(Program.vidyoClientAPI, m_participantURI, VidyoClientCameraControlCommand.VidyoClientCameraControlCommand_ZoomIn);
 			}
 			catch (Exception ex)
 			{
-				ErrorLogController.log(ex);
+				Program.HandleException(ex);
 			}
 		}
 
@@ -145,7 +144,7 @@ namespace Minolor.Pages.FloatingSubpages
 			}
 			catch (Exception ex)
 			{
-				ErrorLogController.log(ex);
+				Program.HandleException(ex);
 			}
 		}
 

@@ -1,5 +1,4 @@
 using Minolor.Business.Controllers;
-using Minolor.Constants;
 using Minolor.Controls;
 using System.ComponentModel;
 using System.Drawing;

@@ -6,14 +6,14 @@ namespace Minolor.Pages.FloatingSubpages
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private QuavivoGreenButton.GreenButton joinButton;
+        private Minolor.GreenButton joinButton;
         private System.Windows.Forms.Label ownerLabel;
         private System.Windows.Forms.Label statusLabel;
         private System.Windows.Forms.Panel disconnectedPanel;
         private System.Windows.Forms.TextBox roomName;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label disconnectedLabel;
-        private QuavivoGreenButton.GreenButton guestModeButton;
+        private Minolor.GreenButton guestModeButton;
         private System.Windows.Forms.Panel ownerPanel;
         private System.Windows.Forms.TextBox owner;
         private System.Windows.Forms.Label lowerTitle;
@@ -44,8 +44,8 @@ namespace Minolor.Pages.FloatingSubpages
             this.roomName = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.disconnectedLabel = new System.Windows.Forms.Label();
-            this.guestModeButton = new QuavivoGreenButton.GreenButton();
-            this.joinButton = new QuavivoGreenButton.GreenButton();
+            this.guestModeButton = new Minolor.GreenButton();
+            this.joinButton = new Minolor.GreenButton();
             this.ownerPanel = new System.Windows.Forms.Panel();
             this.owner = new System.Windows.Forms.TextBox();
             this.lowerTitle = new System.Windows.Forms.Label();

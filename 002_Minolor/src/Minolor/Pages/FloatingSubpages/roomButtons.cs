@@ -1,17 +1,12 @@
 using MinolorClient;
-using MinolorClient.UserCall;
+using static MinolorClient.UserCall;
 using MinolorClient.VidyoPortalUserService;
 using Minolor.Infrastructure.Enums;
 using Minolor.Infrastructure.Log;
-using Minolor.Infrastructure.Resources;
-using Minolor.UISupport;
+using Minolor.Infrastructure.Cache;
 using System;
 using System.Threading;
 using System.Windows.Forms;
-using Minolor.GlobalUtilities;
-using Minolor.Infrastructure.Language;
-using Minolor.Infrastructure.Settings;
-using Minolor.UISupport.UI_Utlility;
 
 namespace Minolor.Pages.FloatingSubpages
 {
@@ -29,27 +24,27 @@ namespace Minolor.Pages.FloatingSubpages
             try
             {
                 InitializeComponent();
-                this.label1.Text = COMMON.GetCaption(LANGUAGE.ROOM_NAME) + Constants.ColonSpace;
-                this.disconnectedLabel.Text = COMMON.GetCaption(LANGUAGE.CONNECTION_TO_HOST_FAILED);
-                this.guestModeButton.Text = COMMON.GetCaption(LANGUAGE.GUEST);
-                this.joinButton.Text = COMMON.GetCaption(LANGUAGE.JOIN);
+                this.label1.Text = Program.Lang("ROOM_NAME") + ": ";
+                this.disconnectedLabel.Text = Program.Lang("CONNECTION_TO_HOST_FAILED");
+                this.guestModeButton.Text = Program.Lang("GUEST");
+                this.joinButton.Text = Program.Lang("JOIN");
                 this.RightToLeft =
-                    LanguageManager.IsEnglish() ? RightToLeft.No : RightToLeft.Yes;
+                    Program.language == "English" ? RightToLeft.No : RightToLeft.Yes;
                 // For right-to-left layouts, the room name box is moved to the right edge.
-                if (!LanguageManager.IsEnglish())
+                if (!Program.language == "English")
                     roomName.Left = this.Width - roomName.Width;
 
                 this.roomList = roomList;
                 // Both singletons keep only the most recently built panel, so a newer roomButtons
                 // replaces this one as the target they hold.
-                FloatingMenuManager.Instance().roomButtons = this;
-                UIUpdateHelper.Instance().roomButtons = this;
+                Program.vidyoClientAPI.roomButtons = this;
+                Program.userCall.H = this;
                 // The label starts empty, and JoinResult fills it after a failed join.
                 this.disconnectedLabel.Text = "";
 
             }
-            catch (ThreadAbortException) { COMMON.SetAbortFlag(true); }
-            catch (Exception ex) { COMMON.DealWithException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
         public void LoadEntity(Entity entity)
         {
@@ -58,42 +53,42 @@ namespace Minolor.Pages.FloatingSubpages
                 this.room = entity;
                 // The label is rebuilt from its caption on every call, so repeated loads do not
                 // append twice. An unlisted status leaves only the caption and colon.
-                this.statusLabel.Text = COMMON.GetCaption(LANGUAGE.STATUS) + Constants.Colon;
+                this.statusLabel.Text = Program.Lang("STATUS") + ":";
                 switch (room.roomStatus)
                 {
                     case RoomStatus.Disconnected:
-                        this.statusLabel.Text = statusLabel.Text + COMMON.GetCaption(LANGUAGE.DISCONNECTED);
+                        this.statusLabel.Text = statusLabel.Text + Program.Lang("DISCONNECTED");
                         break;
                     case RoomStatus.InContact:
-                        this.statusLabel.Text = statusLabel.Text + COMMON.GetCaption(LANGUAGE.IN_CONTACT);
+                        this.statusLabel.Text = statusLabel.Text + Program.Lang("IN_CONTACT");
                         break;
                     case RoomStatus.Connected:
-                        this.statusLabel.Text = statusLabel.Text + COMMON.GetCaption(LANGUAGE.CONNECTED);
+                        this.statusLabel.Text = statusLabel.Text + Program.Lang("CONNECTED");
                         this.joinButton.Enabled = false;
                         break;
                     default:
                         break;
                 }
-                this.ownerLabel.Text = COMMON.GetCaption(LANGUAGE.OWNER) + Constants.Colon;
+                this.ownerLabel.Text = Program.Lang("OWNER") + ":";
                 if (room.owner != null)
                 {
-                    if (COMMON.IsCurrentUser(room.owner))
+                    if (room.owner == CacheManager.GetMyVidyoUserName())
                     {
-                        this.ownerLabel.Text = ownerLabel.Text + COMMON.GetCaption(LANGUAGE.ADMIN_MESSAGE_TOME);
+                        this.ownerLabel.Text = ownerLabel.Text + Program.Lang("ADMIN_MESSAGE_TOME");
                         // Only the owner gets the room name field.
                         this.disconnectedPanel.Visible = true;
                     }
-                    else if (COMMON.IsNonMember(room.owner))
+                    else if (room.owner.Length == 0)
                     {
-                        this.ownerLabel.Text = ownerLabel.Text + COMMON.GetCaption(LANGUAGE.NONMEMBERS_MESSAGE);
+                        this.ownerLabel.Text = ownerLabel.Text + Program.Lang("NONMEMBERS_MESSAGE");
                         this.joinButton.Enabled = false;
                     }
                     else
                     {
-                        this.ownerLabel.Text = ownerLabel.Text + COMMON.GetCaption(LANGUAGE.REMOTE_CONTROL_DISABLED);
+                        this.ownerLabel.Text = ownerLabel.Text + Program.Lang("REMOTE_CONTROL_DISABLED");
                     }
                 }
-                if (COMMON.IsBusyStatus(COMMON.CurrentStatus))
+                if (CacheManager.GetConferenceStatus() == ConferenceStatus.Active)
                 {
                     this.joinButton.Enabled = false;
                 }
@@ -107,22 +102,22 @@ namespace Minolor.Pages.FloatingSubpages
                 // Guest mode follows the join button, so it is never offered when a normal join is
                 // not.
                 this.guestModeButton.Enabled = this.joinButton.Enabled;
-                this.guestModeButton.Visible = Constants.True;
+                this.guestModeButton.Visible = true;
             }
-            catch (ThreadAbortException) { COMMON.SetAbortFlag(true); }
-            catch (Exception ex) { COMMON.DealWithException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
         private void joinButton_Click(object sender, EventArgs e)
         {
             try
             {
-                LogManager.WriteLog(LogSender.GUI, Constants.LinkClickedLog + joinButton.Text + Constants.LinkClickedLog1, LogType.FILE, LoggedFor.GUI);
-                COMMON.IsLinkClicked = true;
-                JoinConfrenceManager.JoigingConfrenceType = JoinigConfrenceType.RoomMembers;
-                PublicLinkManager.ClickedEntity = this.room;
+                LogManager.Log(LogSender.GUI, "Clicked " + joinButton.Text + " button", LogType.Info, LoggedFor.Programmer);
+                MinolorClient.UserCall.IsConfrenceCall = true;
+                CacheManager.SetJoinigConfrenceType(JoinigConfrenceType.OthersRoom);
+                CacheManager.SetConferenceStatus(ConferenceStatus.Joining);
                 // The room to join is read from the editable text box, not from the room entity.
-                RoomInfo.RoomToJoin = this.roomName.Text;
-                FloatingMenuManager.Instance().DoAccessType(RoomInfo.RoomToJoin, true, LanguageManager.CurrentLanguage);
+                MinolorClient.UserCall.CallSource = this.roomName.Text;
+                Program.userCall.Call();
                 // Copying the delegate first means a concurrent unsubscribe cannot make it null
                 // between the check and the call.
                 EventHandler handler = RoomButtonHandler;
@@ -132,8 +127,8 @@ namespace Minolor.Pages.FloatingSubpages
                 }
 
             }
-            catch (ThreadAbortException) { COMMON.SetAbortFlag(true); }
-            catch (Exception ex) { COMMON.DealWithException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
         }
         public void JoinResult(UserCallResult result)
         {
@@ -144,12 +139,12 @@ namespace Minolor.Pages.FloatingSubpages
                     case UserCallResult.ForceMyself:
                         // Both failure results open the mini meeting on the floating form.
                         // Connected and any other result leave the label as it is.
-                        Helper.ShowMiniMeeting(DesktopManager.Instance().floatingForm);
-                        this.disconnectedLabel.Text = COMMON.GetCaption(LANGUAGE.CONNECTION_TO_HOST_FAILED);
+                        MessageForm.ShowMessage(Program.Lang("CONNECTION_TO_HOST_FAILED"));
+                        this.disconnectedLabel.Text = Program.Lang("CONNECTION_TO_HOST_FAILED");
                         break;
                     case UserCallResult.InMeeting:
-                        Helper.ShowMiniMeeting(DesktopManager.Instance().floatingForm);
-                        this.disconnectedLabel.Text = COMMON.GetCaption(LANGUAGE.ALREADAY_IN_MEETING_MESSAGE);
+                        MessageForm.ShowMessage(Program.Lang("ALREADAY_IN_MEETING_MESSAGE"));
+                        this.disconnectedLabel.Text = Program.Lang("ALREADAY_IN_MEETING_MESSAGE");
                         break;
                     case UserCallResult.Connected:
                         break;
@@ -157,8 +152,8 @@ namespace Minolor.Pages.FloatingSubpages
                         break;
                 }
             }
-            catch (ThreadAbortException) { COMMON.SetAbortFlag(true); }
-            catch (Exception ex) { COMMON.DealWithException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
 
         }
 
@@ -167,15 +162,13 @@ namespace Minolor.Pages.FloatingSubpages
         {
             try
             {
-                LogManager.WriteLog(LogSender.GUI, Constants.LinkClickedLog + guestModeButton.Text + Constants.LinkClickedLog1, LogType.FILE, LoggedFor.GUI);
-                COMMON.IsLinkClicked = true;
-                COMMON.IsGuestMode = true;
+                LogManager.Log(LogSender.GUI, "Clicked " + guestModeButton.Text + " button", LogType.Info, LoggedFor.Programmer);
                 // A guest click reuses the join path with IsGuestMode set, so two click log lines
                 // are written. The flag is not cleared here.
                 joinButton_Click(null, EventArgs.Empty);
             }
-            catch (ThreadAbortException) { COMMON.SetAbortFlag(true); }
-            catch (Exception ex) { COMMON.DealWithException(ex); }
+            catch (ThreadAbortException) { Program.HandleThreadException(true); }
+            catch (Exception ex) { Program.HandleException(ex); }
 
         }
 
