@@ -5,8 +5,9 @@ using System.Windows.Forms;
 namespace Minolor
 {
     /// <summary>
-    /// The page shown once signed in: one button for each page (meetings, contacts, dial pad and
-    /// the settings pages) above the page chosen, and a status line below it.
+    /// The page shown once signed in: one button for each page above the page chosen (meetings,
+    /// contacts, dial pad) and for each settings page, which opens in a window of its own; a
+    /// status line below.
     /// </summary>
     public class MainPage : UserControl
     {
@@ -53,42 +54,65 @@ namespace Minolor
             this.meetingButton = this.AddPageButton("MEETINGS", () => this.meetingPage);
             this.ContactsButton = this.AddPageButton("CONTACTS", () => this.contactPage);
             this.AddPageButton("DIAL_PAD", () => this.dialPadPage);
-            this.AddPageButton("USER_SETTINGS", () => new UserSettingPage());
-            this.AddPageButton("NETWORK_SETTINGS", () => new NetworkSettingPage());
-            this.AddPageButton("SECURITY_SETTINGS", () => new SecuritySettingPage());
-            this.AddPageButton("OPTIONS_SETTINGS", () => new OptionsSettingsPage());
-            this.AddPageButton("RECORD_SETTINGS", () => new RecordPage());
-            this.AddPageButton("DEVICES_SETTINGS", () => new DevicesSettingPage());
-            this.AddPageButton("VERSION", () => new VersionPage());
+            this.AddSettingsButton("USER_SETTINGS", () => new UserSettingPage());
+            this.AddSettingsButton("NETWORK_SETTINGS", () => new NetworkSettingPage());
+            this.AddSettingsButton("SECURITY_SETTINGS", () => new SecuritySettingPage());
+            this.AddSettingsButton("OPTIONS_SETTINGS", () => new OptionsSettingsPage());
+            this.AddSettingsButton("RECORD_SETTINGS", () => new RecordPage());
+            this.AddSettingsButton("DEVICES_SETTINGS", () => new DevicesSettingPage());
+            this.AddSettingsButton("VERSION", () => new VersionPage());
 
             this.ResumeLayout(true);
             this.ShowPage(this.meetingPage);
         }
 
         /// <summary>
-        /// Adds a button that shows the page the factory gives; the page is made on the first click.
+        /// Adds a button that shows the page in this page.
         /// </summary>
-        private Button AddPageButton(string textId, Func<Control> factory)
+        private Button AddPageButton(string textId, Func<Control> page)
+        {
+            Button button = this.AddButton(textId);
+            button.Click += delegate
+            {
+                this.ShowPage(page());
+            };
+            return button;
+        }
+
+        /// <summary>
+        /// Adds a button that opens a new settings page in a window of its own; the page closes
+        /// that window (its ParentForm) when it is done.
+        /// </summary>
+        private void AddSettingsButton(string textId, Func<Control> factory)
+        {
+            Button button = this.AddButton(textId);
+            button.Click += delegate
+            {
+                using (Form dialog = new Form())
+                {
+                    Control page = factory();
+                    dialog.ClientSize = page.Size;
+                    dialog.Controls.Add(page);
+                    page.Dock = DockStyle.Fill;
+                    dialog.RightToLeft = this.RightToLeft;
+                    dialog.StartPosition = FormStartPosition.CenterParent;
+                    dialog.Text = button.Text;
+                    dialog.ShowDialog(this.FindForm());
+                }
+            };
+        }
+
+        private Button AddButton(string textId)
         {
             Button button = new Button();
             button.AutoSize = true;
             button.Text = Program.Lang(textId);
-            Control page = null;
-            button.Click += delegate
-            {
-                if (page == null || page.IsDisposed)
-                {
-                    page = factory();
-                }
-                this.ShowPage(page);
-            };
             this.buttonPanel.Controls.Add(button);
             return button;
         }
 
         private void ShowPage(Control page)
         {
-            page.Visible = true;
             if (this.pagePanel.Controls.Contains(page))
             {
                 return;

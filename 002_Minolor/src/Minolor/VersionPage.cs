@@ -70,7 +70,7 @@ namespace Minolor
         {
             try
             {
-                this.Visible = false;
+                this.FindForm().Close();
             }
             catch (System.Threading.ThreadAbortException)
             {
