@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Net;
@@ -219,10 +220,10 @@ namespace Minolor
                         if (attempt == 0)
                         {
                             account = "bugreport@mail.example";
-                            host = "smtp.mail.example";
-                            port = 587;
+                            host = ConfigurationManager.AppSettings["BugReportSmtpHost"];
+                            port = int.Parse(ConfigurationManager.AppSettings["BugReportSmtpPort"]);
                             password = "<SMTP_PASSWORD>";
-                            enableSsl = true;
+                            enableSsl = bool.Parse(ConfigurationManager.AppSettings["BugReportSmtpSsl"]);
                         }
                         else if (attempt == 1)
                         {

@@ -358,6 +358,18 @@ namespace Minolor
             Program.Invoke(this, new MethodInvoker(OfflineChange));
         }
 
+        /// <summary>
+        /// Editing the number clears a red failure text back to the page title.
+        /// </summary>
+        private void ComboBox_dialBox_TextChanged(object sender, EventArgs e)
+        {
+            if (this.HDR_PageTitleLabel.ForeColor == Color.Red)
+            {
+                this.HDR_PageTitleLabel.ForeColor = Color.Black;
+                this.HDR_PageTitleLabel.Text = Program.Lang("KeyWord_DialPageTitle");
+            }
+        }
+
         private void ComboBox_dialBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             DailProcess();

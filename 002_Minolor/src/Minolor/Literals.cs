@@ -11,7 +11,7 @@ namespace Minolor
         /// <summary>
         /// The appSettings key of the portal address.
         /// </summary>
-        public const string MINOLOR_PRODUCTION_URL = "MinolorProductionUrl";
+        public const string MINOLOR_PRODUCTION_URL = "MINOLOR_PRODUCTION_URL";
 
         /// <summary>
         /// The place of the parameter in the texts of the version page.

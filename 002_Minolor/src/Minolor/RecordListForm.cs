@@ -38,7 +38,7 @@ namespace Minolor
                 _manager.GetRecords("", GetRecords_OnSuccess);
             }
             catch (ThreadAbortException) { }
-            catch (CustomException.InvalidUrlException)
+            catch (MinolorClient.CustomException.InvalidUrlException)
             {
                 // Rethrown rather than handled, so the form is not left showing a list that can
                 // never load.

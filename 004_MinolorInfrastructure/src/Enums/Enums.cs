@@ -12,7 +12,9 @@ namespace Minolor.Infrastructure.Enums
     public enum ConferenceMessageType
     {
         ReadyToTalk = 1,
-        ThrowMeOut = 2
+        ThrowMeOut = 2,
+        Diagnostic = 3,
+        EndWarning = 4
     }
 
 
@@ -32,7 +34,17 @@ namespace Minolor.Infrastructure.Enums
         /// Later members keep their implicit values only while this order is kept.
         /// </summary>
         Calling, // this will be set when call has been made for direct call
-        CancelReconnecting
+        CancelReconnecting,
+        CallEnded,
+        CallCanceled,
+        LoggingOut,
+        MenuSettingNotByUser,
+        // Names the other versions use; an alias names the same state.
+        InConference = Active,
+        Reconnecting = InRetring,
+        ReconnectingInProgress = InRetring,
+        LeavingInProgress = Ending,
+        NoConference = Ended
     }
     /// <summary>
     /// None (0) is the default value of the field, and SetJoinigConfrenceType treats it as a
@@ -44,7 +56,20 @@ namespace Minolor.Infrastructure.Enums
         OwnRoom,
         OthersRoom,
         DirectCall,
-        InvitedToOthersRoomByDirectCall
+        InvitedToOthersRoomByDirectCall,
+        Guest,
+        Lobby,
+        Incoming,
+        Viewer,
+        Thrught,
+        Failed,
+        // Names the other versions use; an alias names the same join.
+        Direct = DirectCall,
+        Room = OthersRoom,
+        ConferenceRoom = OthersRoom,
+        Host = OwnRoom,
+        SingleRoom = OwnRoom,
+        Invited = InvitedToOthersRoomByDirectCall
     }
     public enum ConferenceEndedType
     {
@@ -54,7 +79,16 @@ namespace Minolor.Infrastructure.Enums
         AloneTimeLimit,
         TotalTimeLimit,
         DisconnectedFromOtherParticipant,
-        Reconnect
+        Reconnect,
+        NetworkError,
+        UserMessageError,
+        DroppedByMediaServer,
+        DroppedByReconnectingProcess,
+        // Names the other versions use; an alias names the same cause.
+        None = Unknown,
+        YouLeftTheMeeting = UserExited,
+        HostClosed = OwnerThrow,
+        Disconnect = DisconnectedFromOtherParticipant
     }
 
     public enum HandStatus
@@ -62,6 +96,13 @@ namespace Minolor.Infrastructure.Enums
         Silent = 0,
         Waiting = 1,
         Talking = 2,
+        Lowered = 3,
+        // Names the other versions use; an alias names the same state.
+        DEFAULT = Silent,
+        HandsOff = Silent,
+        Raised = Waiting,
+        HandsOn = Waiting,
+        Speaking = Talking
     }
 
     /// <summary>
@@ -105,7 +146,13 @@ namespace Minolor.Infrastructure.Enums
     }
     public enum ParticipantPermission
     {
-        Audio, Video, Record, Share, WaitTime, Pin
+        Audio, Video, Record, Share, WaitTime, Pin,
+        Unmute,
+        MuteAll,
+        WhiteBoard,
+        Microphone = Audio,
+        Camera = Video,
+        ScreenSharing = Share
     }
 
 

@@ -127,7 +127,7 @@ namespace MinolorClient.Page
         private static void SetLockEventStatus(LockEventType status, EventHandler handler)
         {
             lockEventStatus = status;
-            handler?.Invoke(null, EventArgs.Empty);
+            handler?.Invoke(null, System.EventArgs.Empty);
         }
 
         public static ConferenceFormSizeManager ConferenceMap()
@@ -149,7 +149,7 @@ namespace MinolorClient.Page
             CacheManager.SetConferenceStatus(status);
             if (status == ConferenceStatus.Active)
             {
-                ConferenceActiveEventHandler?.Invoke(null, EventArgs.Empty);
+                ConferenceActiveEventHandler?.Invoke(null, System.EventArgs.Empty);
                 ChangeChildPage(PageEnums.ChildPage.CurrentRoom);
                 SetLockEventStatus(LockEventType.Locked, LockMeetingPageEventHandler);
             }
@@ -163,8 +163,8 @@ namespace MinolorClient.Page
         {
             CacheManager.SetConferenceEndedType(reason);
             CacheManager.SetConferenceStatus(ConferenceStatus.Ended);
-            ConferenceEndEventHandler?.Invoke(null, EventArgs.Empty);
-            ExitFromParticipantPagEventHandler?.Invoke(null, EventArgs.Empty);
+            ConferenceEndEventHandler?.Invoke(null, System.EventArgs.Empty);
+            ExitFromParticipantPagEventHandler?.Invoke(null, System.EventArgs.Empty);
             SetLockEventStatus(LockEventType.None, UnLockMeetingPageEventHandler);
         }
 
@@ -250,7 +250,7 @@ namespace MinolorClient.Page
         /// </summary>
         public static void AttachFloatingPicture(FloatingFormInfo floatingForm, PictureBox picture)
         {
-            picture.Click += delegate (object sender, EventArgs e) { floatingForm.SetPosition(picture); };
+            picture.Click += delegate (object sender, System.EventArgs e) { floatingForm.SetPosition(picture); };
         }
 
         /// <summary>

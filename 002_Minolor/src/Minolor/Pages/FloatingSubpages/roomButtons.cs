@@ -31,7 +31,7 @@ namespace Minolor.Pages.FloatingSubpages
                 this.RightToLeft =
                     Program.language == "English" ? RightToLeft.No : RightToLeft.Yes;
                 // For right-to-left layouts, the room name box is moved to the right edge.
-                if (!Program.language == "English")
+                if (Program.language != "English")
                     roomName.Left = this.Width - roomName.Width;
 
                 this.roomList = roomList;

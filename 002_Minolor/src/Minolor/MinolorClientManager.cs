@@ -1,0 +1,23 @@
+namespace Minolor
+{
+    using Minolor.Infrastructure.Cache;
+
+    /// <summary>
+    /// Conference state of the client; the state itself is kept by CacheManager.
+    /// </summary>
+    internal static class MinolorClientManager
+    {
+        /// <summary>
+        /// Forgets the conference that has ended: its room, owner, PIN, share mode and participant
+        /// count.
+        /// </summary>
+        public static void ClearConference()
+        {
+            CacheManager.SetJoinedRoomId(null);
+            CacheManager.SetJoinedRoomOwnerName(null);
+            CacheManager.SetJoinedRoomEntityPassword(null);
+            CacheManager.SetInShareMode(false);
+            CacheManager.SetParticipantCount(0);
+        }
+    }
+}
