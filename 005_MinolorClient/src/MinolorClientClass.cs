@@ -27,6 +27,11 @@ namespace MinolorClient
         /// </summary>
         internal static MinolorClientClass current;
 
+        /// <summary>
+        /// The client whose database was opened last (the business layer's option and login stores use it).
+        /// </summary>
+        public static MinolorClientClass Current { get { return current; } }
+
         public MinolorClientClass(string dataDirectory, string currentDirectory)
         {
             this.dataDirectory = dataDirectory;
@@ -74,7 +79,8 @@ namespace MinolorClient
                 command.CommandText =
                     "CREATE TABLE IF NOT EXISTS Options (Name TEXT PRIMARY KEY, Value TEXT);" +
                     "CREATE TABLE IF NOT EXISTS Configuration (Name TEXT PRIMARY KEY, Value TEXT);" +
-                    "CREATE TABLE IF NOT EXISTS LoginHistory (Id INTEGER PRIMARY KEY AUTOINCREMENT, PortalAddress TEXT, UserName TEXT, LoginTime TEXT);";
+                    "CREATE TABLE IF NOT EXISTS LoginHistory (Id INTEGER PRIMARY KEY AUTOINCREMENT, PortalAddress TEXT, UserName TEXT, LoginTime TEXT);" +
+                    "CREATE TABLE IF NOT EXISTS RecentCalls (Id INTEGER PRIMARY KEY AUTOINCREMENT, Owner TEXT, Type INTEGER, DisplayName TEXT, Extension TEXT, CallTime TEXT);";
                 command.ExecuteNonQuery();
             }
             connection = database;

@@ -1,5 +1,6 @@
 using Minolor.Infrastructure.Cache;
 using Minolor.Infrastructure.Enums;
+using MinolorClient.Page;
 using System;
 using System.Windows.Forms;
 

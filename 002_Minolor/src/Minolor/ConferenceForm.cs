@@ -1,4 +1,4 @@
-using ClientSideRecorder;
+using static ClientSideRecorder.Recorder;
 using Minolor.Business.FormSizeManagers;
 using Minolor.Business.Options;
 using Minolor.Controls;
@@ -434,7 +434,7 @@ namespace Minolor
                 // participant permission then follow the new value.
                 isMicMute = !isMicMute;
                 Program.vidyoClientAPI.MuteMicrophone(isMicMute);
-                Program.recorder.muteMicrophone = isMicMute;
+                Program.recorder.recordMicrophone = !isMicMute;
                 // The volume toggle is disabled while muted. Unmuting leaves the slider hidden
                 // until the toggle is used.
                 chkMicrophoneVolume.Enabled = !isMicMute;
@@ -753,14 +753,14 @@ namespace Minolor
                     ParticipantsPermissionsAndStatus status = CacheManager.GetLastParticipantPermission();
                     if (status != null)
                     {
-                        shareEnabled = status.ShareEnabled;
-                        recordEnabled = status.RecordEnabled;
-                        cameraEnabled = status.CameraEnabled;
-                        cameraMuted = status.CameraMuted;
-                        micMuted = status.MicrophoneMuted;
-                        micEnabled = status.MicrophoneEnabled;
-                        speakerEnabled = status.SpeakerEnabled;
-                        speakerMuted = status.SpeakerMuted;
+                        shareEnabled = status.GetShareAbility();
+                        recordEnabled = status.GetRecordAbility();
+                        cameraEnabled = status.GetVideoAbility();
+                        cameraMuted = status.GetVideoState();
+                        micMuted = status.GetAudioState();
+                        micEnabled = status.GetAudioAbility();
+                        speakerEnabled = status.GetSpeakerAbility();
+                        speakerMuted = status.GetSpeakerStatus();
                     }
                 }
                 ChangeRecordButtonAbility(recordEnabled);
@@ -1859,7 +1859,7 @@ namespace Minolor
                         DialogResult spaceResult = MessageBoxForm.Show(string.Format(Program.Lang("noEnoughSpace"), new object[0]));
                         return;
                     }
-                    if (Program.recorder.IsRecordingBusy)
+                    if (Program.recorder.RecordingStopTask != null)
                     {
                         LogManager.Log(LogSender.ConferenceForm, "Recording is busy", LogType.Info, LoggedFor.ConferenceForm);
                         return;
@@ -2002,7 +2002,7 @@ namespace Minolor
         {
             LogManager.Log(LogSender.ConferenceForm, "MuteAudiofromvidyo", LogType.Info, LoggedFor.ConferenceForm);
             Program.vidyoClientAPI.MuteMicrophone(true);
-            Program.recorder.muteMicrophone = true;
+            Program.recorder.recordMicrophone = false;
             // Mute set from the engine also locks the local controls until UnMuteAudio.
             micButton.Enabled = false;
             chkMicrophoneVolume.Enabled = false;
@@ -2012,7 +2012,7 @@ namespace Minolor
         {
             LogManager.Log(LogSender.ConferenceForm, "UnMuteAudiofromvidyo", LogType.Info, LoggedFor.ConferenceForm);
             Program.vidyoClientAPI.MuteMicrophone(false);
-            Program.recorder.muteMicrophone = false;
+            Program.recorder.recordMicrophone = true;
             micButton.Enabled = true;
             chkMicrophoneVolume.Enabled = true;
         }

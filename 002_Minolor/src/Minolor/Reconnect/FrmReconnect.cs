@@ -322,6 +322,22 @@ namespace Minolor.Reconnect
         }
 
         /// <summary>
+        /// The engine wrapper starts the form when the connection drops.
+        /// </summary>
+        public void StartReconnecting()
+        {
+            Start();
+        }
+
+        /// <summary>
+        /// The engine wrapper stops the form when the conference is back or over.
+        /// </summary>
+        public void StopReconnecting()
+        {
+            Stop();
+        }
+
+        /// <summary>
         /// Re-subscribing Tick is not part of Start. After Stop, the timer ticks with no handler
         /// attached.
         /// </summary>

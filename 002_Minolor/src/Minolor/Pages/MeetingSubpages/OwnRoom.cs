@@ -63,14 +63,20 @@ namespace Minolor.Pages.MeetingSubpages
         /// </summary>
         public void AddRingRequest(string displayName)
         {
-            if (!ringRequests.Contains(displayName))
-                ringRequests.Add(displayName);
+            lock (participants)
+            {
+                if (!ringRequests.Contains(displayName))
+                    ringRequests.Add(displayName);
+            }
             RefreshLists();
         }
 
         public void RemoveRingRequest(string displayName)
         {
-            ringRequests.Remove(displayName);
+            lock (participants)
+            {
+                ringRequests.Remove(displayName);
+            }
             RefreshLists();
         }
 
@@ -79,7 +85,10 @@ namespace Minolor.Pages.MeetingSubpages
         /// </summary>
         public string GetRing()
         {
-            return ringRequests.Count > 0 ? ringRequests[0] : null;
+            lock (participants)
+            {
+                return ringRequests.Count > 0 ? ringRequests[0] : null;
+            }
         }
 
         /// <summary>
@@ -87,7 +96,10 @@ namespace Minolor.Pages.MeetingSubpages
         /// </summary>
         public void StopRing()
         {
-            ringRequests.Clear();
+            lock (participants)
+            {
+                ringRequests.Clear();
+            }
             RefreshLists();
         }
 
@@ -100,12 +112,18 @@ namespace Minolor.Pages.MeetingSubpages
         /// </summary>
         public string FindParticipant(string displayName)
         {
-            return participants.ContainsKey(displayName) ? displayName : null;
+            lock (participants)
+            {
+                return participants.ContainsKey(displayName) ? displayName : null;
+            }
         }
 
         public void SetHandStatus(string displayName, HandStatus status)
         {
-            participants[displayName] = status;
+            lock (participants)
+            {
+                participants[displayName] = status;
+            }
             RefreshLists();
         }
 
@@ -165,24 +183,24 @@ namespace Minolor.Pages.MeetingSubpages
 
         public void OnConferenceStarted()
         {
-            Program.Invoke(this, delegate
+            lock (participants)
             {
                 participants.Clear();
                 ringRequests.Clear();
-                SelectedRoom = CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.OwnRoom ? Program.myEntity : null;
-                RefreshLists();
-            });
+            }
+            SelectedRoom = CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.OwnRoom ? Program.myEntity : null;
+            RefreshLists();
         }
 
         public void OnConferenceEnded()
         {
-            Program.Invoke(this, delegate
+            lock (participants)
             {
                 participants.Clear();
                 ringRequests.Clear();
-                SelectedRoom = null;
-                RefreshLists();
-            });
+            }
+            SelectedRoom = null;
+            RefreshLists();
         }
 
         public void OnConferenceEnding()
@@ -195,7 +213,7 @@ namespace Minolor.Pages.MeetingSubpages
         /// </summary>
         public void OnParticipantsChanged(string[] names)
         {
-            Program.Invoke(this, delegate
+            lock (participants)
             {
                 Dictionary<string, HandStatus> kept = new Dictionary<string, HandStatus>();
                 foreach (string name in names)
@@ -206,8 +224,8 @@ namespace Minolor.Pages.MeetingSubpages
                 participants.Clear();
                 foreach (KeyValuePair<string, HandStatus> pair in kept)
                     participants.Add(pair.Key, pair.Value);
-                RefreshLists();
-            });
+            }
+            RefreshLists();
         }
 
         public string GetName()
@@ -217,19 +235,28 @@ namespace Minolor.Pages.MeetingSubpages
 
         #endregion
 
+        /// <summary>
+        /// Redraws both lists on the UI thread; the engine's notifications come from other threads.
+        /// </summary>
         private void RefreshLists()
         {
-            participantsList.BeginUpdate();
-            participantsList.Items.Clear();
-            foreach (KeyValuePair<string, HandStatus> pair in participants)
-                participantsList.Items.Add(new ListViewItem(new string[] { pair.Key, pair.Value.ToString() }));
-            participantsList.EndUpdate();
+            Program.Invoke(this, delegate
+            {
+                lock (participants)
+                {
+                    participantsList.BeginUpdate();
+                    participantsList.Items.Clear();
+                    foreach (KeyValuePair<string, HandStatus> pair in participants)
+                        participantsList.Items.Add(new ListViewItem(new string[] { pair.Key, pair.Value.ToString() }));
+                    participantsList.EndUpdate();
 
-            ringList.BeginUpdate();
-            ringList.Items.Clear();
-            foreach (string name in ringRequests)
-                ringList.Items.Add(name);
-            ringList.EndUpdate();
+                    ringList.BeginUpdate();
+                    ringList.Items.Clear();
+                    foreach (string name in ringRequests)
+                        ringList.Items.Add(name);
+                    ringList.EndUpdate();
+                }
+            });
         }
 
         private void InitializeComponent()
