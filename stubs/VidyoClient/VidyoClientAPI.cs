@@ -880,6 +880,26 @@ namespace VidyoClientAPI
             }
         }
 
+        /// <summary>
+        /// Far-end camera control: the command goes to the participant's engine, which logs the camera move.
+        /// </summary>
+        public bool SendCameraControlCommand(string participantUri, VidyoClientCameraControlCommand command)
+        {
+            lock (conferences)
+            {
+                Member to = conference == null ? null : conference.Find(participantUri);
+                if (to == null)
+                {
+                    return false;
+                }
+                if (to.Engine != null)
+                {
+                    to.Engine.Trace("Camera " + command + " requested by " + self.Name);
+                }
+                return true;
+            }
+        }
+
         public void SendPrivateMessage(string to, string message)
         {
             SendPrivateChat(to, message);
