@@ -9,27 +9,27 @@ namespace Minolor
     {
         public static readonly ConferenceHistory Current = new ConferenceHistory();
 
-        public DateTime BeginTime { get; private set; }
-        public DateTime FinishTime { get; private set; }
-        public string LastSpeaker { get; private set; }
+        private DateTime beginTime;
+        private DateTime finishTime;
+        private string lastSpeaker;
 
         /// <summary>
         /// A new conference starts without a last speaker.
         /// </summary>
         public void Begin()
         {
-            BeginTime = DateTime.Now;
-            LastSpeaker = null;
+            beginTime = DateTime.Now;
+            lastSpeaker = null;
         }
 
         public void Finish()
         {
-            FinishTime = DateTime.Now;
+            finishTime = DateTime.Now;
         }
 
         public void SaveLastSpeaker(string speaker)
         {
-            LastSpeaker = speaker;
+            lastSpeaker = speaker;
         }
     }
 }

@@ -187,7 +187,7 @@ namespace Minolor
             _bandwidthMonitorAgent.BandwidthMonitoringStarted += BandwidthMonitorAgent_BandwidthMonitoringStarted;
             _bandwidthMonitorAgent.BandwidthMonitoringStopped += BandwidthMonitorAgent_BandwidthMonitoringStopped;
             this.minolorClientClass = minolorClientClass;
-            conferenceParticipantManager = ContainerFacade.GetConferenceParticipantManager(this, ApplicationPath);
+            conferenceParticipantManager = new ConferenceParticipantManager(this, ApplicationPath);
         }
 
         private void _bandwidthMonitorAgent_OnNoVideoStreamDetected(object sender, NoVideoStreamActionEventArgs e)
@@ -1795,7 +1795,7 @@ namespace Minolor
                     SignOff();
                     return;
                 }
-                _ = ContactsManager.Instance;
+                _ = Program.contactManager;
                 Program.mainForm.ShowHomePage();
                 GlobalResource.LastErrorMessage = string.Empty;
             }
@@ -2283,12 +2283,12 @@ namespace Minolor
         {
             Program.conferenceForm.canRecord = false;
             Program.conferenceForm.SetRecordPermission(false);
-            if (RecorderManager.Instance.IsRecording)
+            if (Program.recorder.IsRecording)
             {
-                if (RecorderManager.Instance.RecordingWindow == null)
+                if (Program.recorder.HO == null)
                 {
-                    RecorderManager.Instance.CreateRecordingWindow();
-                    RecorderManager.Instance.Stop();
+                    Program.recorder.LA();
+                    Program.recorder.StopRecording();
                 }
             }
             participantPage.SetPermission(ParticipantPermission.Record, false);

@@ -11,11 +11,6 @@ namespace Minolor
 
         private readonly List<string> names = new List<string>();
 
-        public IList<string> Names
-        {
-            get { return names.AsReadOnly(); }
-        }
-
         public void AddParticipant(string name)
         {
             names.Add(name);
