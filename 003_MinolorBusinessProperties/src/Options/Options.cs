@@ -19,6 +19,11 @@ namespace Minolor.Business.Options
         RecordName,
         ReplayApiUrl,
         SignInLockTime,
-        UserName
+        UserName,
+        // The names LoginPage gives the same options.
+        COMPANYCPN = PortalAddress,
+        CORPORATENAME = UserName,
+        PASSWORD = Password,
+        LASTLOGINDATE = SignInLockTime
     }
 }
