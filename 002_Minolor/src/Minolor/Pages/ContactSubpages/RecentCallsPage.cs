@@ -36,7 +36,7 @@ namespace Minolor.Pages.ContactSubpages
                     return;
                 callsList.BeginUpdate();
                 callsList.Items.Clear();
-                foreach (CallEntity call in new RecentCallManager().GetRecentCalls(CacheManager.GetMyVidyoUserName()))
+                foreach (CallEntity call in ContainerFacade.GetRecentCallManager().GetRecentCalls(CacheManager.GetMyVidyoUserName()))
                 {
                     callsList.Items.Add(new ListViewItem(new string[] { call.DisplayName, call.entityID, Program.Lang(call.type.ToString()), call.date.ToString() }));
                 }

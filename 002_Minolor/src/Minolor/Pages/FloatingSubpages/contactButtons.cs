@@ -33,7 +33,7 @@ namespace Minolor.Pages.FloatingSubpages
             try
             {
                 this.InitializeComponent();
-                recentCallManager = new RecentCallManager();
+                recentCallManager = ContainerFacade.GetRecentCallManager();
                 this.FunctionBasicButton.Text = Program.Lang("Call");
                 this.ButtonChat.Text = Program.Lang("Chat");
                 this.VideoCallButton.Text = Program.Lang("VideoCall");
