@@ -32,6 +32,7 @@ namespace ClientSideRecorder
         private FileStream frames;
         private string fileName;
         private Rectangle area;
+        private Rectangle? sharedScreen;
         private int frameCount;
         private bool capturing;
 
@@ -132,6 +133,19 @@ namespace ClientSideRecorder
             }
         }
 
+        /// <summary>
+        /// While the conference shares a monitor, the recording shows that monitor (found by its device name);
+        /// otherwise the conference window's area.
+        /// </summary>
+        public void OnShareChanged(bool sharing, string monitorName)
+        {
+            lock (sync)
+            {
+                Screen screen = Screen.AllScreens.FirstOrDefault(x => x.DeviceName == monitorName);
+                sharedScreen = sharing && screen != null ? screen.Bounds : (Rectangle?)null;
+            }
+        }
+
         private void CaptureFrame()
         {
             lock (sync)
@@ -147,7 +161,22 @@ namespace ClientSideRecorder
                     {
                         using (Graphics g = Graphics.FromImage(frame))
                         {
-                            g.CopyFromScreen(area.Location, Point.Empty, area.Size);
+                            if (sharedScreen.HasValue)
+                            {
+                                // The shared monitor, scaled to the frame size the file was started with.
+                                using (Bitmap screen = new Bitmap(sharedScreen.Value.Width, sharedScreen.Value.Height))
+                                {
+                                    using (Graphics s = Graphics.FromImage(screen))
+                                    {
+                                        s.CopyFromScreen(sharedScreen.Value.Location, Point.Empty, sharedScreen.Value.Size);
+                                    }
+                                    g.DrawImage(screen, 0, 0, area.Width, area.Height);
+                                }
+                            }
+                            else
+                            {
+                                g.CopyFromScreen(area.Location, Point.Empty, area.Size);
+                            }
                         }
                         frame.Save(jpeg, ImageFormat.Jpeg);
                         byte[] data = jpeg.ToArray();

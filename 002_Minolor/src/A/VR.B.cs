@@ -139,7 +139,7 @@ namespace A
                     Minolor.RecordNameForm recordForm = Program.mainForm.NewRecordForm();
                     // ShowDialog blocks this event thread until the name form closes.
                     recordForm.ShowDialog();
-                    this.recordName = recordForm.RecordName;
+                    this.recordName = recordForm.name;
                 }
             }
             catch (System.Threading.ThreadAbortException)

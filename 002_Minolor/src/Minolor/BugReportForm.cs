@@ -447,7 +447,7 @@ namespace Minolor
             this.txtName.Name = "txtName";
             this.txtName.Size = new Size(329, 20);
             this.txtName.TabIndex = 7;
-            this.btnNo.BackColor = ColorScheme.Current.ButtonColor;
+            this.btnNo.BackColor = Properties.Settings.Default.ButtonColor;
             this.btnNo.BackgroundImageLayout = ImageLayout.Stretch;
             this.btnNo.BorderSize = 0;
             this.btnNo.CornerRadius = 2U;
@@ -464,7 +464,7 @@ namespace Minolor
             this.btnNo.Text = "Cancel";
             this.btnNo.UseVisualStyleBackColor = false;
             this.btnNo.Click += new EventHandler(this.btnCancel_Click_1);
-            this.btnBugReport.BackColor = ColorScheme.Current.ButtonColor;
+            this.btnBugReport.BackColor = Properties.Settings.Default.ButtonColor;
             this.btnBugReport.BackgroundImageLayout = ImageLayout.Stretch;
             this.btnBugReport.BorderSize = 0;
             this.btnBugReport.CornerRadius = 2U;

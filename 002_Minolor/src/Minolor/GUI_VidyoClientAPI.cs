@@ -455,7 +455,7 @@ namespace Minolor
             }
             catch (Exception ex)
             {
-                LogManager.HandleWarning(ex);
+                LogManager.LogException(ex);
             }
         }
 
@@ -989,7 +989,7 @@ namespace Minolor
                         try
                         {
                             roomSettings.IsRecording = eventStatus;
-                            roomSettings.IsRecordingChanged();
+                            roomSettings.StartRecordButton_SetProperties();
                         }
                         catch (ThreadAbortException)
                         {

@@ -523,7 +523,7 @@ namespace Minolor
             }
         }
 
-        static void ReadConfigFile()
+        internal static void ReadConfigFile()
         {
             language = Program.defaultLanguage;
             Rectangle rect = Screen.PrimaryScreen.Bounds;
