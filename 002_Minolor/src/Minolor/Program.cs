@@ -284,9 +284,9 @@ namespace Minolor
                     configuration.enableAutoStart = 0;
                     uint ret = vidyoClientAPI.SetConfiguration(configuration);
                 }
-                // The parent of the System folder is the Windows folder. For example,
-                // C:\Windows\System32 gives C:\Windows\Fonts\tahoma.ttf.
-                string fontPath = Path.Combine(Path.Combine(Directory.GetParent(System.Environment.GetFolderPath(System.Environment.SpecialFolder.System)).FullName, "Fonts"), "tahoma.ttf");
+                // The font comes from the system's Fonts folder, for example
+                // C:\Windows\Fonts\tahoma.ttf.
+                string fontPath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts), "tahoma.ttf");
                 vidyoClientAPI.SetFontFile(fontPath);
                 vidyoClientAPI.EnableAppShare(true);
 
