@@ -53,14 +53,13 @@ namespace MinolorClient
         }
 
         /// <summary>
-        /// The session has ended: the portal session is closed and the engine signed off, if they
-        /// are not already.
+        /// The session has ended: the portal session is closed, if it is not already. The engine
+        /// reports its own sign-out (signing it off here would cancel a sign-in it is still
+        /// checking, and its refusal message with it).
         /// </summary>
         public void NotifySignedOut(uint error, VidyoClientSignedOutCause cause)
         {
             LogOutPortal();
-            if (vidyoAPI != null)
-                vidyoAPI.SignOff();
         }
 
         /// <summary>

@@ -15,7 +15,10 @@ namespace MinolorClient
         public RoomControl(MinolorClientClass client)
         {
             this.client = client;
-            client.roomControl = this;
+            // The first one made receives the room results; a later one (made only to pass its
+            // client along) does not take them over.
+            if (client.roomControl == null)
+                client.roomControl = this;
         }
 
         internal void RaiseRoomControlResult()

@@ -1,4 +1,5 @@
 using System.Linq;
+using Minolor.Infrastructure.Cache;
 using Minolor.Infrastructure.Threads;
 using MinolorClient.VidyoPortalUserService;
 
@@ -73,8 +74,10 @@ namespace MinolorClient
                 }
                 if (conference)
                 {
-                    portal.joinConference(entity.entityID, null);
-                    api.JoinConference(portal.Url, entity.entityID, client.myAccount.displayName, null);
+                    // The PIN typed for the room, if any; the portal refuses a wrong one.
+                    string pin = CacheManager.GetJoinedRoomEntityPassword();
+                    portal.joinConference(entity.entityID, pin);
+                    api.JoinConference(portal.Url, entity.entityID, client.myAccount.displayName, pin);
                     return UserCallResult.None;
                 }
                 if (entity.entityID == client.myAccount.entityID)

@@ -39,7 +39,7 @@ namespace VidyoClientAPI
 
         private readonly object sync = new object();
         private readonly List<Step> steps = new List<Step>();
-        private SynchronizationContext uiContext;
+        private Control uiContext;
         private Thread worker;
         private System.Threading.Timer commandTimer;
         private long stepCount;
@@ -48,6 +48,7 @@ namespace VidyoClientAPI
         private int signInCount;
         private int ringCount;
         private string dataDirectory;
+        private string logFile;
         private string recordingPath;
         private string fontFile;
         private bool appShareEnabled;
@@ -308,6 +309,8 @@ namespace VidyoClientAPI
                 }
                 started = true;
                 dataDirectory = directory;
+                // The engine keeps its own log in the Vidyo folder of the data folder.
+                logFile = Path.Combine(Directory.CreateDirectory(Path.Combine(directory ?? string.Empty, "Vidyo")).FullName, "VidyoClient.log");
                 worker = new Thread(Work) { IsBackground = true, Name = "Conference engine" };
                 worker.Start();
                 commandTimer = new System.Threading.Timer(ReadCommands, null, 1000, 1000);
@@ -321,7 +324,10 @@ namespace VidyoClientAPI
         {
             if (SynchronizationContext.Current is WindowsFormsSynchronizationContext)
             {
-                uiContext = SynchronizationContext.Current;
+                // Mono's WindowsFormsSynchronizationContext posts through one control made on the first UI thread
+                // (the splash's, which ends), so callbacks go through a control made on the thread that starts us.
+                uiContext = new Control();
+                uiContext.CreateControl();
             }
         }
 
@@ -1568,7 +1574,7 @@ namespace VidyoClientAPI
                     }
                 }
             };
-            SynchronizationContext context = uiContext;
+            Control context = uiContext;
             if (context == null)
             {
                 After(0, deliver);
@@ -1576,7 +1582,7 @@ namespace VidyoClientAPI
             }
             try
             {
-                context.Post(state => deliver(), null);
+                context.BeginInvoke(deliver);
             }
             catch (Exception)
             {
@@ -1585,6 +1591,13 @@ namespace VidyoClientAPI
 
         private void Trace(string message)
         {
+            try
+            {
+                File.AppendAllText(logFile, DateTime.Now.ToString("s") + " " + message + Environment.NewLine);
+            }
+            catch (Exception)
+            {
+            }
             Raise(() => Log(VidyoEvent.VIDYO_EVENT_ENGINE, VidyoLog.VIDYO_LOG_INFO, 0, message));
         }
 

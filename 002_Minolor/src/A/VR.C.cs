@@ -36,6 +36,7 @@ namespace A
         {
             Program.Invoke(Program.mainForm, delegate{
                 Program.mainForm.Refresh();
+                Program.conferenceForm.RecordingStarted();
             });
         }
 
@@ -47,6 +48,7 @@ namespace A
         {
             Program.Invoke(Program.mainForm, delegate{
                 CloseProgressDialog();
+                Program.conferenceForm.RecordingStopped();
             });
         }
 

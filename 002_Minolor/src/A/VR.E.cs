@@ -5,6 +5,8 @@ namespace A
     using Program = Minolor.Program;
     using System;
     using MinolorClient;
+    using Minolor.Infrastructure.Cache;
+    using Minolor.Infrastructure.Enums;
 
     /// <summary>
     /// Fans call results out to the room buttons H, contact buttons J and dial pad G, and to the
@@ -29,6 +31,12 @@ namespace A
         {
             try
             {
+                // A call that never reached the engine leaves the calling state, so the next dial
+                // is not refused.
+                if (result != UserCallResult.None && CacheManager.GetConferenceStatus() == ConferenceStatus.Calling)
+                {
+                    CacheManager.SetConferenceStatus(ConferenceStatus.CallEnded);
+                }
                 Program.Invoke(Program.mainForm, delegate{
                     try
                     {

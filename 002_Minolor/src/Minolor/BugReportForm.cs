@@ -56,6 +56,9 @@ namespace Minolor
                 this.lblFooter.Text = Program.Lang("BugReportFooter");
                 this.Text = Program.Lang("BugReportTitle");
                 this.ControlBox = false;
+                // The form has its own heading and Cancel button; the base form's title bar would
+                // take the top of panel1 and push the Send and Cancel buttons out of sight.
+                this.TitleBar = false;
                 MinolorClient.VidyoPortalUserService.Entity user = Program.myEntity;
                 if (user != null)
                 {
@@ -196,7 +199,7 @@ namespace Minolor
             {
                 files.Add(Program.DataDirectory + "\\client.log");
             }
-            files.AddRange(Directory.GetFiles(Program.DataDirectory, "*.log"));
+            files.AddRange(Directory.GetFiles(Program.DataDirectory, "*.xml"));
             files.AddRange(Directory.GetFiles(Program.DataDirectory + "\\Vidyo", "*.log"));
             // The zip is written into the log folder; the *.log patterns keep it out of its own
             // file list.

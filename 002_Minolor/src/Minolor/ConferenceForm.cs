@@ -213,6 +213,9 @@ namespace Minolor
                 picFloating.Top = 10;
                 formSizeManager = PageManager.ConferenceMap();
                 formSizeManager.FormStateChangedEventHandler += new EventHandler<FormSizeEventArgs>(this.formSizeManager_FormStateChangedEventHandler);
+                // The engine wrapper tells its registered observers when a conference starts, ends
+                // or its participants change.
+                global::VidyoClientAPI.VidyoManager.GetInstance().AddObserver(this);
                 formSizeManager.FormPositionEventHandler += new EventHandler<FormPositionEventArgs>(this.formSizeManager_FormPositionEventHandler);
                 formSizeManager.SetDefaultSize(Size);
                 _participantManager = PageManager.GetConferenceParticipantManager(Program.vidyoClientAPI, Program.CurrentDirectory);
@@ -380,16 +383,16 @@ namespace Minolor
                 // to 0 in full screen and returns to 52 on restore.
                 if (!_switchToFullScreenIssue)
                 {
-                    formSizeManager.SwitchToFullScreen(PageManager.FloatingForm.Location);
+                    formSizeManager.SwitchToFullScreen(PageManager.FloatingForm?.Location ?? Location);
                     tlpToolbar.Height = 0;
                 }
                 else
                 {
                     formSizeManager.SetParametersInitialization();
-                    PageManager.FloatingForm.WindowState = FormWindowState.Normal;
+                    if (PageManager.FloatingForm != null) PageManager.FloatingForm.WindowState = FormWindowState.Normal;
                     tlpToolbar.Height = ToolbarHeight;
                     // On restore, the form is placed back to the left of the floating form.
-                    Location = new Point(PageManager.FloatingForm.Location.X - Size.Width, PageManager.FloatingForm.Location.Y);
+                    if (PageManager.FloatingForm != null) Location = new Point(PageManager.FloatingForm.Location.X - Size.Width, PageManager.FloatingForm.Location.Y);
                 }
                 _switchToFullScreenIssue = !_switchToFullScreenIssue;
             }
@@ -883,7 +886,7 @@ namespace Minolor
                 tempSreen.width = (uint)pnlVideoArea.Width;
                 tempSreen.height = (uint)pnlVideoArea.Height;
                 rect = tempSreen;
-                Program.vidyoClientAPI.ResizeVideo(rect);
+                Program.vidyoClientAPI?.ResizeVideo(rect);
             }
             catch (ThreadAbortException)
             {
@@ -1177,7 +1180,7 @@ namespace Minolor
                             tlpToolbar.ColumnStyles[column].Width = sharingWidths[column];
                         }
                     }
-                    PageManager.FloatingForm.WindowState = FormWindowState.Minimized;
+                    if (PageManager.FloatingForm != null) PageManager.FloatingForm.WindowState = FormWindowState.Minimized;
                     picFloating.Visible = false;
                     lblConferenceTime.Height = 20;
                     // Keep the full label width before it shrinks to 70 px, which fits only the
@@ -1208,7 +1211,7 @@ namespace Minolor
                         Size = displayShare.GetFormSize();
                         tlpToolbar.Width = displayShare.GetToolbarWidth();
                         Location = displayShare.GetFormLocation();
-                        PageManager.FloatingForm.WindowState = FormWindowState.Normal;
+                        if (PageManager.FloatingForm != null) PageManager.FloatingForm.WindowState = FormWindowState.Normal;
                         displayShare.SetSharing(false);
                         Program.vidyoClientAPI.SetParticipantsLimit(CacheManager.GetParticipantCount());
                         Program.vidyoClientAPI.SetPreviewMode(PreviewMode);
@@ -1233,7 +1236,7 @@ namespace Minolor
                         // normal.
                         if (_switchToFullScreenIssue)
                         {
-                            PageManager.FloatingForm.WindowState = FormWindowState.Maximized;
+                            if (PageManager.FloatingForm != null) PageManager.FloatingForm.WindowState = FormWindowState.Maximized;
                         }
                     }
                 }
@@ -1697,7 +1700,7 @@ namespace Minolor
                 // This is the distance between this form's top-right corner and the floating
                 // form's top-left corner. Within 30 px the form snaps back: a gap of 20 by 10
                 // gives about 22.4 and snaps, while 30 by 10 gives about 31.6 and does not.
-                if (Math.Sqrt(Math.Pow(Left + Width - PageManager.FloatingForm.Left, 2.0) + Math.Pow(Top - PageManager.FloatingForm.Top, 2.0)) > 30.0)
+                if (PageManager.FloatingForm == null || Math.Sqrt(Math.Pow(Left + Width - PageManager.FloatingForm.Left, 2.0) + Math.Pow(Top - PageManager.FloatingForm.Top, 2.0)) > 30.0)
                 {
                     magnet = false;
                 }

@@ -58,6 +58,9 @@ namespace Minolor
                 PageManager.RegisterPageEventListener(_pageDirectCallContactList);
 
                 PageManager.ChangeChildPageEventHandler += ExternalChildPageChanged;
+
+                // Private messages that arrive from the engine and are not read yet show on the badge.
+                Program.iMManager.UnreadCountChanged += RefreshUnreadCount;
             }
             catch (System.Threading.ThreadAbortException ex)
             {
@@ -295,6 +298,10 @@ namespace Minolor
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && Program.iMManager != null)
+            {
+                Program.iMManager.UnreadCountChanged -= RefreshUnreadCount;
             }
             base.Dispose(disposing);
         }

@@ -14,7 +14,7 @@ namespace Minolor
         {
             this.BackColor = Color.Transparent;
 	        this.BackgroundImageLayout = ImageLayout.None;
-	        this.FlatAppearance.BorderColor = Color.Transparent;
+	        this.FlatAppearance.BorderColor = Color.Empty;
 	        this.FlatAppearance.BorderSize = 0;
 	        this.FlatStyle = FlatStyle.Flat;
 	        this.ForeColor = Color.White;

@@ -45,6 +45,7 @@ namespace Minolor
             this.Controls.Add(speakerLabel);
             this.Controls.Add(this.speakerComboBox);
             this.Name = "DevicesSettingPage";
+            this.Size = new Size(400, 150);
             this.RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
             this.ResumeLayout(false);
 

@@ -33,6 +33,8 @@ namespace Minolor
             {
                 LogManager.Log(LogSender.GUI, "FloatingForm: InitializeComponent", LogType.Info, LoggedFor.Programmer);
                 this.InitializeComponent();
+                // The style panel is added first, so it would cover the name and type labels.
+                this.stylepanel.SendToBack();
 
                 // Mirrors the layout for right-to-left cultures. The status label docks to the
                 // opposite side and the count text aligns to the opposite edge.
@@ -88,6 +90,8 @@ namespace Minolor
                 this.buttons.Dock = DockStyle.Top;
                 LoadEntity(entity, false);
                 this.page.Controls.Add(this.buttons);
+                // The contact's buttons are taller than the card's page.
+                this.page.AutoScroll = true;
             }
             catch (System.Threading.ThreadAbortException ex)
             {
@@ -575,6 +579,16 @@ namespace Minolor
             try
             {
                 this.contentPanel.Visible = false;
+                // The conversation takes the card's place; Back brings the card again.
+                if (this.chatPage == null || this.chatPage.IsDisposed)
+                {
+                    this.chatPage = new chatPage(this.entity);
+                    this.chatPage.Location = this.contentPanel.Location;
+                    this.chatPage.Size = this.contentPanel.Size;
+                    this.Controls.Add(this.chatPage);
+                }
+                this.chatPage.Visible = true;
+                Program.iMManager.MarkRead();
             }
             catch (System.Threading.ThreadAbortException ex)
             {

@@ -8,8 +8,16 @@ namespace Minolor
     /// </summary>
     public class FloatingSearchForm : FloatingForm
     {
+        private static FloatingSearchForm shown;
+
+        /// <summary>
+        /// One card shows at a time: a new one closes the card opened before it.
+        /// </summary>
         public FloatingSearchForm(Entity room, RoomList roomList) : base(room, roomList)
         {
+            if (shown != null && !shown.IsDisposed)
+                shown.Close();
+            shown = this;
         }
 
         public void SetRoom(Entity room, bool isRoom)

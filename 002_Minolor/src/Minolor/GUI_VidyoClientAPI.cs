@@ -1714,6 +1714,7 @@ namespace Minolor
             }
             try
             {
+                Program.iMManager.MessageArrived(displayName, message);
                 Program.conferenceForm.AddChatMessage(message, string.Concat(new string[]
                 {
                     displayName,

@@ -394,7 +394,7 @@ namespace Minolor
                         return;
                     }
 
-                    this.loadingIcon.BeginInvoke(new MethodInvoker(this.ShowLoadingIcon));
+                    this.BeginInvoke(new MethodInvoker(this.ShowLoadingIcon));
                     this.lblLoading.BeginInvoke(new MethodInvoker(this.HideMessageLabel));
                     this.picLogo.BeginInvoke(new MethodInvoker(this.HideLogo));
                     this.btnLogIn.BeginInvoke(new MethodInvoker(this.LoginButtonChanging));

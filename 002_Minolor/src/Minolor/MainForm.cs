@@ -55,7 +55,7 @@ namespace Minolor
         }
 
         /// <summary>
-        /// Shows the main page, made on the first call.
+        /// Shows the main page, made on the first call, under a title with the signed-in user's name.
         /// </summary>
         public void ShowHomePage()
         {
@@ -63,6 +63,7 @@ namespace Minolor
             {
                 this.mainPage = new MainPage();
             }
+            this.Text = "Minolor - " + Program.login_information.UserName;
             this.ShowPage(this.mainPage);
         }
 
@@ -119,6 +120,7 @@ namespace Minolor
             {
                 this.FormBorderStyle = FormBorderStyle.None;
                 this.ClientSize = page.Size;
+                this.Text = "Minolor";
             }
             else
             {

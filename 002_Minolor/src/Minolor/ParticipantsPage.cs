@@ -91,6 +91,7 @@ namespace Minolor
                 // it.
                 Program.vidyoClientAPI.participantPage = this;
                 Program.conferenceForm.participantsPage = this;
+                global::VidyoClientAPI.VidyoManager.GetInstance().AddObserver(this);
                 parentObject = parent;
                 // Alpha 0 means the skin sets no selection color, so the designer's colors stay.
                 if (Skin.GridSelectionColor.A > 0)
@@ -878,6 +879,7 @@ namespace Minolor
 
         public void OnParticipantsChanged(string[] participants)
         {
+            RefreshParticipants(participants);
         }
 
         public string GetName()
@@ -1006,6 +1008,7 @@ namespace Minolor
 
         protected override void Dispose(bool disposing)
         {
+            global::VidyoClientAPI.VidyoManager.GetInstance().RemoveObserver(this);
             // components owns the context menu and the tooltip, so both are disposed here.
             if (disposing && components != null)
             {

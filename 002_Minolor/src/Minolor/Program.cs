@@ -130,6 +130,10 @@ namespace Minolor
                     }
                 }
 
+                // This check runs ahead of LogManager.CreateNew. Its result later decides whether
+                // a bug report is offered and an alert is logged.
+                bool terminated = LogManager.TestLastSuccessfullTermination(DataDirectory);
+
                 //read the brand option
                 A.JT.EA();
 
@@ -158,9 +162,6 @@ namespace Minolor
                     Thread.Sleep(1);
                 }
 
-                // This check runs ahead of LogManager.CreateNew. Its result later decides whether
-                // a bug report is offered and an alert is logged.
-                bool terminated = LogManager.TestLastSuccessfullTermination(DataDirectory);
 
 
                 //create the recorder
@@ -263,6 +264,7 @@ namespace Minolor
 
                 //initialize vidyoClientAPI. proccess the request for config
                 vidyoClientAPI = new GUI_VidyoClientAPI(client);
+                client.vidyoAPI = vidyoClientAPI;
                 // Video rendering goes into the conference form's panel, so that form must be
                 // created first. A failed start is thrown and ends in the generic handler.
                 if (!vidyoClientAPI.Start(conferenceForm.pnlVideoArea, DataDirectory, CurrentDirectory, "Minolor Desktop", 43457))
@@ -809,7 +811,9 @@ namespace Minolor
                 if (guideProcess != null)
                     if (!guideProcess.HasExited)
                         guideProcess.CloseMainWindow();
-                guideProcess = Process.Start(Program.CurrentDirectory + "guide.exe", name);
+                // The path is given with this system's separators: the runtime finds guide.exe.config
+                // (its binding redirects) only beside a path it can read as is.
+                guideProcess = Process.Start(Program.CurrentDirectory.Replace('\\', Path.DirectorySeparatorChar) + "guide.exe", name);
             }
             catch (ThreadAbortException exc)
             {

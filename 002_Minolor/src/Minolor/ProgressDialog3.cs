@@ -90,7 +90,7 @@ namespace Minolor
 
             this.pDataAll.BackColor = UITheme.Multiparty.MiniVideoBackground;
             this.pDataAll.Controls.Add(this.tableLayoutPanel1);
-            this.pDataAll.Dock = DockStyle.None;
+            this.pDataAll.Dock = DockStyle.Fill;
             this.pDataAll.Location = new Point(1160, 720);
             this.pDataAll.Name = "pDataAll";
             this.pDataAll.Size = new Size(100, 30);

@@ -68,6 +68,9 @@ namespace Minolor
                 // requests.
                 MinolorController_ControlConference.Instance.roomSettingsForm = this;
                 Program.vidyoClientAPI.roomSettings = this;
+                // The replies of LoadEntity's requests come back through BeginInvoke, which needs
+                // the window's handle, and they can arrive before the form is shown.
+                this.CreateHandle();
                 LoadEntity(entity);
             }
             catch (ThreadAbortException) { Program.HandleThreadException(true); }
@@ -166,6 +169,16 @@ namespace Minolor
             }
             catch (ThreadAbortException) { Program.HandleThreadException(true); }
             catch (Exception ex) { Program.HandleException(ex); }
+        }
+
+        /// <summary>
+        /// The room control's recording events set IsRecording and then refresh the form: the
+        /// record button shows the new state.
+        /// </summary>
+        public override void Refresh()
+        {
+            StartRecordButton_SetProperties();
+            base.Refresh();
         }
 
         private void UpdateRecordButton()

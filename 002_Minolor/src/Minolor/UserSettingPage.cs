@@ -31,7 +31,8 @@ namespace Minolor
         {
             try
             {
-                Program.vidyoClientAPI.SignOff();
+                Program.sessionManager.SignOut();
+                this.FindForm().Close();
             }
             catch (Exception ex)
             {

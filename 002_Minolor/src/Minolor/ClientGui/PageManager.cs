@@ -156,13 +156,14 @@ namespace MinolorClient.Page
         }
 
         /// <summary>
-        /// The conference ended for the given reason: the pages leave it and the meeting page is
-        /// free again (its lock status goes back to None).
+        /// The conference ended for the given reason: the engine leaves it, the pages leave it and
+        /// the meeting page is free again (its lock status goes back to None).
         /// </summary>
         public static void GoOutOfMeeting(ConferenceEndedType reason)
         {
             CacheManager.SetConferenceEndedType(reason);
             CacheManager.SetConferenceStatus(ConferenceStatus.Ended);
+            Program.vidyoClientAPI.LeaveConference();
             ConferenceEndEventHandler?.Invoke(null, System.EventArgs.Empty);
             ExitFromParticipantPagEventHandler?.Invoke(null, System.EventArgs.Empty);
             SetLockEventStatus(LockEventType.None, UnLockMeetingPageEventHandler);

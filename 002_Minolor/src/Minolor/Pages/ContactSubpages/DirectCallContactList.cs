@@ -8,8 +8,9 @@ using System.Windows.Forms;
 namespace Minolor.Pages.ContactSubpages
 {
     /// <summary>
-    /// The contact page's contacts tab: a search box over the directory and the users found. A
-    /// double click opens the contact's card (call and chat buttons).
+    /// The contact page's contacts tab: a search box over the directory and the users found, with
+    /// their presence; an empty box lists the whole directory. A double click opens the contact's
+    /// card (call and chat buttons).
     /// </summary>
     public class DirectCallContactList : UserControl
     {
@@ -17,6 +18,7 @@ namespace Minolor.Pages.ContactSubpages
         private List<Entity> contacts = new List<Entity>();
         private TextBox searchBox;
         private ListView contactsList;
+        private FloatingForm card;
 
         public DirectCallContactList(MainPage parent)
         {
@@ -24,6 +26,16 @@ namespace Minolor.Pages.ContactSubpages
             InitializeComponent();
             contactsList.Columns[0].Text = Program.Lang("Name");
             contactsList.Columns[1].Text = Program.Lang("Extension");
+            contactsList.Columns[2].Text = Program.Lang("STATUS");
+        }
+
+        /// <summary>
+        /// Each time the tab shows, the list is searched again, so presence is up to date.
+        /// </summary>
+        private void DirectCallContactList_VisibleChanged(object sender, EventArgs e)
+        {
+            if (Visible)
+                SearchBox_TextChanged(sender, e);
         }
 
         private void SearchBox_TextChanged(object sender, EventArgs e)
@@ -31,8 +43,7 @@ namespace Minolor.Pages.ContactSubpages
             try
             {
                 SearchUser.Instance.CancelSearch();
-                if (!string.IsNullOrWhiteSpace(searchBox.Text))
-                    SearchUser.Instance.GetSearchResultAsync(searchBox.Text, new SearchUser.OnSearchCompleted(ShowContacts), 0, true, false);
+                SearchUser.Instance.GetSearchResultAsync(searchBox.Text.Trim(), new SearchUser.OnSearchCompleted(ShowContacts), 0, true, false);
             }
             catch (ThreadAbortException)
             {
@@ -45,19 +56,26 @@ namespace Minolor.Pages.ContactSubpages
         }
 
         /// <summary>
-        /// The search reply (off the UI thread); a zero time carries no list.
+        /// The search reply (off the UI thread), with the time it took on the status line; a zero
+        /// time carries no list, a null list (no answer from the portal) leaves the list as it is.
         /// </summary>
         private void ShowContacts(List<Entity> entities, TimeSpan searchTime)
         {
-            if (searchTime == TimeSpan.Zero || entities == null)
-                return;
             Program.Invoke(this, delegate
             {
+                if (searchTime == TimeSpan.Zero)
+                {
+                    parent.HideSearchTime();
+                    return;
+                }
+                parent.ShowSearchTime(searchTime.TotalMilliseconds);
+                if (entities == null)
+                    return;
                 contacts = entities;
                 contactsList.BeginUpdate();
                 contactsList.Items.Clear();
                 foreach (Entity entity in entities)
-                    contactsList.Items.Add(new ListViewItem(new string[] { entity.displayName, entity.extension }));
+                    contactsList.Items.Add(new ListViewItem(new string[] { entity.displayName, entity.extension, Program.Lang(entity.Presence_State.ToString()) }));
                 contactsList.EndUpdate();
             });
         }
@@ -68,7 +86,13 @@ namespace Minolor.Pages.ContactSubpages
             {
                 if (contactsList.SelectedIndices.Count == 0)
                     return;
-                new FloatingForm(contacts[contactsList.SelectedIndices[0]]).Show();
+                // One card at a time; it closes when it loses the focus.
+                if (card != null)
+                    card.Dispose();
+                card = new FloatingForm(contacts[contactsList.SelectedIndices[0]]);
+                card.closeOnDeactive = true;
+                card.Location = contactsList.PointToScreen(System.Drawing.Point.Empty);
+                card.Show();
             }
             catch (ThreadAbortException)
             {
@@ -93,12 +117,14 @@ namespace Minolor.Pages.ContactSubpages
             this.contactsList.MultiSelect = false;
             this.contactsList.Columns.Add("Name", 300);
             this.contactsList.Columns.Add("Extension", 150);
+            this.contactsList.Columns.Add("Status", 150);
             this.contactsList.DoubleClick += new EventHandler(this.ContactsList_DoubleClick);
             this.BackColor = System.Drawing.Color.White;
             this.Controls.Add(this.contactsList);
             this.Controls.Add(this.searchBox);
             this.Name = "DirectCallContactList";
             this.Size = new System.Drawing.Size(792, 514);
+            this.VisibleChanged += new EventHandler(this.DirectCallContactList_VisibleChanged);
             this.ResumeLayout(false);
         }
     }

@@ -9,7 +9,8 @@ namespace Minolor.Pages.ContactSubpages
 {
     /// <summary>
     /// The contact page's recent-calls tab: the signed-in user's missed and received calls,
-    /// newest first, read again each time the tab is shown. A double click calls the number back.
+    /// newest first, read again each time the tab is shown (kept under the name the user signed in
+    /// with, as GUI_VidyoClientAPI records them). A double click calls the number back.
     /// </summary>
     public class RecentCallsPage : UserControl
     {
@@ -36,7 +37,7 @@ namespace Minolor.Pages.ContactSubpages
                     return;
                 callsList.BeginUpdate();
                 callsList.Items.Clear();
-                foreach (CallEntity call in ContainerFacade.GetRecentCallManager().GetRecentCalls(CacheManager.GetMyVidyoUserName()))
+                foreach (CallEntity call in ContainerFacade.GetRecentCallManager().GetRecentCalls(Program.login_information.UserName))
                 {
                     callsList.Items.Add(new ListViewItem(new string[] { call.DisplayName, call.entityID, Program.Lang(call.type.ToString()), call.date.ToString() }));
                 }

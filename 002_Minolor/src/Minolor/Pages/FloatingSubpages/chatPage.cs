@@ -54,8 +54,72 @@ namespace Minolor.Pages.FloatingSubpages
 
 		private SaveFileDialog savefile_chat;
 
+		private MinolorClient.VidyoPortalUserService.Entity contact;
+
 		public chatPage()
 		{
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// The conversation with one contact: the lines so far, then each message sent or arriving;
+		/// one that arrives while the page shows is read.
+		/// </summary>
+		public chatPage(MinolorClient.VidyoPortalUserService.Entity contact) : this()
+		{
+			this.contact = contact;
+			gbt_sendmsg.Text = Program.Lang("Send");
+			textbox_message.TextChanged += delegate
+			{
+				gbt_sendmsg.Enabled = textbox_message.Text.Trim().Length > 0;
+			};
+			gbt_sendmsg.Click += Send_Click;
+			foreach (string line in Program.iMManager.Conversation(contact.displayName))
+			{
+				richTextBox_history.AppendText(line + "\n");
+			}
+			Program.iMManager.MessageReceived += ShowMessage;
+		}
+
+		private void Send_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				string message = textbox_message.Text.Trim();
+				if (Program.iMManager.SendMessage(contact.name, contact.displayName, Program.myEntity.displayName, message))
+				{
+					richTextBox_history.AppendText(Program.myEntity.displayName + ": " + message + "\n");
+					textbox_message.Clear();
+				}
+				else
+				{
+					richTextBox_history.AppendText(Program.Lang("MessageNotSent") + "\n");
+				}
+			}
+			catch (System.Threading.ThreadAbortException)
+			{
+				Program.HandleThreadException(false);
+			}
+			catch (System.Exception ex)
+			{
+				Program.HandleException(ex);
+			}
+		}
+
+		/// <summary>
+		/// The engine's messages arrive on the UI thread.
+		/// </summary>
+		private void ShowMessage(string displayName, string line)
+		{
+			if (displayName != contact.displayName)
+			{
+				return;
+			}
+			richTextBox_history.AppendText(line + "\n");
+			if (Visible)
+			{
+				Program.iMManager.MarkRead();
+			}
 		}
 
 		/// <summary>
@@ -67,6 +131,10 @@ namespace Minolor.Pages.FloatingSubpages
 			if (disposing && components != null)
 			{
 				components.Dispose();
+			}
+			if (disposing && contact != null)
+			{
+				Program.iMManager.MessageReceived -= ShowMessage;
 			}
 			base.Dispose(disposing);
 		}
@@ -121,7 +189,7 @@ namespace Minolor.Pages.FloatingSubpages
 			panel_message2.Controls.Add(panel4);
 			panel_message2.Controls.Add(gbt_sendmsg);
 			panel_message2.Controls.Add(panel_line_chat_flaoting);
-			panel_message2.Dock = System.Windows.Forms.DockStyle.Left;
+			panel_message2.Dock = System.Windows.Forms.DockStyle.Bottom;
 			panel_message2.Location = new System.Drawing.Point(0, 0);
 			panel_message2.Name = "panel_message2";
 			panel_message2.Size = new System.Drawing.Size(410, 46);

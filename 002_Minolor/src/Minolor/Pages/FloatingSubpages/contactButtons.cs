@@ -272,7 +272,6 @@ namespace Minolor.Pages.FloatingSubpages
             CallButton.BorderRadius = 10;
             CallButton.BorderWidth = 0U;
             CallButton.Dock = DockStyle.Fill;
-            CallButton.FlatAppearance.BorderColor = System.Drawing.Color.Transparent;
             CallButton.FlatAppearance.BorderSize = 0;
             CallButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             CallButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
@@ -306,7 +305,6 @@ namespace Minolor.Pages.FloatingSubpages
             FunctionBasicButton.BorderRadius = 10;
             FunctionBasicButton.BorderWidth = 0U;
             FunctionBasicButton.Dock = DockStyle.Fill;
-            FunctionBasicButton.FlatAppearance.BorderColor = System.Drawing.Color.Transparent;
             FunctionBasicButton.FlatAppearance.BorderSize = 0;
             FunctionBasicButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             FunctionBasicButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
@@ -330,7 +328,6 @@ namespace Minolor.Pages.FloatingSubpages
             ButtonChat.BorderWidth = 0U;
             ButtonChat.Dock = DockStyle.Fill;
             ButtonChat.Enabled = false;
-            ButtonChat.FlatAppearance.BorderColor = System.Drawing.Color.Transparent;
             ButtonChat.FlatAppearance.BorderSize = 0;
             ButtonChat.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             ButtonChat.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
@@ -355,7 +352,6 @@ namespace Minolor.Pages.FloatingSubpages
             VideoCallButton.BorderRadius = 10;
             VideoCallButton.BorderWidth = 0U;
             VideoCallButton.Dock = DockStyle.Fill;
-            VideoCallButton.FlatAppearance.BorderColor = System.Drawing.Color.Transparent;
             VideoCallButton.FlatAppearance.BorderSize = 0;
             VideoCallButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             VideoCallButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
@@ -378,7 +374,6 @@ namespace Minolor.Pages.FloatingSubpages
             ButtonStart.BorderRadius = 10;
             ButtonStart.BorderWidth = 0U;
             ButtonStart.Dock = DockStyle.Fill;
-            ButtonStart.FlatAppearance.BorderColor = System.Drawing.Color.Transparent;
             ButtonStart.FlatAppearance.BorderSize = 0;
             ButtonStart.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             ButtonStart.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;

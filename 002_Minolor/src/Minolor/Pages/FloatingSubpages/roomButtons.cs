@@ -41,6 +41,12 @@ namespace Minolor.Pages.FloatingSubpages
                 Program.userCall.H = this;
                 // The label starts empty, and JoinResult fills it after a failed join.
                 this.disconnectedLabel.Text = "";
+                // The owner panel's field takes the PIN of a room that has one.
+                this.lowerTitle.Text = Program.Lang("RoomPINNumber") + ": ";
+                this.owner.UseSystemPasswordChar = true;
+                this.lowerTitle.AutoSize = true;
+                if (Program.language == "English")
+                    this.lowerTitle.Left = 0;
 
             }
             catch (ThreadAbortException) { Program.HandleThreadException(true); }
@@ -51,6 +57,7 @@ namespace Minolor.Pages.FloatingSubpages
             try
             {
                 this.room = entity;
+                this.roomName.Text = entity.name;
                 // The label is rebuilt from its caption on every call, so repeated loads do not
                 // append twice. An unlisted status leaves only the caption and colon.
                 this.statusLabel.Text = Program.Lang("STATUS") + ":";
@@ -88,6 +95,8 @@ namespace Minolor.Pages.FloatingSubpages
                         this.ownerLabel.Text = ownerLabel.Text + Program.Lang("REMOTE_CONTROL_DISABLED");
                     }
                 }
+                // Others are asked for the PIN of a room that has one.
+                this.ownerPanel.Visible = entity.extensionObject != null && entity.extensionObject.isPin && entity.owner != CacheManager.GetMyVidyoUserName();
                 if (CacheManager.GetConferenceStatus() == ConferenceStatus.Active)
                 {
                     this.joinButton.Enabled = false;
@@ -117,6 +126,7 @@ namespace Minolor.Pages.FloatingSubpages
                 CacheManager.SetConferenceStatus(ConferenceStatus.Joining);
                 // The room to join is read from the editable text box, not from the room entity.
                 MinolorClient.UserCall.CallSource = this.roomName.Text;
+                CacheManager.SetJoinedRoomEntityPassword(this.owner.Text);
                 Program.userCall.Call();
                 // Copying the delegate first means a concurrent unsubscribe cannot make it null
                 // between the check and the call.
@@ -147,6 +157,11 @@ namespace Minolor.Pages.FloatingSubpages
                         this.disconnectedLabel.Text = Program.Lang("ALREADAY_IN_MEETING_MESSAGE");
                         break;
                     case UserCallResult.Connected:
+                        break;
+                    case UserCallResult.Failed:
+                        // The portal refused the join: no such room, a wrong PIN or a locked room.
+                        MessageForm.ShowMessage(Program.Lang("PortalServiceFailed"));
+                        this.disconnectedLabel.Text = Program.Lang("PortalServiceFailed");
                         break;
                     default:
                         break;

@@ -1,5 +1,6 @@
 using Minolor.Infrastructure.Cache;
 using Minolor.Infrastructure.Enums;
+using MinolorClient;
 using MinolorClient.VidyoPortalUserService;
 using System;
 using System.Collections.Generic;
@@ -29,6 +30,7 @@ namespace Minolor.Pages.MeetingSubpages
         private Label ringLabel;
         private ListBox ringList;
         private Button inviteButton;
+        private Button settingsButton;
 
         /// <summary>
         /// The room of the running conference when it is the user's own room, else null.
@@ -45,6 +47,12 @@ namespace Minolor.Pages.MeetingSubpages
                 participantsLabel.Text = Program.Lang("Participants");
                 ringLabel.Text = Program.Lang("Join_Requests");
                 inviteButton.Text = Program.Lang("Invite");
+                settingsButton.Text = Program.Lang("CI_MinolorMeetingSettingsTitle");
+                // The engine's join requests, hand states and the room control results reach
+                // this page.
+                Program.vidyoClientAPI.ownRoom = this;
+                Program.roomControl.G = this;
+                Program.controlConference.H = this;
             }
             catch (ThreadAbortException)
             {
@@ -168,6 +176,8 @@ namespace Minolor.Pages.MeetingSubpages
                 invitePage.Dock = DockStyle.Fill;
                 tableLayoutPanel.Visible = false;
                 Controls.Add(invitePage);
+                InviteContactList page = invitePage;
+                WithMyRoom(room => page.ShownPage(room.entityID, 0));
             }
             catch (ThreadAbortException)
             {
@@ -177,6 +187,33 @@ namespace Minolor.Pages.MeetingSubpages
             {
                 Program.HandleException(ex);
             }
+        }
+
+        /// <summary>
+        /// Opens the settings of the room the user owns.
+        /// </summary>
+        private void SettingsButton_Click(object sender, EventArgs e)
+        {
+            WithMyRoom(room =>
+            {
+                RoomSettingsForm form = new RoomSettingsForm(room);
+                Program.roomControl.K = form;
+                form.Show();
+            });
+        }
+
+        /// <summary>
+        /// Finds the room the signed-in user owns through the room search, then runs action with it
+        /// on the UI thread; nothing happens when the user owns no room.
+        /// </summary>
+        private void WithMyRoom(Action<Entity> action)
+        {
+            SearchUser.Instance.SearchRoom(delegate(List<Entity> rooms, TimeSpan time)
+            {
+                Entity room = rooms == null ? null : rooms.Find(r => r.owner == Program.myEntity.name);
+                if (room != null)
+                    Program.Invoke(this, () => action(room));
+            }, 0, false);
         }
 
         #region IVidyoConferenceObserver
@@ -268,6 +305,8 @@ namespace Minolor.Pages.MeetingSubpages
             this.ringLabel = new Label();
             this.ringList = new ListBox();
             this.inviteButton = new Button();
+            this.settingsButton = new Button();
+            FlowLayoutPanel buttonsPanel = new FlowLayoutPanel();
             this.tableLayoutPanel.SuspendLayout();
             this.SuspendLayout();
             this.updateTimer.Interval = 1000;
@@ -284,7 +323,7 @@ namespace Minolor.Pages.MeetingSubpages
             this.tableLayoutPanel.Controls.Add(this.participantsList, 0, 1);
             this.tableLayoutPanel.Controls.Add(this.ringLabel, 0, 2);
             this.tableLayoutPanel.Controls.Add(this.ringList, 0, 3);
-            this.tableLayoutPanel.Controls.Add(this.inviteButton, 0, 4);
+            this.tableLayoutPanel.Controls.Add(buttonsPanel, 0, 4);
             this.tableLayoutPanel.Dock = DockStyle.Fill;
             this.participantsLabel.Dock = DockStyle.Fill;
             this.participantsList.Dock = DockStyle.Fill;
@@ -294,9 +333,16 @@ namespace Minolor.Pages.MeetingSubpages
             this.participantsList.Columns.Add("Hand", 100);
             this.ringLabel.Dock = DockStyle.Fill;
             this.ringList.Dock = DockStyle.Fill;
-            this.inviteButton.Dock = DockStyle.Right;
+            buttonsPanel.Dock = DockStyle.Fill;
+            buttonsPanel.FlowDirection = FlowDirection.RightToLeft;
+            buttonsPanel.Controls.Add(this.inviteButton);
+            buttonsPanel.Controls.Add(this.settingsButton);
+            this.inviteButton.Name = "inviteButton";
             this.inviteButton.Width = 150;
             this.inviteButton.Click += new EventHandler(this.InviteButton_Click);
+            this.settingsButton.Name = "settingsButton";
+            this.settingsButton.AutoSize = true;
+            this.settingsButton.Click += new EventHandler(this.SettingsButton_Click);
             this.BackColor = System.Drawing.Color.White;
             this.Controls.Add(this.tableLayoutPanel);
             this.Name = "OwnRoom";

@@ -1,0 +1,139 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Minolor.Business.Login;
+using Minolor.Business.Options;
+using MinolorClient;
+using MinolorClient.VidyoPortalUserService;
+using Xunit;
+
+namespace Minolor.Tests
+{
+    [Collection("Program state")]
+    public class StartSignInTests : IDisposable
+    {
+        /// <summary>
+        /// The start's steps of Program.Main up to the main form, which is made but not shown.
+        /// </summary>
+        public StartSignInTests()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            string folder = InfrastructureTests.NewFolder();
+            File.WriteAllText(Path.Combine(folder, "portal.xml"),
+                "<portal><user entityID='1' name='alice' password='a1' displayName='Alice Brown' extension='1001' presence='Online'/></portal>");
+            PortalDirectory.Load(Path.Combine(folder, "portal.xml"));
+            Program.CurrentDirectory = Path.GetDirectoryName(new Uri(typeof(Program).Assembly.CodeBase).LocalPath) + Path.DirectorySeparatorChar;
+            Program.DataDirectory = folder + Path.DirectorySeparatorChar;
+            Program.ConfigFile = Program.DataDirectory + "Config.cfg";
+            Program.bugReport = false;
+            Program.recorder = new A.YW();
+            Program.ReadConfigFile();
+            Assert.False(Program.ReadLanguage());
+            Program.conferenceForm = new ConferenceForm();
+            Program.client = new MinolorClientClass(Program.DataDirectory, Program.CurrentDirectory);
+            Program.client.InitializeDataBase();
+            Program.vidyoClientAPI = new GUI_VidyoClientAPI(Program.client);
+            Program.client.vidyoAPI = Program.vidyoClientAPI;
+            Assert.True(Program.vidyoClientAPI.Start(Program.conferenceForm.pnlVideoArea, Program.DataDirectory, Program.CurrentDirectory, "Minolor Desktop", 43457));
+            Program.sessionManager = new A.DE(Program.client, Program.vidyoClientAPI);
+            Program.userAccount = new A.AE(Program.client);
+            Program.mainForm = new MainForm();
+            Assert.NotEqual(IntPtr.Zero, Program.mainForm.Handle);
+        }
+
+        public void Dispose()
+        {
+            Program.vidyoClientAPI.Uninitialize();
+            Program.client.UninitializeDataBase();
+            Program.mainForm.Dispose();
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(condition());
+        }
+
+        private static void SignIn(string password)
+        {
+            Assert.NotEqual(IntPtr.Zero, Program.mainForm.ucontrol.Handle);
+            LoginOperation.Start(false, "127.0.0.1", "alice", password);
+            WaitFor(() => Program.mainForm.ucontrol is MainPage);
+        }
+
+        [Fact]
+        public void StartShowsTheLoginPage()
+        {
+            Assert.IsType<LoginPage>(Program.mainForm.ucontrol);
+            Assert.Equal("Minolor", Program.mainForm.Text);
+        }
+
+        [Fact]
+        public void SignInShowsTheMainPageWithTheUserAndKeepsThePortalSession()
+        {
+            SignIn("a1");
+            Assert.Equal("Minolor - alice", Program.mainForm.Text);
+            Assert.Equal("Alice Brown", Program.myEntity.displayName);
+            Assert.NotNull(Program.client.PortalService);
+            WaitFor(() => LoginManager.GetInstance().GetCompanyCPNList().Contains("127.0.0.1"));
+        }
+
+        [Fact]
+        public void WrongPasswordShowsInvalidCredentialsAndCountsTowardTheLock()
+        {
+            LoginOperation.Start(false, "127.0.0.1", "alice", "wrong");
+            WaitFor(() => Program.mainForm.messageError == Program.Lang("InvalidCredentials") && Application.OpenForms.OfType<MessageForm>().Any());
+            MessageForm failed = Application.OpenForms.OfType<MessageForm>().First();
+            failed.Invoke(new MethodInvoker(failed.Close));
+            Assert.IsType<LoginPage>(Program.mainForm.ucontrol);
+            Assert.Equal("1", OptionManager.GetInstance().GetOption(Options.FailedSignInCount));
+        }
+
+        [Fact]
+        public void LogoutReturnsToTheLoginPageAndEndsThePortalSession()
+        {
+            SignIn("a1");
+            using (Form form = new Form())
+            {
+                UserSettingPage page = new UserSettingPage();
+                form.Controls.Add(page);
+                form.Show();
+                ((Button)page.Controls.Find("logoutButton", true)[0]).PerformClick();
+                WaitFor(() => Program.mainForm.ucontrol is LoginPage && !form.Visible);
+            }
+            Assert.Equal("", Program.mainForm.messageError);
+            WaitFor(() => Program.client.PortalService == null);
+        }
+
+        [Fact]
+        public void ChangePasswordReportsRefusalAndSuccessAndTheNewPasswordSignsIn()
+        {
+            SignIn("a1");
+            using (Form form = new Form())
+            {
+                UserSettingPage page = new UserSettingPage();
+                form.Controls.Add(page);
+                form.Show();
+                foreach (string old in new[] { "bad", "a1" })
+                {
+                    page.Controls.Find("oldPassTextbox", true)[0].Text = old;
+                    page.Controls.Find("newpassTextbox", true)[0].Text = "Secret42x";
+                    page.Controls.Find("RepeatNewPassTextBox", true)[0].Text = "Secret42x";
+                    ((Button)page.Controls.Find("SaveButton", true)[0]).PerformClick();
+                    WaitFor(() => page.reportLabel.Visible);
+                    Assert.Equal(old == "a1" ? Themes.MinolorTheme.SuccessColor : Themes.MinolorTheme.ErrorColor, page.reportLabel.ForeColor);
+                }
+            }
+            Program.sessionManager.SignOut();
+            WaitFor(() => Program.mainForm.ucontrol is LoginPage);
+            SignIn("Secret42x");
+        }
+    }
+}
