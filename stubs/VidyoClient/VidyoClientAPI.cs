@@ -394,6 +394,7 @@ namespace VidyoClientAPI
                     return;
                 }
                 portalUri = portal;
+                configuration.portalAddress = portal;
                 userName = account.name;
                 password = secret;
                 displayName = account.displayName;

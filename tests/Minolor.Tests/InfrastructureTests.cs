@@ -8,6 +8,9 @@ using Minolor.Infrastructure.Participants;
 using Minolor.Infrastructure.Threads;
 using Xunit;
 
+// The program's state is static and its windows share one display: test classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Minolor.Tests
 {
     [Collection("Program state")]

@@ -850,6 +850,11 @@ namespace Minolor
                 }
                 CacheManager.SetConferenceEndedType(ConferenceEndedType.None);
                 ParticipantsPage.ParticipantID = GetParticipantId(Program.vidyoClientAPI);
+                if (Program.client.PortalService != null)
+                {
+                    // The reconnect form and the network test ping the router of this conference: the portal's host.
+                    CacheManager.SetLastRouter(Program.currentRouter = new Uri(Program.client.PortalService.Url).Host);
+                }
                 if (reconnectForm != null)
                 {
                     Program.Invoke(Program.mainForm, CloseReconnectForm);
