@@ -1455,6 +1455,24 @@ namespace VidyoClientAPI
         }
 
         /// <summary>
+        /// The microphone is unplugged and plugged in again: the engine reports the changed devices and that it had to
+        /// select a device itself.
+        /// </summary>
+        public bool SimulateDeviceChanged()
+        {
+            lock (sync)
+            {
+                if (!started)
+                {
+                    return false;
+                }
+                Raise(() => OnDevicesChanged(VidyoClientDeviceType.VIDYO_CLIENT_DEVICE_TYPE_AUDIO_IN));
+                Raise(OnDeviceSelect);
+                return true;
+            }
+        }
+
+        /// <summary>
         /// The network drops: the engine retries, fails and ends the conference without a LeaveConference call.
         /// </summary>
         public bool SimulateConnectionLost()
@@ -1537,6 +1555,7 @@ namespace VidyoClientAPI
                     case "mute": done = SimulateServerMute(name == "on"); break;
                     case "record": done = SimulateRecording(name == "on"); break;
                     case "lost": done = SimulateConnectionLost(); break;
+                    case "device": done = SimulateDeviceChanged(); break;
                     case "expire": done = SimulateSessionExpired(); break;
                     default: done = false; break;
                 }
