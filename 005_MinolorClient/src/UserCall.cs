@@ -77,6 +77,7 @@ namespace MinolorClient
                     // The PIN typed for the room, if any; the portal refuses a wrong one.
                     string pin = CacheManager.GetJoinedRoomEntityPassword();
                     portal.joinConference(entity.entityID, pin);
+                    CacheManager.SetJoinedRoomId(entity.entityID);
                     api.JoinConference(portal.Url, entity.entityID, client.myAccount.displayName, pin);
                     return UserCallResult.None;
                 }

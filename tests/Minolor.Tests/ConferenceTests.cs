@@ -205,6 +205,21 @@ namespace Minolor.Tests
         }
 
         [Fact]
+        public void ReconnectFormStaysShownAndGoesOnWhenTheRouterAnswers()
+        {
+            NewConference();
+            CacheManager.SetLastRouter("127.0.0.1");
+            CacheManager.SetJoinedRoomId("201");
+            FrmReconnect reconnect = new FrmReconnect();
+            reconnect.Show();
+            Call(reconnect, "tmr_Tick", null, EventArgs.Empty);
+            Assert.True(reconnect.Visible && Program.conferenceForm.Visible);
+            Assert.Equal(ConferenceEndedType.DroppedByMediaServer, CacheManager.GetConferenceEndedType());
+            reconnect.Stop();
+            reconnect.Close();
+        }
+
+        [Fact]
         public void RollCallCountsOnlyNewNamesAndRecordsExit()
         {
             RollCallForm rollCall = new RollCallForm();

@@ -853,7 +853,7 @@ namespace Minolor
                 if (Program.client.PortalService != null)
                 {
                     // The reconnect form and the network test ping the router of this conference: the portal's host.
-                    CacheManager.SetLastRouter(Program.currentRouter = new Uri(Program.client.PortalService.Url).Host);
+                    CacheManager.SetLastRouter(Program.currentRouter = new UriBuilder(Program.client.PortalService.Url).Host);
                 }
                 if (reconnectForm != null)
                 {

@@ -36,7 +36,7 @@ namespace MinolorClient.ConnectionControler
             {
                 return;
             }
-            string host = new Uri(portal.Url).Host;
+            string host = new UriBuilder(portal.Url).Host;
             lock (network)
             {
                 if (timer != null)

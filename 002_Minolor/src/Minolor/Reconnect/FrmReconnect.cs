@@ -66,7 +66,6 @@ namespace Minolor.Reconnect
             cancelButton.Visible = false;
 
             Closing += FrmReconnect_Closing;
-            Load += FrmReconnect_Load;
 
             _shouldReconnect = false;
             _contor = 0;
