@@ -127,6 +127,9 @@ namespace Minolor
                 this.FormBorderStyle = FormBorderStyle.Sizable;
                 this.ClientSize = new Size(1000, 700);
             }
+            // The window keeps its place, moved back inside the screen when the new size would leave it.
+            Rectangle screen = Screen.FromControl(this).WorkingArea;
+            this.Location = new Point(Math.Max(screen.Left, Math.Min(this.Left, screen.Right - this.Width)), Math.Max(screen.Top, Math.Min(this.Top, screen.Bottom - this.Height)));
             page.Dock = DockStyle.Fill;
             this.Controls.Add(page);
             this.ucontrol = page;
