@@ -60,6 +60,8 @@ namespace Minolor
             this.buttonPanel.Controls.Add(this.noButton);
             this.buttonPanel.Controls.Add(this.yesButton);
 
+            this.yesButton.Click += new EventHandler(this.button_Click);
+            this.noButton.Click += new EventHandler(this.button_Click);
             this.closeTimer.Tick += new EventHandler(this.closeTimer_Tick);
 
             this.AcceptButton = this.yesButton;
@@ -97,6 +99,17 @@ namespace Minolor
             if (this.timed)
             {
                 this.closeTimer.Start();
+            }
+        }
+
+        /// <summary>
+        /// A button's DialogResult closes only a modal form; a form opened with Show is closed here.
+        /// </summary>
+        private void button_Click(object sender, EventArgs e)
+        {
+            if (!this.Modal)
+            {
+                this.Close();
             }
         }
 

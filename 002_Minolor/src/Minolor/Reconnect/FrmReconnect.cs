@@ -300,7 +300,7 @@ namespace Minolor.Reconnect
 
         /// <summary>
         /// Puts the conference state back to InConference and brings the conference room window to
-        /// the front. This runs for cancel, failure and load alike.
+        /// the front. This runs for cancel and failure alike.
         /// </summary>
         private void CloseReconnectForm()
         {
