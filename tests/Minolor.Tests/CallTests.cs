@@ -30,43 +30,16 @@ namespace Minolor.Tests
             public void EndIncomingCall() { OnEndIncomingCall(); }
         }
 
-        private class Engine : VidyoClientAPI.VidyoClientAPI
-        {
-        }
-
-        private class Session : SessionManager
-        {
-            public readonly BlockingCollection<Entity> Accounts = new BlockingCollection<Entity>();
-
-            public Session(MinolorClientClass client) : base(client, new Engine())
-            {
-            }
-
-            protected override void OnMyAccountReady(Entity entity)
-            {
-                Accounts.Add(entity);
-            }
-        }
-
         /// <summary>
         /// Signs alice in to a small directory and sets up the program's call objects around her.
         /// </summary>
         private static Api SignIn()
         {
-            string folder = InfrastructureTests.NewFolder();
-            string file = Path.Combine(folder, "portal.xml");
-            File.WriteAllText(file,
-                "<portal>" +
-                "<user entityID='1' name='alice' password='a1' displayName='Alice Brown' extension='1001' presence='Online'/>" +
-                "<user entityID='2' name='bob' password='b1' displayName='Bob Green' extension='1002' presence='Online'/>" +
-                "</portal>");
-            PortalDirectory.Load(file);
             Program.bugReport = false;
-            Program.client = new MinolorClientClass(folder, folder);
-            Session session = new Session(Program.client);
-            session.SignIn("http://127.0.0.1/", "alice", "a1");
             Entity account;
-            Assert.True(session.Accounts.TryTake(out account, 5000));
+            Program.client = TestPortal.SignIn(
+                "<user entityID='1' name='alice' password='a1' displayName='Alice Brown' extension='1001' presence='Online'/>" +
+                "<user entityID='2' name='bob' password='b1' displayName='Bob Green' extension='1002' presence='Online'/>", out account);
             Program.myEntity = account;
             Api api = new Api(Program.client);
             Program.vidyoClientAPI = api;

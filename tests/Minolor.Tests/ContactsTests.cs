@@ -15,49 +15,23 @@ namespace Minolor.Tests
     [Collection("Program state")]
     public class ContactsTests
     {
-        private class Engine : VidyoClientAPI.VidyoClientAPI
-        {
-        }
-
-        private class Session : SessionManager
-        {
-            public readonly BlockingCollection<Entity> Accounts = new BlockingCollection<Entity>();
-
-            public Session(MinolorClientClass client) : base(client, new Engine())
-            {
-            }
-
-            protected override void OnMyAccountReady(Entity entity)
-            {
-                Accounts.Add(entity);
-            }
-        }
-
         /// <summary>
         /// Signs alice in on a directory of three users, as the program does before MainPage shows.
         /// </summary>
         private static void SignIn()
         {
-            string folder = InfrastructureTests.NewFolder();
-            string file = Path.Combine(folder, "portal.xml");
-            File.WriteAllText(file,
-                "<portal>" +
+            Program.bugReport = false;
+            Program.login_information.UserName = "alice";
+            Entity me;
+            Program.client = TestPortal.SignIn(
                 "<user entityID='1' name='alice' password='a1' displayName='Alice Brown' extension='1001' presence='Online'/>" +
                 "<user entityID='2' name='bob' password='b1' displayName='Bob Green' extension='1002' presence='Busy'/>" +
-                "<user entityID='3' name='carol' password='c1' displayName='Carol White' extension='1003' presence='Offline'/>" +
-                "</portal>");
-            PortalDirectory.Load(file);
-            Program.bugReport = false;
-            Program.client = new MinolorClientClass(folder, folder);
+                "<user entityID='3' name='carol' password='c1' displayName='Carol White' extension='1003' presence='Offline'/>", out me);
             Program.client.InitializeDataBase();
-            Program.login_information.UserName = "alice";
-            Session session = new Session(Program.client);
-            session.SignIn("http://127.0.0.1/", "alice", "a1");
-            Entity me;
-            Assert.True(session.Accounts.TryTake(out me, TimeSpan.FromSeconds(5)));
             Program.myEntity = me;
             new SearchUser(Program.client);
-            Program.iMManager = new A.LE(Program.client, new Engine());
+            Program.iMManager = new A.LE(Program.client, new TestPortal.Engine());
+            string folder = InfrastructureTests.NewFolder();
             Program.CurrentDirectory = folder + Path.DirectorySeparatorChar;
             Program.language = "English";
             File.WriteAllText(Path.Combine(folder, "English.lng"), "<Language><Info><name>English</name><culture>en-US</culture><version>1</version><rtl>false</rtl><calendar>Gregorian</calendar></Info>" +

@@ -17,24 +17,6 @@ namespace Minolor.Tests
         private const string Portal = "http://127.0.0.1/";
         private static readonly TimeSpan Wait = TimeSpan.FromSeconds(5);
 
-        private class Engine : VidyoClientAPI.VidyoClientAPI
-        {
-        }
-
-        private class Session : SessionManager
-        {
-            public readonly BlockingCollection<Entity> Accounts = new BlockingCollection<Entity>();
-
-            public Session(MinolorClientClass client) : base(client, new Engine())
-            {
-            }
-
-            protected override void OnMyAccountReady(Entity entity)
-            {
-                Accounts.Add(entity);
-            }
-        }
-
         private class Account : UserAccount
         {
             public readonly BlockingCollection<bool> Results = new BlockingCollection<bool>();
@@ -72,7 +54,7 @@ namespace Minolor.Tests
         {
             public readonly BlockingCollection<UserCallResult> Results = new BlockingCollection<UserCallResult>();
 
-            public Caller(MinolorClientClass client) : base(client, new Engine())
+            public Caller(MinolorClientClass client) : base(client, new TestPortal.Engine())
             {
             }
 
@@ -94,21 +76,14 @@ namespace Minolor.Tests
         /// </summary>
         private static MinolorClientClass SignIn()
         {
-            string folder = InfrastructureTests.NewFolder();
-            string file = Path.Combine(folder, "portal.xml");
-            File.WriteAllText(file,
-                "<portal>" +
+            Entity account;
+            MinolorClientClass client = TestPortal.SignIn(
                 "<user entityID='1' name='alice' password='a1' displayName='Alice Brown' extension='1001' email='alice@localhost' presence='Online'/>" +
                 "<user entityID='2' name='bob' password='b1' displayName='Bob Green' extension='1002' email='bob@localhost' presence='Offline'/>" +
                 "<room entityID='10' name='Alice Room' owner='alice' extension='2001' url='http://127.0.0.1/room/10'/>" +
                 "<record id='1' owner='alice' name='Weekly review' time='2026-12-01T10:00:00' link='http://127.0.0.1/replay/1.mp4'/>" +
-                "<record id='2' owner='alice' name='Kickoff' time='2026-12-08T10:00:00' link='http://127.0.0.1/replay/2.mp4'/>" +
-                "</portal>");
-            PortalDirectory.Load(file);
-            MinolorClientClass client = new MinolorClientClass(folder, folder);
-            Session session = new Session(client);
-            session.SignIn(Portal, "alice", "a1");
-            Assert.Equal("Alice Brown", Next(session.Accounts).displayName);
+                "<record id='2' owner='alice' name='Kickoff' time='2026-12-08T10:00:00' link='http://127.0.0.1/replay/2.mp4'/>", out account);
+            Assert.Equal("Alice Brown", account.displayName);
             return client;
         }
 
