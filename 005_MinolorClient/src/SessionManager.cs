@@ -28,7 +28,8 @@ namespace MinolorClient
             api.SignIn(portalUri, userName, password);
             ThreadManager.NewThreadStart(delegate()
             {
-                VidyoPortalUserServiceService portal = new VidyoPortalUserServiceService(portalUri, userName, password);
+                // The portal's services are at an http address; a bare host name, as the user types it, is one on http.
+                VidyoPortalUserServiceService portal = new VidyoPortalUserServiceService(portalUri.Contains("://") ? portalUri : "http://" + portalUri, userName, password);
                 Entity account;
                 try
                 {

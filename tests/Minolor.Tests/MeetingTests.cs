@@ -30,7 +30,10 @@ namespace Minolor.Tests
                 form.Dispose();
         }
 
-        private class Session : SessionManager
+        /// <summary>
+        /// The program's session manager, telling when the account is ready.
+        /// </summary>
+        private class Session : A.DE
         {
             public readonly ManualResetEventSlim Ready = new ManualResetEventSlim();
 
@@ -40,7 +43,7 @@ namespace Minolor.Tests
 
             protected override void OnMyAccountReady(Entity entity)
             {
-                Program.myEntity = entity;
+                base.OnMyAccountReady(entity);
                 Ready.Set();
             }
         }
@@ -82,9 +85,9 @@ namespace Minolor.Tests
             Program.client.InitializeDataBase();
             Program.vidyoClientAPI = new GUI_VidyoClientAPI(Program.client);
             Session session = new Session();
-            session.SignIn("http://127.0.0.1/", "alice", "a1");
+            Program.login_information = new LoginInformation { PortalAddress = "127.0.0.1", UserName = "alice", Password = "a1" };
+            session.SignIn("127.0.0.1", "alice", "a1");
             Assert.True(session.Ready.Wait(5000));
-            CacheManager.SetMyVidyoUserName("alice");
             CacheManager.SetConferenceStatus(ConferenceStatus.Unkown);
             Program.searchUser = new SearchUser(Program.client);
             Program.roomControl = new A.FE(Program.client);
@@ -234,11 +237,17 @@ namespace Minolor.Tests
             Program.roomControl.K = settings;
             Show(settings);
             Button record = Find<Button>(settings, "btnRecordMeeting");
+            Assert.True(Find<Button>(settings, "btnRecordsList").Enabled);
             Assert.True(Until(() => record.Enabled));
             record.PerformClick();
             Assert.True(Until(() => settings.IsRecording));
             Assert.True(Program.client.PortalService.getParticipants("10").RecorderID > -1);
             record.PerformClick();
+            Assert.True(Until(() => !settings.IsRecording));
+            // Update stops every recording of the room.
+            record.PerformClick();
+            Assert.True(Until(() => settings.IsRecording));
+            Find<Button>(settings, "btnStopRecording").PerformClick();
             Assert.True(Until(() => !settings.IsRecording));
         }
 
@@ -246,7 +255,6 @@ namespace Minolor.Tests
         public void RecordListFindsAndRenamesRecordings()
         {
             SignIn();
-            new OptionManager().SetOption(Options.ReplayApiUrl, "http://127.0.0.1/replay/");
             RecordListForm list = RecordListForm.GetInstance();
             Show(list);
             DataGridView grid = Find<DataGridView>(list);

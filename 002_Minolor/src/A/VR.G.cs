@@ -23,6 +23,9 @@ namespace A
             try
             {
                 Program.myEntity = entity;
+                Program.signedin = true;
+                // The name the engine shows for the user in a conference.
+                Minolor.Infrastructure.Cache.CacheManager.SetMyVidyoUserName(entity.displayName);
 
                 Minolor.Models.MinolorModel.PortalAddress = Program.login_information.PortalAddress;
                 
@@ -38,6 +41,9 @@ namespace A
                 this.optionManager.SetOption(Options.Password, Program.login_information.Password);
                 this.optionManager.SetOption(Options.PortalAddress, Program.login_information.PortalAddress);
                 this.optionManager.SetOption(Options.UserName, Program.login_information.UserName);
+                // Whether the portal records (it has recording profiles), and its replay service, which is at the portal's address.
+                this.optionManager.SetOption(Options.EnableMeetingRecording, client.PortalService.getRecordingProfiles().Length > 0 ? Minolor.ProtocolValues.True : string.Empty);
+                this.optionManager.SetOption(Options.ReplayApiUrl, client.PortalService.Url);
             }
             catch (System.Threading.ThreadAbortException)
             {

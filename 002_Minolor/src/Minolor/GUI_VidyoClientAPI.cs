@@ -1908,6 +1908,7 @@ namespace Minolor
                 Program.mainForm.SignOut();
                 GlobalResource.LoginTime = DateTime.MinValue;
                 GlobalResource.AuthToken = string.Empty;
+                Program.signedin = false;
             }
             catch (ThreadAbortException)
             {

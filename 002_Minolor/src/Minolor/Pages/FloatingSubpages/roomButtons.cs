@@ -79,7 +79,7 @@ namespace Minolor.Pages.FloatingSubpages
                 this.ownerLabel.Text = Program.Lang("OWNER") + ":";
                 if (room.owner != null)
                 {
-                    if (room.owner == CacheManager.GetMyVidyoUserName())
+                    if (room.ownerName == CacheManager.GetMyVidyoUserName())
                     {
                         this.ownerLabel.Text = ownerLabel.Text + Program.Lang("ADMIN_MESSAGE_TOME");
                         // Only the owner gets the room name field.
@@ -96,7 +96,7 @@ namespace Minolor.Pages.FloatingSubpages
                     }
                 }
                 // Others are asked for the PIN of a room that has one.
-                this.ownerPanel.Visible = entity.extensionObject != null && entity.extensionObject.isPin && entity.owner != CacheManager.GetMyVidyoUserName();
+                this.ownerPanel.Visible = entity.extensionObject != null && entity.extensionObject.isPin && entity.ownerName != CacheManager.GetMyVidyoUserName();
                 if (CacheManager.GetConferenceStatus() == ConferenceStatus.Active)
                 {
                     this.joinButton.Enabled = false;
