@@ -86,7 +86,7 @@ namespace Minolor.Tests
         }
 
         [Fact]
-        public void WrongPasswordShowsInvalidCredentialsAndCountsTowardTheLock()
+        public void WrongPasswordShowsInvalidCredentialsAndCountsTowardTheLockUntilAGoodSignIn()
         {
             LoginOperation.Start(false, "127.0.0.1", "alice", "wrong");
             WaitFor(() => Program.mainForm.messageError == Program.Lang("InvalidCredentials") && Application.OpenForms.OfType<MessageForm>().Any());
@@ -94,6 +94,8 @@ namespace Minolor.Tests
             failed.Invoke(new MethodInvoker(failed.Close));
             Assert.IsType<LoginPage>(Program.mainForm.ucontrol);
             Assert.Equal("1", OptionManager.GetInstance().GetOption(Options.FailedSignInCount));
+            SignIn("a1");
+            Assert.Equal("0", OptionManager.GetInstance().GetOption(Options.FailedSignInCount));
         }
 
         [Fact]

@@ -1795,6 +1795,8 @@ namespace Minolor
                     return;
                 }
                 optionManager.SetOption(Options.AutoLogin, ProtocolValues.True);
+                // The lock counts failed sign-ins in a row: a good one starts the count again.
+                optionManager.SetOption(Options.FailedSignInCount, "0");
                 if (Program.mainForm == null
                     || (Program.mainForm.ucontrol == null || !Program.mainForm.ucontrol.IsHandleCreated))
                 {
