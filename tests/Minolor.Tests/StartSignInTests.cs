@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -96,6 +97,17 @@ namespace Minolor.Tests
             Assert.Equal("1", OptionManager.GetInstance().GetOption(Options.FailedSignInCount));
             SignIn("a1");
             Assert.Equal("0", OptionManager.GetInstance().GetOption(Options.FailedSignInCount));
+        }
+
+        [Fact]
+        public void MainWindowKeepsItsPlaceWhenItCloses()
+        {
+            Program.mainForm.Show();
+            Program.mainForm.Location = new Point(40, 50);
+            Program.mainForm.Close();
+            Program.ReadConfigFile();
+            using (MainForm again = new MainForm())
+                Assert.Equal(new Point(40, 50), again.Location);
         }
 
         [Fact]

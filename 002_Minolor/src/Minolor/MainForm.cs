@@ -40,7 +40,9 @@ namespace Minolor
             this.Name = "MainForm";
             this.RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
             this.RightToLeftLayout = Program.rtl;
-            this.StartPosition = FormStartPosition.CenterScreen;
+            // The window opens where Config.cfg's [MainFormLocation] puts it.
+            this.StartPosition = FormStartPosition.Manual;
+            this.Location = new Point(Program.left, Program.top);
             this.Text = "Minolor";
 
             this.ShowLoginPage();
@@ -138,6 +140,17 @@ namespace Minolor
             {
                 old.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Keeps the window's place, with the other settings, in Config.cfg.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            Program.left = this.Left;
+            Program.top = this.Top;
+            Program.WriteConfigFile();
+            base.OnFormClosed(e);
         }
 
         protected override void Dispose(bool disposing)

@@ -370,6 +370,8 @@ namespace Minolor
                 LogManager.Log(LogSender.Program, "Vidyo Uninitializing...", LogType.None, LoggedFor.Programmer);
                 vidyoClientAPI.Uninitialize();
                 LogManager.Log(LogSender.Program, "Vidyo Uninitialized", LogType.None, LoggedFor.Programmer);
+                // The end marker tells the next start that this run ended normally.
+                LogManager.SuccessfullTermination();
                 #endregion
             }
             catch (ThreadAbortException exc)
