@@ -74,9 +74,9 @@ namespace MinolorClient
                 }
                 if (conference)
                 {
-                    // The PIN typed for the room, if any; the portal refuses a wrong one.
+                    // The PIN typed for the room, if any. The engine asks the portal to join, and passes
+                    // the portal's refusal (locked room, wrong PIN) on through OnPortalServiceResponce.
                     string pin = CacheManager.GetJoinedRoomEntityPassword();
-                    portal.joinConference(entity.entityID, pin);
                     CacheManager.SetJoinedRoomId(entity.entityID);
                     api.JoinConference(portal.Url, entity.entityID, client.myAccount.displayName, pin);
                     return UserCallResult.None;

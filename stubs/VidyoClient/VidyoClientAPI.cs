@@ -552,15 +552,18 @@ namespace VidyoClientAPI
         /// </summary>
         public void JoinConference(string portalUri, string roomKey, string displayName, string pin)
         {
-            JoinRoom(portalUri, roomKey, displayName, pin);
+            JoinRoom(portalUri, roomKey, displayName, pin, false);
         }
 
+        /// <summary>
+        /// Joins a room as a guest under guestName, also when a user is signed in.
+        /// </summary>
         public void JoinAsGuest(string portalUri, string roomKey, string guestName, string pin)
         {
-            JoinRoom(portalUri, roomKey, guestName, pin);
+            JoinRoom(portalUri, roomKey, guestName, pin, true);
         }
 
-        private void JoinRoom(string portal, string roomKey, string name, string pin)
+        private void JoinRoom(string portal, string roomKey, string name, string pin, bool guest)
         {
             lock (sync)
             {
@@ -571,11 +574,11 @@ namespace VidyoClientAPI
                 }
                 call = CallState.Requesting;
                 int joining = ++generation;
-                After(PortalDelay, () => FinishRoomRequest(joining, portal, roomKey, name, pin));
+                After(PortalDelay, () => FinishRoomRequest(joining, portal, roomKey, name, pin, guest));
             }
         }
 
-        private void FinishRoomRequest(int joining, string portal, string roomKey, string name, string pin)
+        private void FinishRoomRequest(int joining, string portal, string roomKey, string name, string pin, bool guest)
         {
             lock (sync)
             {
@@ -596,7 +599,8 @@ namespace VidyoClientAPI
                 }
                 uint status = 200;
                 VidyoClientError error = VidyoClientError.VIDYO_CLIENT_ERROR_OK;
-                bool owner = room != null && signedIn && string.Equals(room.owner, userName, StringComparison.OrdinalIgnoreCase);
+                bool member = signedIn && !guest;
+                bool owner = room != null && member && string.Equals(room.owner, userName, StringComparison.OrdinalIgnoreCase);
                 if (room == null)
                 {
                     status = 404;
@@ -607,7 +611,7 @@ namespace VidyoClientAPI
                     status = 403;
                     error = VidyoClientError.VIDYO_CLIENT_ERROR_ROOM_LOCKED;
                 }
-                else if (signedIn ? !PortalCall(service => service.joinConference(room.entityID, pin)) : room.extensionObject != null && room.extensionObject.isPin)
+                else if (member ? !PortalCall(service => service.joinConference(room.entityID, pin)) : room.extensionObject != null && room.extensionObject.isPin)
                 {
                     // The portal checks the PIN of a signed-in user; a guest's PIN cannot be checked, so a PIN room refuses guests.
                     status = 403;
@@ -620,7 +624,7 @@ namespace VidyoClientAPI
                     Raise(() => OnPortalServiceResponce(0, VidyoClientPortalServiceTypeRequest.VIDYO_CLIENT_PORTAL_SERVICE_TYPE_REQUEST_JOIN_CONFERENCE, status, error));
                     return;
                 }
-                roomId = signedIn ? room.entityID : null;
+                roomId = member ? room.entityID : null;
                 BeginJoin("room:" + room.entityID, room.displayName, string.IsNullOrEmpty(name) ? displayName : name, null);
             }
         }

@@ -166,25 +166,6 @@ namespace Minolor.Tests
         }
 
         [Fact]
-        public void RoomJoinAsksForThePinAndRefusesAWrongOne()
-        {
-            Calls calls = SignIn();
-            Entity sales = Program.client.PortalService.search(new SearchRequest { Query = "2002", Rooms = true, MatchExtension = true }).Single();
-            roomButtons buttons = new roomButtons(sales, null);
-            Show(buttons);
-            buttons.LoadEntity(sales);
-            Assert.True(Find<Panel>(buttons, "ownerPanel").Visible);
-
-            Find<TextBox>(buttons, "owner").Text = "1111";
-            Find<Button>(buttons, "joinButton").PerformClick();
-            Assert.Equal(UserCall.UserCallResult.Failed, Next(calls.Results));
-            Find<TextBox>(buttons, "owner").Text = "4321";
-            Find<Button>(buttons, "joinButton").PerformClick();
-            Assert.Equal(UserCall.UserCallResult.None, Next(calls.Results));
-            Assert.Equal(RoomStatus.InConference, Program.client.PortalService.searchByEntityID("20").id);
-        }
-
-        [Fact]
         public void OwnRoomListsJoinRequestsFromTheEngine()
         {
             SignIn();

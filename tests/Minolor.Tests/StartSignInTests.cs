@@ -6,6 +6,9 @@ using System.Threading;
 using System.Windows.Forms;
 using Minolor.Business.Login;
 using Minolor.Business.Options;
+using Minolor.Infrastructure.Cache;
+using Minolor.Infrastructure.Enums;
+using Minolor.Pages.FloatingSubpages;
 using MinolorClient;
 using MinolorClient.VidyoPortalUserService;
 using Xunit;
@@ -15,6 +18,8 @@ namespace Minolor.Tests
     [Collection("Program state")]
     public class StartSignInTests : IDisposable
     {
+        private readonly System.Collections.Generic.List<Form> cards = new System.Collections.Generic.List<Form>();
+
         /// <summary>
         /// The start's steps of Program.Main up to the main form, which is made but not shown.
         /// </summary>
@@ -23,7 +28,11 @@ namespace Minolor.Tests
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             string folder = InfrastructureTests.NewFolder();
             File.WriteAllText(Path.Combine(folder, "portal.xml"),
-                "<portal><user entityID='1' name='alice' password='a1' displayName='Alice Brown' extension='1001' presence='Online'/></portal>");
+                "<portal><user entityID='1' name='alice' password='a1' displayName='Alice Brown' extension='1001' presence='Online'/>" +
+                "<user entityID='2' name='bob' password='b1' displayName='Bob Green' extension='1002' presence='Online'/>" +
+                "<room entityID='10' name='Alice Room' owner='alice' extension='2001' url='http://127.0.0.1/room/10'/>" +
+                "<room entityID='20' name='Sales' owner='bob' extension='2002' pin='4321' url='http://127.0.0.1/room/20'/>" +
+                "<room entityID='30' name='Board' owner='bob' extension='2003' locked='true' url='http://127.0.0.1/room/30'/></portal>");
             PortalDirectory.Load(Path.Combine(folder, "portal.xml"));
             Program.CurrentDirectory = Path.GetDirectoryName(new Uri(typeof(Program).Assembly.CodeBase).LocalPath) + Path.DirectorySeparatorChar;
             Program.DataDirectory = folder + Path.DirectorySeparatorChar;
@@ -40,12 +49,15 @@ namespace Minolor.Tests
             Assert.True(Program.vidyoClientAPI.Start(Program.conferenceForm.pnlVideoArea, Program.DataDirectory, Program.CurrentDirectory, "Minolor Desktop", 43457));
             Program.sessionManager = new A.DE(Program.client, Program.vidyoClientAPI);
             Program.userAccount = new A.AE(Program.client);
+            Program.userCall = new A.CE(Program.client, Program.vidyoClientAPI);
             Program.mainForm = new MainForm();
             Assert.NotEqual(IntPtr.Zero, Program.mainForm.Handle);
         }
 
         public void Dispose()
         {
+            global::VidyoClientAPI.VidyoManager.GetInstance().RemoveObserver(Program.conferenceForm);
+            cards.ForEach(form => form.Dispose());
             Program.vidyoClientAPI.Uninitialize();
             Program.client.UninitializeDataBase();
             Program.mainForm.Dispose();
@@ -67,6 +79,33 @@ namespace Minolor.Tests
             Assert.NotEqual(IntPtr.Zero, Program.mainForm.ucontrol.Handle);
             LoginOperation.Start(false, "127.0.0.1", "alice", password);
             WaitFor(() => Program.mainForm.ucontrol is MainPage);
+        }
+
+        /// <summary>
+        /// Clicks the button of the card of the room with this extension, as the room list shows it, with the PIN typed.
+        /// </summary>
+        private roomButtons Click(string extension, string pin, string button)
+        {
+            Entity room = Program.client.PortalService.search(new SearchRequest { Query = extension, Rooms = true, MatchExtension = true }).Single();
+            Form form = new Form();
+            cards.Add(form);
+            roomButtons card = new roomButtons(room, null);
+            form.Controls.Add(card);
+            form.Show();
+            card.LoadEntity(room);
+            card.Controls.Find("owner", true)[0].Text = pin;
+            ((Button)card.Controls.Find(button, true)[0]).PerformClick();
+            return card;
+        }
+
+        /// <summary>
+        /// Waits for the message with this text and closes it.
+        /// </summary>
+        private static void Close(string message)
+        {
+            Func<MessageForm> shown = () => Application.OpenForms.OfType<MessageForm>().FirstOrDefault(f => f.Controls.OfType<Label>().Any(l => l.Text == message));
+            WaitFor(() => shown() != null);
+            shown().Close();
         }
 
         [Fact]
@@ -97,6 +136,30 @@ namespace Minolor.Tests
             Assert.Equal("1", OptionManager.GetInstance().GetOption(Options.FailedSignInCount));
             SignIn("a1");
             Assert.Equal("0", OptionManager.GetInstance().GetOption(Options.FailedSignInCount));
+        }
+
+        [Fact]
+        public void RoomJoinAsksForThePinAndShowsWhyThePortalRefuses()
+        {
+            SignIn("a1");
+            Click("2003", "", "joinButton");
+            Close(Program.Lang("RoomLocked"));
+            roomButtons sales = Click("2002", "1111", "joinButton");
+            Assert.True(sales.Controls.Find("ownerPanel", true)[0].Visible);
+            Close(Program.Lang("PortalServiceFailed"));
+            Click("2002", "4321", "joinButton");
+            WaitFor(() => Program.client.PortalService.searchByEntityID("20").id == RoomStatus.InConference);
+        }
+
+        [Fact]
+        public void GuestButtonOfTheOwnRoomJoinsItAsAGuest()
+        {
+            SignIn("a1");
+            roomButtons card = Click("2001", "", "guestModeButton");
+            Assert.EndsWith(Program.Lang("ADMIN_MESSAGE_TOME"), card.Controls.Find("ownerLabel", true)[0].Text);
+            Assert.Equal(JoinigConfrenceType.Guest, CacheManager.GetJoinigConfrenceType());
+            WaitFor(() => global::VidyoClientAPI.VidyoClientAPI.GetParticipantsName(Program.vidyoClientAPI).Contains("Alice Brown"));
+            Assert.Equal(RoomStatus.Free, Program.client.PortalService.searchByEntityID("10").id);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using MinolorClient.VidyoPortalUserService;
 using Minolor.Infrastructure.Enums;
 using Minolor.Infrastructure.Log;
 using Minolor.Infrastructure.Cache;
+using Minolor.Business.Handlers;
 using System;
 using System.Threading;
 using System.Windows.Forms;
@@ -122,12 +123,19 @@ namespace Minolor.Pages.FloatingSubpages
             {
                 LogManager.Log(LogSender.GUI, "Clicked " + joinButton.Text + " button", LogType.Info, LoggedFor.Programmer);
                 MinolorClient.UserCall.IsConfrenceCall = true;
-                CacheManager.SetJoinigConfrenceType(JoinigConfrenceType.OthersRoom);
+                CacheManager.SetJoinigConfrenceType(Minolor.Models.MinolorModel.IsGuest ? JoinigConfrenceType.Guest : JoinigConfrenceType.OthersRoom);
                 CacheManager.SetConferenceStatus(ConferenceStatus.Joining);
                 // The room to join is read from the editable text box, not from the room entity.
                 MinolorClient.UserCall.CallSource = this.roomName.Text;
                 CacheManager.SetJoinedRoomEntityPassword(this.owner.Text);
-                Program.userCall.Call();
+                // A guest click joins this once as a guest, under the user's display name.
+                if (Minolor.Models.MinolorModel.IsGuest)
+                {
+                    Minolor.Models.MinolorModel.IsGuest = false;
+                    ClientHandler.RunVidyoClientApplication(Minolor.Models.MinolorModel.PortalAddress, this.roomName.Text, false, Program.myEntity.displayName);
+                }
+                else
+                    Program.userCall.Call();
                 // Copying the delegate first means a concurrent unsubscribe cannot make it null
                 // between the check and the call.
                 EventHandler handler = RoomButtonHandler;
@@ -159,7 +167,7 @@ namespace Minolor.Pages.FloatingSubpages
                     case UserCallResult.Connected:
                         break;
                     case UserCallResult.Failed:
-                        // The portal refused the join: no such room, a wrong PIN or a locked room.
+                        // No such room; the portal's refusals come through OnPortalServiceResponce.
                         MessageForm.ShowMessage(Program.Lang("PortalServiceFailed"));
                         this.disconnectedLabel.Text = Program.Lang("PortalServiceFailed");
                         break;
@@ -178,6 +186,7 @@ namespace Minolor.Pages.FloatingSubpages
             try
             {
                 LogManager.Log(LogSender.GUI, "Clicked " + guestModeButton.Text + " button", LogType.Info, LoggedFor.Programmer);
+                Minolor.Models.MinolorModel.IsGuest = true;
                 // A guest click reuses the join path with IsGuestMode set, so two click log lines
                 // are written. The flag is not cleared here.
                 joinButton_Click(null, EventArgs.Empty);
