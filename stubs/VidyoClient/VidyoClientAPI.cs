@@ -888,7 +888,8 @@ namespace VidyoClientAPI
         }
 
         /// <summary>
-        /// Far-end camera control: the command goes to the participant's engine, which logs the camera move.
+        /// Far-end camera control: the command goes to the participant's engine, which logs the camera move;
+        /// for a simulated participant (no engine of its own) this engine logs it.
         /// </summary>
         public bool SendCameraControlCommand(string participantUri, VidyoClientCameraControlCommand command)
         {
@@ -902,6 +903,10 @@ namespace VidyoClientAPI
                 if (to.Engine != null)
                 {
                     to.Engine.Trace("Camera " + command + " requested by " + self.Name);
+                }
+                else
+                {
+                    Trace("Camera " + command + " of " + to.Name + " requested");
                 }
                 return true;
             }

@@ -335,6 +335,10 @@ namespace Minolor
             _scrollDownTimerVideoArea = new Timer();
             _scrollDownTimerVideoArea.Interval = 10;
             _scrollDownTimerVideoArea.Tick += new EventHandler(ScrollDownToVideoArea_Tick);
+            // The status page of the conference (name, room, info, link, end) above the video.
+            statusPage = new StatusControlPage();
+            statusPage.Dock = DockStyle.Top;
+            pnlContent.Controls.Add(statusPage);
         }
 
         public void SetPosition()

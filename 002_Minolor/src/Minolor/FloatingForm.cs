@@ -205,6 +205,8 @@ namespace Minolor
         {
             try
             {
+                this.entity = new Entity();
+                this.entity.displayName = displayName;
                 this.displayNameLbl.Text = Program.Lang("Room") + ": " + displayName;
                 this.typeLbl.Visible = false;
                 this.statusLbl.Visible = false;
@@ -607,9 +609,9 @@ namespace Minolor
                 // The buttons are hidden while the FECC page fills the page area. ShowButtons
                 // brings them back.
                 this.buttons.Visible = false;
-                // This requires entity to be set, which only happens through LoadEntity(Entity).
-                // The key combines the own entity ID with the displayed name.
-                string pageKey = Minolor.Infrastructure.Cache.CacheManager.GetMyEntityId() + "_" + this.entity.displayName;
+                // This requires entity to be set, which both LoadEntity methods do. The camera
+                // commands go to the participant of that name.
+                string pageKey = this.entity.displayName;
 
                 this.feccPage = new FECCPage(pageKey, this);
                 this.feccPage.Dock = DockStyle.Fill;

@@ -865,6 +865,8 @@ namespace Minolor
                 {
                     eventListener.OnConferenceActive();
                 }
+                // The participants page slides over the room list while the conference runs.
+                roomList?.SlideInParticipantPage();
 
                 _bandwidthMonitorAgent.StartBandwidthMonitoring();
                 NetworkMonitorManager.StartMonitoring();
@@ -1121,6 +1123,7 @@ namespace Minolor
                                 }
                             }
                         }
+                        Program.Invoke(Program.mainForm, () => Program.rollCallForm.ParticipantJoined(t));
                         if (CacheManager.GetJoinigConfrenceType() == JoinigConfrenceType.Room)
                         {
                             Program.Invoke(Program.mainForm, () => RoomParticipantList.Instance.AddParticipant(t));
@@ -1161,6 +1164,7 @@ namespace Minolor
                                 }
                             }
                         }
+                        Program.Invoke(Program.mainForm, () => Program.rollCallForm.ParticipantLeft(eachParticipantName));
                         if (ownRoom != null)
                         {
                             if (ownRoom.GetRing() != null)

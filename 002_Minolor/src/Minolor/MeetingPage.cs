@@ -401,6 +401,7 @@ namespace Minolor
 
                     this.ownRoom.StopUpdateUITimer();
                     this.roomList.StartUpdateUITimer();
+                    this.roomList.SlideBackParticipantPage();
 
                     if ((roomList != null))
                     {

@@ -133,6 +133,18 @@ namespace Minolor
                 ContextMenuStrip.Items.Add(displayNameHost);
                 ContextMenuStrip.Items.Add(handRiseHost);
 
+                // The roll call of the conference opens from the row under the list.
+                var rollCallButton = new Button
+                {
+                    Text = Program.Lang("ROLL_CALL"),
+                    Name = "rollCallButton",
+                    Dock = DockStyle.Fill,
+                    Margin = new Padding(0)
+                };
+                rollCallButton.Click += delegate { Program.rollCallForm.Show(); };
+                GobackTableLayoutPanel.Controls.Add(rollCallButton, 0, 5);
+                GobackTableLayoutPanel.SetColumnSpan(rollCallButton, 2);
+
                 displayNameCheckBox.Checked = true;
                 sortParticipant = SortParticipant.DisplayName;
                 // Assigned last, so it stays null if any earlier step throws.
@@ -192,10 +204,6 @@ namespace Minolor
                             "STATUS:" + mic + camera + screenShare + muteAll + thisHandStatus + " " + Childrens() + "|");
 
                         Program.myFirstDisplayName = value;
-                        string entityId = MainForm.EntityId(GlobalConstants.Tenant, Program.myFirstDisplayName);
-                        Entity entity = new Entity();
-                        entity.entityID = entityId;
-                        Program.myEntity = entity;
                     }
                 }
                 display_Name = value;
@@ -505,6 +513,11 @@ namespace Minolor
 
         private void ParticipantsDataGridViewCellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // The participant's card opens beside the list.
+            if (e.RowIndex < 0) return;
+            var card = new FloatingForm(Convert.ToString(participantsDataGridView.Rows[e.RowIndex].Cells[1].Value), Program.vidyoClientAPI.ownRoom, this);
+            card.Show();
+            card.SetPosition(participantsDataGridView);
         }
 
         /// <summary>

@@ -359,6 +359,11 @@ namespace Minolor
                 {
                     this.mainPage.meetingButton.Visible = true;
                     this.meetingPage.RoomsListButton.Visible = false;
+                    // The meeting page shows the tab of this list; queued, so that it follows the
+                    // switch to the current room tab that the conference start queued.
+                    this.BeginInvoke(new MethodInvoker(delegate { this.meetingPage.TabControlMeetingPage.SelectedTab = (TabPage)this.Parent; }));
+                    // The user's own name in the conference marks their row.
+                    this.participantPage.ownerName = Program.myEntity.displayName;
                     // Reloaded before SlideIn takes its snapshot of the page.
                     this.participantPage.ReLoadDataSource();
                     this.SlideIn(this.participantPage);

@@ -8,7 +8,7 @@ namespace Minolor.Pages.FloatingSubpages
 {
     /// <summary>
     /// The buttons of a participant's card: give the participant the floor (their hand status
-    /// becomes Talking on the room tab), which closes the card.
+    /// becomes Talking on the room tab), which closes the card, or control their camera.
     /// </summary>
     public class participantButtons : UserControl
     {
@@ -17,6 +17,7 @@ namespace Minolor.Pages.FloatingSubpages
         private readonly FloatingForm floatingForm;
         private string displayName;
         private Button allowTalkButton;
+        private Button cameraControlButton;
 
         public participantButtons(OwnRoom ownRoom, ParticipantsPage participantsPage, FloatingForm floatingForm)
         {
@@ -25,6 +26,7 @@ namespace Minolor.Pages.FloatingSubpages
             this.floatingForm = floatingForm;
             InitializeComponent();
             allowTalkButton.Text = Program.Lang("Allow_To_Talk");
+            cameraControlButton.Text = Program.Lang("CAMERA_CONTROL");
         }
 
         public void SetData(string displayName)
@@ -50,15 +52,26 @@ namespace Minolor.Pages.FloatingSubpages
             }
         }
 
+        private void CameraControlButton_Click(object sender, EventArgs e)
+        {
+            floatingForm.ShowFECCPage();
+        }
+
         private void InitializeComponent()
         {
             this.allowTalkButton = new Button();
+            this.cameraControlButton = new Button();
             this.SuspendLayout();
             this.allowTalkButton.Dock = DockStyle.Fill;
             this.allowTalkButton.Click += new EventHandler(this.AllowTalkButton_Click);
+            this.cameraControlButton.Dock = DockStyle.Bottom;
+            this.cameraControlButton.Height = 40;
+            this.cameraControlButton.Name = "cameraControlButton";
+            this.cameraControlButton.Click += new EventHandler(this.CameraControlButton_Click);
             this.Controls.Add(this.allowTalkButton);
+            this.Controls.Add(this.cameraControlButton);
             this.Name = "participantButtons";
-            this.Size = new System.Drawing.Size(280, 40);
+            this.Size = new System.Drawing.Size(280, 80);
             this.ResumeLayout(false);
         }
     }
