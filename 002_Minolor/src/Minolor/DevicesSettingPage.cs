@@ -8,7 +8,8 @@ namespace Minolor
 {
     /// <summary>
     /// Settings page of the audio devices: the engine's microphones and speakers, with the
-    /// current ones selected; choosing one makes it the engine's current device.
+    /// current ones selected; choosing one makes it the engine's current device. The device
+    /// test tries the selected ones.
     /// </summary>
     public class DevicesSettingPage : UserControl
     {
@@ -20,6 +21,7 @@ namespace Minolor
         {
             Label microphoneLabel = new Label();
             Label speakerLabel = new Label();
+            Button testButton = new Button();
             this.microphoneComboBox = new ComboBox();
             this.speakerComboBox = new ComboBox();
             this.SuspendLayout();
@@ -43,9 +45,16 @@ namespace Minolor
             this.Controls.Add(microphoneLabel);
             this.Controls.Add(this.microphoneComboBox);
             this.Controls.Add(speakerLabel);
+            testButton.AutoSize = true;
+            testButton.Location = new Point(20, 140);
+            testButton.Name = "testButton";
+            testButton.Text = Program.Lang("DEVICE_TEST");
+            testButton.Click += new EventHandler(this.TestButton_Click);
+
             this.Controls.Add(this.speakerComboBox);
+            this.Controls.Add(testButton);
             this.Name = "DevicesSettingPage";
-            this.Size = new Size(400, 150);
+            this.Size = new Size(400, 180);
             this.RightToLeft = Program.rtl ? RightToLeft.Yes : RightToLeft.No;
             this.ResumeLayout(false);
 
@@ -115,6 +124,14 @@ namespace Minolor
             catch (Exception ex)
             {
                 Program.HandleException(ex);
+            }
+        }
+
+        private void TestButton_Click(object sender, EventArgs e)
+        {
+            using (DeviceTestForm form = new DeviceTestForm())
+            {
+                form.ShowDialog(this.FindForm());
             }
         }
 

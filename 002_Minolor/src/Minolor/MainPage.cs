@@ -6,8 +6,8 @@ namespace Minolor
 {
     /// <summary>
     /// The page shown once signed in: one button for each page above the page chosen (meetings,
-    /// contacts, dial pad) and for each settings page, which opens in a window of its own; a
-    /// status line below.
+    /// contacts, dial pad) and for each settings page, which opens in a window of its own, then
+    /// the log viewer and the help guide; a status line below.
     /// </summary>
     public class MainPage : UserControl
     {
@@ -61,6 +61,8 @@ namespace Minolor
             this.AddSettingsButton("RECORD_SETTINGS", () => new RecordPage());
             this.AddSettingsButton("DEVICES_SETTINGS", () => new DevicesSettingPage());
             this.AddSettingsButton("VERSION", () => new VersionPage());
+            this.AddButton("LOG_VIEWER").Click += delegate { new LogForm().Show(); };
+            this.AddButton("HELP").Click += delegate { Program.ShowHelp("LogViewer"); };
 
             this.ResumeLayout(true);
             this.ShowPage(this.meetingPage);

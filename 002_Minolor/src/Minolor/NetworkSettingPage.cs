@@ -31,6 +31,14 @@ namespace Minolor
                 buttonApply.Text = Program.Lang("ApplyButton");
                 buttonUseRecommended.Text = Program.Lang("NetworkUseRecommended");
                 checkBoxProxyScript.Text = Program.Lang("NetworkProxyScript");
+                // The network test runs from a button of its own below the port range.
+                Button buttonNetworkTest = new Button();
+                buttonNetworkTest.AutoSize = true;
+                buttonNetworkTest.Location = new System.Drawing.Point(20, 200);
+                buttonNetworkTest.Name = "buttonNetworkTest";
+                buttonNetworkTest.Text = Program.Lang("NETWORK_TEST");
+                buttonNetworkTest.Click += new EventHandler(buttonNetworkTest_Click);
+                panelMain.Controls.Add(buttonNetworkTest);
                 // Any language other than English is laid out right to left.
                 this.RightToLeft = (Program.language == "English") ? RightToLeft.No : RightToLeft.Yes;
                 buttonApply.Text = Program.Lang("ApplyButton");
@@ -43,6 +51,11 @@ namespace Minolor
             {
                 Program.HandleException(ex);
             }
+        }
+
+        private void buttonNetworkTest_Click(object sender, EventArgs e)
+        {
+            Program.networkTest.J();
         }
 
         private void buttonUseRecommended_Click(object sender, EventArgs e)
