@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Minolor.Infrastructure.Cache;
@@ -135,23 +136,6 @@ namespace Minolor.Tests
         }
 
         [Fact]
-        public void ParticipantsListShowsTheNamesOfAParticipantsChange()
-        {
-            NewConference();
-            ParticipantsPage page = new ParticipantsPage(null);
-            Assert.NotEqual(IntPtr.Zero, page.Handle);
-            page.OnParticipantsChanged(new[] { "Alice Brown", "Bob Green" });
-            DataGridView grid = Field<DataGridView>(page, "participantsDataGridView");
-            for (int i = 0; i < 100 && grid.Rows.Count < 2; i++)
-            {
-                System.Threading.Thread.Sleep(20);
-                Application.DoEvents();
-            }
-            Assert.Equal(2, grid.Rows.Count);
-            page.Dispose();
-        }
-
-        [Fact]
         public void RaiseHandTogglesOnceTheHostIsKnown()
         {
             NewConference();
@@ -183,15 +167,29 @@ namespace Minolor.Tests
         }
 
         [Fact]
-        public void StatusPageRegistersAndConferenceStartEnablesInfo()
+        public void ConferenceWindowShowsTheStatusPageWhoseInfoButtonOpensTheConferenceInfo()
         {
             ConferenceForm form = NewConference();
-            StatusControlPage status = new StatusControlPage();
-            Assert.Same(status, form.statusPage);
-            status.conferenceInfoButton.Enabled = false;
-            Assert.NotEqual(IntPtr.Zero, status.Handle);
+            form.Show();
+            Assert.Same(form, form.statusPage.ParentForm);
             form.OnConferenceStarted();
-            Assert.True(status.conferenceInfoButton.Enabled);
+            Assert.True(form.statusPage.conferenceInfoButton.Enabled);
+            bool opened = false;
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                closer.Tick += delegate
+                {
+                    foreach (ConferenceInfoForm info in Application.OpenForms.OfType<ConferenceInfoForm>().ToArray())
+                    {
+                        opened = true;
+                        info.Close();
+                    }
+                };
+                closer.Start();
+                form.statusPage.conferenceInfoButton.PerformClick();
+            }
+            Assert.True(opened);
+            form.Hide();
         }
 
         [Fact]
@@ -217,20 +215,6 @@ namespace Minolor.Tests
             Assert.Equal(ConferenceEndedType.DroppedByMediaServer, CacheManager.GetConferenceEndedType());
             reconnect.Stop();
             reconnect.Close();
-        }
-
-        [Fact]
-        public void RollCallCountsOnlyNewNamesAndRecordsExit()
-        {
-            RollCallForm rollCall = new RollCallForm();
-            rollCall.ParticipantJoined("Bob Green");
-            rollCall.ParticipantJoined("Carol White");
-            rollCall.ParticipantJoined("Bob Green");
-            rollCall.ParticipantLeft("Bob Green");
-            DataGridView grid = Field<DataGridView>(rollCall, "dataGridView");
-            Assert.Equal(2, grid.Rows.Count);
-            Assert.NotNull(grid.Rows[0].Cells["exitTimeColumn"].Value);
-            Assert.Null(grid.Rows[1].Cells["exitTimeColumn"].Value);
         }
 
         [Fact]

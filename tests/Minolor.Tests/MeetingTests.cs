@@ -28,6 +28,9 @@ namespace Minolor.Tests
         {
             foreach (Form form in shown)
                 form.Dispose();
+            // The engine leaves its conference, so that the next test's engine meets no one.
+            Program.vidyoClientAPI.Uninitialize();
+            global::VidyoClientAPI.VidyoManager.GetInstance().RemoveObserver(Program.conferenceForm);
         }
 
         private class Session : SessionManager
@@ -145,6 +148,108 @@ namespace Minolor.Tests
         private static string MyRoomPin()
         {
             return Program.client.PortalService.searchByEntityID("10").roomPIN;
+        }
+
+        /// <summary>
+        /// Signs alice in with the engine started, opens the main page and joins her room as the
+        /// room card's Join does; gives the engine's data folder once the conference is active.
+        /// </summary>
+        private string JoinAliceRoom()
+        {
+            SignIn();
+            string folder = InfrastructureTests.NewFolder();
+            Program.vidyoClientAPI.Start(new Panel(), folder, folder, "Minolor", 0);
+            Program.vidyoClientAPI.SignIn("http://127.0.0.1/", "alice", "a1");
+            string log = Path.Combine(folder, "Vidyo", "VidyoClient.log");
+            Assert.True(Until(() => File.ReadAllText(log).Contains("signed in as alice")));
+            Program.mainForm = new MainForm();
+            Program.conferenceForm = new ConferenceForm();
+            shown.Add(Program.conferenceForm);
+            Assert.True(Program.mainForm.Handle != IntPtr.Zero && Program.conferenceForm.Handle != IntPtr.Zero);
+            Program.rollCallForm = new RollCallForm();
+            Program.iMManager = new A.LE(Program.client, Program.vidyoClientAPI);
+            new OptionTableManager(Program.client).SetOptions("participantsLimit", "8");
+            Program.myFirstDisplayName = null;
+            Show(new MainPage());
+            UserCall.CallSource = "Alice Room";
+            UserCall.IsConfrenceCall = true;
+            CacheManager.SetJoinigConfrenceType(JoinigConfrenceType.OthersRoom);
+            CacheManager.SetJoinedRoomEntityPassword("");
+            Program.userCall.Call();
+            Assert.True(Until(() => Program.conferenceForm.IsInConference), File.ReadAllText(log));
+            return folder;
+        }
+
+        [Fact]
+        public void ParticipantsPageSlidesInDuringTheConferenceAndPrivateChatNamesTheUser()
+        {
+            JoinAliceRoom();
+            ParticipantsPage page = Program.vidyoClientAPI.participantPage;
+            Assert.True(Until(() => page.Visible && Find<DataGridView>(page).Rows.Count == 1));
+            Assert.Equal("Alice Brown", Program.myFirstDisplayName);
+            Program.vidyoClientAPI.SimulateParticipantJoin("Bob Green");
+            Program.vidyoClientAPI.SimulatePrivateChat("Bob Green", "hello");
+            RichTextBox chat = Find<RichTextBox>(Program.conferenceForm, "rtxMessages");
+            Assert.True(Until(() => chat.Text.Contains(Program.Lang("ChatTo") + ChatFormat.Separator + "Alice Brown")));
+            Program.vidyoClientAPI.LeaveConference();
+            Assert.True(Until(() => Find<Panel>(Program.vidyoClientAPI.roomList, "panelFilter").Visible));
+        }
+
+        [Fact]
+        public void ParticipantCardControlsTheParticipantsCamera()
+        {
+            string folder = JoinAliceRoom();
+            Program.vidyoClientAPI.SimulateParticipantJoin("Bob Green");
+            ParticipantsPage page = Program.vidyoClientAPI.participantPage;
+            DataGridView grid = Find<DataGridView>(page);
+            Assert.True(Until(() => grid.Rows.Count == 2));
+            int bob = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "Bob Green").Index;
+            typeof(ParticipantsPage).GetMethod("ParticipantsDataGridViewCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(page, new object[] { grid, new DataGridViewCellEventArgs(1, bob) });
+            FloatingForm card = Application.OpenForms.OfType<FloatingForm>().Single();
+            shown.Add(card);
+            Find<Button>(card, "cameraControlButton").PerformClick();
+            Find<Button>(card, "btn_up_Flaoting").PerformClick();
+            Assert.Contains("Camera VidyoClientCameraControlCommand_TiltUp of Bob Green requested", File.ReadAllText(Path.Combine(folder, "Vidyo", "VidyoClient.log")));
+        }
+
+        [Fact]
+        public void RollCallListsTheConferencesJoinsAndLeavesAndShowsFromTheParticipantsPage()
+        {
+            JoinAliceRoom();
+            Program.vidyoClientAPI.SimulateParticipantJoin("Bob Green");
+            DataGridView roll = Find<DataGridView>(Program.rollCallForm);
+            Assert.True(Until(() => roll.Rows.Count == 2));
+            Program.vidyoClientAPI.SimulateParticipantLeave("Bob Green");
+            Assert.True(Until(() => roll.Rows[1].Cells["exitTimeColumn"].Value != null));
+            Assert.Null(roll.Rows[0].Cells["exitTimeColumn"].Value);
+            Find<Button>(Program.vidyoClientAPI.participantPage, "rollCallButton").PerformClick();
+            shown.Add(Program.rollCallForm);
+            Assert.True(Program.rollCallForm.Visible);
+        }
+
+        [Fact]
+        public void MainPageOpensTheLogViewerAndTheHelpGuideOnItsLogViewerPage()
+        {
+            SignIn();
+            Program.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory + Path.DirectorySeparatorChar;
+            Program.language = "English";
+            Program.ReadLanguage();
+            MainPage main = new MainPage();
+            Show(main);
+            Func<string, Button> button = id => main.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == Program.Lang(id));
+            button("LOG_VIEWER").PerformClick();
+            shown.Add(Application.OpenForms.OfType<LogForm>().Single());
+            Program.CurrentDirectory = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../bin")) + "\\";
+            FieldInfo guide = typeof(Program).GetField("guideProcess", BindingFlags.NonPublic | BindingFlags.Static);
+            button("HELP").PerformClick();
+            System.Diagnostics.Process first = (System.Diagnostics.Process)guide.GetValue(null);
+            Assert.Equal("LogViewer", first.StartInfo.Arguments);
+            Assert.False(first.WaitForExit(4000));
+            // A second click closes the guide shown and starts a new one.
+            button("HELP").PerformClick();
+            Assert.True(first.WaitForExit(10000));
+            ((System.Diagnostics.Process)guide.GetValue(null)).Kill();
         }
 
         [Fact]

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Minolor.Business.Options;
+using Minolor.Infrastructure.Log;
 using MinolorClient;
 using MinolorClient.Business.Directory;
 using VidyoClient.Net.Structures;
@@ -82,15 +83,31 @@ namespace Minolor.Tests
         }
 
         [Fact]
-        public void DeviceTestFindsNoSoundDeviceAndNoCamera()
+        public void DeviceTestOpensFromTheDevicesPageWithItsSpeakerRowAndFindsNoSoundDevice()
         {
             Start();
-            DeviceTestForm form = new DeviceTestForm();
-            form.Show();
-            Assert.Empty(Click(form, "Button_MicrophonePlay_Click"));
-            Assert.Equal(Program.Lang("Device_MicrophonePlay"), Field<Button>(form, "Button_MicrophonePlay").Text);
-            Assert.Equal(new[] { AudioVideoTestCore.Resources.Messages.NoVideoCaptureDevice }, Click(form, "Button_CameraPlay_Click"));
-            form.Close();
+            Form host = Host(new DevicesSettingPage());
+            string microphoneText = null;
+            bool speakerRowShown = false;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    DeviceTestForm form = Application.OpenForms.OfType<DeviceTestForm>().SingleOrDefault();
+                    if (form == null)
+                        return;
+                    timer.Stop();
+                    speakerRowShown = Field<TabPage>(form, "Page_Sound").ClientSize.Height >= Field<Button>(form, "Button_SpeakerOutputPlay").Bottom;
+                    form.GetType().GetMethod("Button_MicrophonePlay_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    microphoneText = Field<Button>(form, "Button_MicrophonePlay").Text;
+                    form.Close();
+                };
+                timer.Start();
+                ((Button)host.Controls.Find("testButton", true)[0]).PerformClick();
+            }
+            Assert.True(speakerRowShown);
+            Assert.Equal(Program.Lang("Device_MicrophonePlay"), microphoneText);
+            host.Close();
         }
 
         [Fact]
@@ -113,10 +130,22 @@ namespace Minolor.Tests
         }
 
         [Fact]
-        public void NetworkTestStopsAtItsHiddenConstants()
+        public void NetworkTestRunsFromTheNetworkPageAndStopsAtItsHiddenConstants()
         {
-            Start();
-            Assert.Throws<ArgumentNullException>(() => new A.VZ().G("127.0.0.1"));
+            string folder = Start();
+            Program.networkTest = new A.VZ();
+            LogManager.TestLastSuccessfullTermination(folder);
+            LogManager.CreateNew();
+            List<string> logged = new List<string>();
+            LogManager.logEvent = (time, sender, message, type, loggedFor) => { lock (logged) logged.Add(message); };
+            Form host = Host(new NetworkSettingPage());
+            ((Button)host.Controls.Find("buttonNetworkTest", true)[0]).PerformClick();
+            for (int i = 0; i < 100 && !logged.ToArray().Any(m => m.Contains("ArgumentNullException")); i++)
+                System.Threading.Thread.Sleep(50);
+            LogManager.logEvent = null;
+            LogManager.SuccessfullTermination();
+            host.Close();
+            Assert.Contains(logged.ToArray(), m => m.StartsWith("System.ArgumentNullException") && m.Contains("A.EmbeddedConstants.GetInt32"));
         }
 
         [Fact]

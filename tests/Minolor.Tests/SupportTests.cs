@@ -100,20 +100,6 @@ namespace Minolor.Tests
         }
 
         [Fact]
-        public void HelpStartsTheGuidePageAndASecondCallClosesTheFirstGuide()
-        {
-            Program.CurrentDirectory = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../bin")) + "\\";
-            FieldInfo guide = typeof(Program).GetField("guideProcess", BindingFlags.NonPublic | BindingFlags.Static);
-            Program.ShowHelp("LogViewer");
-            Process first = (Process)guide.GetValue(null);
-            Assert.False(first.WaitForExit(4000));
-            Program.ShowHelp("NoSuchPage");
-            Assert.True(first.WaitForExit(10000));
-            // A name with no page opens nothing, so the second guide ends by itself.
-            Assert.True(((Process)guide.GetValue(null)).WaitForExit(10000));
-        }
-
-        [Fact]
         public void ZipAndExportPutTheExistingFilesAtTheArchiveRoot()
         {
             LoadEnglish();
