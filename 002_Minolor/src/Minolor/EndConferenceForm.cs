@@ -1,5 +1,7 @@
 using System;
 using System.Windows.Forms;
+using Minolor.Infrastructure.Enums;
+using MinolorClient.Page;
 
 namespace Minolor
 {
@@ -18,7 +20,8 @@ namespace Minolor
             base.OnFormClosed(e);
             if (this.DialogResult == DialogResult.OK)
             {
-                Program.vidyoClientAPI.LeaveConference();
+                // Left by the user, as the End call button does, so that no reconnect follows.
+                PageManager.GoOutOfMeeting(ConferenceEndedType.YouLeftTheMeeting);
             }
         }
     }
