@@ -879,7 +879,8 @@ namespace VidyoClientAPI
             lock (conferences)
             {
                 Member to = conference == null ? null : conference.Find(uri);
-                if (to == null)
+                // As with group chat, a message goes to the others only.
+                if (to == null || to == self)
                 {
                     return false;
                 }

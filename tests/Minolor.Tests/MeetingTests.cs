@@ -160,20 +160,20 @@ namespace Minolor.Tests
         private string JoinAliceRoom()
         {
             SignIn();
+            Show(Program.mainForm = new MainForm());
+            Program.conferenceForm = new ConferenceForm();
+            shown.Add(Program.conferenceForm);
+            Assert.True(Program.mainForm.Handle != IntPtr.Zero && Program.conferenceForm.Handle != IntPtr.Zero);
             string folder = InfrastructureTests.NewFolder();
             Program.vidyoClientAPI.Start(new Panel(), folder, folder, "Minolor", 0);
             Program.vidyoClientAPI.SignIn("http://127.0.0.1/", "alice", "a1");
             string log = Path.Combine(folder, "Vidyo", "VidyoClient.log");
-            Assert.True(Until(() => File.ReadAllText(log).Contains("signed in as alice")));
-            Program.mainForm = new MainForm();
-            Program.conferenceForm = new ConferenceForm();
-            shown.Add(Program.conferenceForm);
-            Assert.True(Program.mainForm.Handle != IntPtr.Zero && Program.conferenceForm.Handle != IntPtr.Zero);
+            // Signed in, the main window shows the main page.
+            Assert.True(Until(() => Find<MainPage>(Program.mainForm) != null));
             Program.rollCallForm = new RollCallForm();
             Program.iMManager = new A.LE(Program.client, Program.vidyoClientAPI);
             new OptionTableManager(Program.client).SetOptions("participantsLimit", "8");
             Program.myFirstDisplayName = null;
-            Show(new MainPage());
             UserCall.CallSource = "Alice Room";
             UserCall.IsConfrenceCall = true;
             CacheManager.SetJoinigConfrenceType(JoinigConfrenceType.OthersRoom);
@@ -194,7 +194,7 @@ namespace Minolor.Tests
             Program.vidyoClientAPI.SimulatePrivateChat("Bob Green", "hello");
             RichTextBox chat = Find<RichTextBox>(Program.conferenceForm, "rtxMessages");
             Assert.True(Until(() => chat.Text.Contains(Program.Lang("ChatTo") + ChatFormat.Separator + "Alice Brown")));
-            Program.vidyoClientAPI.LeaveConference();
+            Find<Button>(Program.conferenceForm, "btnEndCall").PerformClick();
             Assert.True(Until(() => Find<Panel>(Program.vidyoClientAPI.roomList, "panelFilter").Visible));
         }
 
