@@ -69,6 +69,21 @@ namespace Minolor.Tests
         }
 
         [Fact]
+        public void FullScreenLeavesAStripThatSlidesTheToolbarInToLeaveIt()
+        {
+            ConferenceForm form = NewConference();
+            form.Show();
+            Call(form, "btnFullScreen_Click", null, EventArgs.Empty);
+            TableLayoutPanel toolbar = Field<TableLayoutPanel>(form, "tlpToolbar");
+            Assert.Equal(4, toolbar.Height);
+            Call(form, "Toolbar_MouseEnter", toolbar, EventArgs.Empty);
+            Assert.True(Field<bool>(form, "_toolbarExpanded"));
+            Call(form, "btnFullScreen_Click", null, EventArgs.Empty);
+            Assert.False(Field<bool>(form, "_switchToFullScreenIssue"));
+            form.Hide();
+        }
+
+        [Fact]
         public void AloneClockStartsWithOneParticipantAndResetsWithTwo()
         {
             ConferenceForm form = NewConference();

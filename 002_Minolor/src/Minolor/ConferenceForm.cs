@@ -380,11 +380,11 @@ namespace Minolor
             {
                 LogManager.Log(LogSender.ConferenceForm, "Clicked button: " + btnFullScreen.Text + ".", LogType.Info, LoggedFor.ConferenceForm);
                 // _switchToFullScreenIssue holds whether full screen is on. The toolbar collapses
-                // to 0 in full screen and returns to 52 on restore.
+                // to a 4-px strip in full screen, which the mouse enters to slide it in, and returns to 52 on restore.
                 if (!_switchToFullScreenIssue)
                 {
                     formSizeManager.SwitchToFullScreen(PageManager.FloatingForm?.Location ?? Location);
-                    tlpToolbar.Height = 0;
+                    tlpToolbar.Height = 4;
                 }
                 else
                 {
@@ -2053,9 +2053,9 @@ namespace Minolor
         {
             if (!_toolbarExpanded)
             {
-                // The toolbar slides in and out only in a maximized window. The two flags keep
+                // The toolbar slides in and out only in a maximized window or in full screen. The two flags keep
                 // repeated enter and leave events from restarting the same slide.
-                if (WindowState == FormWindowState.Maximized)
+                if (WindowState == FormWindowState.Maximized || _switchToFullScreenIssue)
                 {
                     _toolbarCollapsed = false;
                     _toolbarExpanded = true;
@@ -2084,7 +2084,7 @@ namespace Minolor
             }
             if (!_toolbarCollapsed)
             {
-                if (WindowState == FormWindowState.Maximized)
+                if (WindowState == FormWindowState.Maximized || _switchToFullScreenIssue)
                 {
                     _toolbarExpanded = false;
                     _toolbarCollapsed = true;
