@@ -195,6 +195,19 @@ namespace Minolor.Tests
         }
 
         [Fact]
+        public void MeetingLockButtonShowsWhenTheConferenceStarts()
+        {
+            SignIn();
+            MainPage main = new MainPage();
+            Show(main);
+            Control lockButton = Find<Control>(Find<MeetingPage>(main), "MeetingLockButton");
+            Assert.False(lockButton.Visible);
+            typeof(GUI_VidyoClientAPI).GetMethod("OnConferenceActive", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Program.vidyoClientAPI, null);
+            Program.vidyoClientAPI.StopMonitoring();
+            Assert.True(Until(() => lockButton.Visible));
+        }
+
+        [Fact]
         public void InviteListsContactsAndGoesBackAfterInviting()
         {
             SignIn();

@@ -57,9 +57,10 @@ namespace Minolor
                 this.ownRoom = new OwnRoom(this, mainPage);
                 this.ownRoom.Dock = DockStyle.Fill;
 
-                // Only OwnRoom receives conference notifications; RoomList is not registered as an
+                // OwnRoom and this page (for its lock button) receive conference notifications; RoomList is not registered as an
                 // observer.
                 VidyoManager.GetInstance().AddObserver(ownRoom);
+                VidyoManager.GetInstance().AddObserver(this);
 
                 this.TabPageCurrentRoom.Controls.Add(ownRoom);
                 this.TabPageRoomList.Controls.Add(roomList);
@@ -101,9 +102,10 @@ namespace Minolor
         {
 
             // Undoes the AddObserver call made in the constructor, so the shared VidyoManager
-            // stops notifying this page's OwnRoom. It runs before the disposing check, so it also
+            // stops notifying this page and its OwnRoom. It runs before the disposing check, so it also
             // happens when Dispose is called with disposing false.
             if (ownRoom != null) VidyoManager.GetInstance().RemoveObserver(ownRoom);
+            VidyoManager.GetInstance().RemoveObserver(this);
 
             if (disposing && (components != null))
             {
