@@ -84,6 +84,22 @@ namespace Minolor.Tests
         }
 
         [Fact]
+        public void ReconnectRestoresTheButtonsFromBeforeTheConferenceWasLost()
+        {
+            ConferenceForm form = NewConference();
+            ParticipantsPage page = new ParticipantsPage(null);
+            form.Show();
+            Call(form, "ApplyParticipantPermissions");
+            form.OnConferenceEnded();
+            CacheManager.SetConferenceStatus(ConferenceStatus.Reconnecting);
+            form.ResetConference();
+            Application.DoEvents();
+            Call(form, "ApplyParticipantPermissions");
+            Assert.True(form.micButton.Enabled && form.cameraButton.Enabled && Field<Button>(form, "btnShare").Enabled);
+            page.Dispose();
+        }
+
+        [Fact]
         public void AloneClockStartsWithOneParticipantAndResetsWithTwo()
         {
             ConferenceForm form = NewConference();

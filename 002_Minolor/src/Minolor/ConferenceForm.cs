@@ -749,7 +749,7 @@ namespace Minolor
                         micEnabled = false;
                         break;
                 }
-                // A reconnect reuses the snapshot saved in FormClosing instead of the role
+                // A reconnect reuses the snapshot saved when the conference ended instead of the role
                 // defaults.
                 if (PageManager.ConnectionState == ConferenceConnectionState.Reconnecting)
                 {
@@ -1763,12 +1763,6 @@ namespace Minolor
                     }
                     WindowState = FormWindowState.Normal;
                     formSizeManager.SetParametersInitialization();
-                    Program.Invoke(this, new MethodInvoker(delegate
-                    {
-                        // This snapshot is what ApplyParticipantPermissions reads back on
-                        // reconnect, so it must be taken before ResetConference.
-                        CacheManager.SetLastParticipantPermission(new ParticipantsPermissionsAndStatus(micButton.Enabled, isMicMute, btnShare.Enabled, cameraButton.Enabled, isCameraMute, btnRecord.Enabled, btnSpeaker.Enabled, isSpeakerMute, default(VidyoClientParticipantVideoMode), default(VidyoClientVideoPreferences), default(VidyoClientParticipantVideoMode)));
-                    }));
                     PageManager.ResetConference();
                     // While reconnecting, the meeting is not left and the main page is not shown,
                     // so the session can resume in this form.
@@ -2410,6 +2404,9 @@ namespace Minolor
         {
             try
             {
+                // This snapshot is what ApplyParticipantPermissions reads back on reconnect, so it is
+                // taken here, before the end of the conference disables the buttons.
+                CacheManager.SetLastParticipantPermission(new ParticipantsPermissionsAndStatus(micButton.Enabled, isMicMute, btnShare.Enabled, cameraButton.Enabled, isCameraMute, btnRecord.Enabled, btnSpeaker.Enabled, isSpeakerMute, default(VidyoClientParticipantVideoMode), default(VidyoClientVideoPreferences), default(VidyoClientParticipantVideoMode)));
                 micButton.Invoke(new MethodInvoker(delegate { micButton.Enabled = false; }));
                 cameraButton.Invoke(new MethodInvoker(delegate { cameraButton.Enabled = false; }));
                 btnShare.Invoke(new MethodInvoker(delegate { btnShare.Enabled = false; }));
