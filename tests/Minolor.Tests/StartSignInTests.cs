@@ -68,6 +68,15 @@ namespace Minolor.Tests
             WaitFor(() => Program.mainForm.ucontrol is MainPage);
         }
 
+        /// <summary>
+        /// Clicks what the mouse meets in the middle of the named panel.
+        /// </summary>
+        private static void ClickMiddleOf(Control page, string panelName)
+        {
+            Control panel = page.Controls.Find(panelName, true)[0];
+            ((Button)panel.GetChildAtPoint(new System.Drawing.Point(panel.Width / 2, panel.Height / 2))).PerformClick();
+        }
+
         [Fact]
         public void StartShowsTheLoginPage()
         {
@@ -105,7 +114,7 @@ namespace Minolor.Tests
                 UserSettingPage page = new UserSettingPage();
                 form.Controls.Add(page);
                 form.Show();
-                ((Button)page.Controls.Find("logoutButton", true)[0]).PerformClick();
+                ClickMiddleOf(page, "logoutButtonPanel");
                 WaitFor(() => Program.mainForm.ucontrol is LoginPage && !form.Visible);
             }
             Assert.Equal("", Program.mainForm.messageError);
@@ -126,7 +135,7 @@ namespace Minolor.Tests
                     page.Controls.Find("oldPassTextbox", true)[0].Text = old;
                     page.Controls.Find("newpassTextbox", true)[0].Text = "Secret42x";
                     page.Controls.Find("RepeatNewPassTextBox", true)[0].Text = "Secret42x";
-                    ((Button)page.Controls.Find("SaveButton", true)[0]).PerformClick();
+                    ClickMiddleOf(page, "saveButtonPanel");
                     WaitFor(() => page.reportLabel.Visible);
                     Assert.Equal(old == "a1" ? Themes.MinolorTheme.SuccessColor : Themes.MinolorTheme.ErrorColor, page.reportLabel.ForeColor);
                 }

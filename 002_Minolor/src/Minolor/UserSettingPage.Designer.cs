@@ -99,7 +99,7 @@ namespace Minolor
             this.SaveButton.Font = new System.Drawing.Font("B Yekan", 11.25F, System.Drawing.FontStyle.Bold);
             this.SaveButton.ForeColor = System.Drawing.Color.White;
             this.SaveButton.ImageIndex = 0;
-            this.SaveButton.Location = new System.Drawing.Point(39, 179);
+            this.SaveButton.Location = new System.Drawing.Point(42, 3);
             this.SaveButton.MaximumSize = new System.Drawing.Size(100, 36);
             this.SaveButton.MinimumSize = new System.Drawing.Size(100, 36);
             this.SaveButton.Name = "SaveButton";
@@ -232,7 +232,7 @@ namespace Minolor
             // 
             this.logoutButton.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.logoutButton.BackColor = System.Drawing.Color.Transparent;
+            this.logoutButton.BackColor = System.Drawing.Color.Firebrick;
             this.logoutButton.BackgroundImage = global::Minolor.Properties.Resources.larger_red_button_up;
             this.logoutButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.logoutButton.FlatAppearance.BorderSize = 0;
@@ -241,7 +241,7 @@ namespace Minolor
             this.logoutButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.logoutButton.Font = new System.Drawing.Font("B Yekan", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.logoutButton.ForeColor = System.Drawing.Color.White;
-            this.logoutButton.Location = new System.Drawing.Point(299, 2);
+            this.logoutButton.Location = new System.Drawing.Point(0, 0);
             this.logoutButton.Margin = new System.Windows.Forms.Padding(30, 15, 30, 15);
             this.logoutButton.Name = "logoutButton";
             this.logoutButton.Padding = new System.Windows.Forms.Padding(2);
