@@ -240,6 +240,20 @@ namespace Minolor.Tests
         }
 
         [Fact]
+        public void RoomSettingsShowsItsLowerButtonsInsideTheForm()
+        {
+            SignIn();
+            RoomSettingsForm settings = new RoomSettingsForm(Program.client.PortalService.searchByEntityID("10"));
+            Show(settings);
+            Panel main = Find<Panel>(settings, "panelMain");
+            foreach (string name in new[] { "btnRoomRecording", "btnPortalSetting", "buttonCancel" })
+            {
+                Button button = Find<Button>(main, name);
+                Assert.True(button.Visible && main.ClientRectangle.Contains(button.Bounds), name);
+            }
+        }
+
+        [Fact]
         public void ServerRecordingStartsAndStopsFromRoomSettings()
         {
             SignIn();

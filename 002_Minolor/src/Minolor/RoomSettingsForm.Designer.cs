@@ -331,7 +331,6 @@ namespace Minolor
             this.buttonCancel.TabIndex = 6;
             this.buttonCancel.Text = "";
             this.buttonCancel.UseVisualStyleBackColor = false;
-            this.buttonCancel.Visible = false;
             this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
             // lblWebcast
@@ -360,7 +359,7 @@ namespace Minolor
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
             this.CancelButton = this.buttonCancel;
-            this.ClientSize = new System.Drawing.Size(520, 430);
+            this.ClientSize = new System.Drawing.Size(520, 493);
             this.ControlBox = false;
             this.Controls.Add(this.panelMain);
             this.MaximizeBox = false;

@@ -45,6 +45,7 @@ namespace Minolor
                 btnWebcastURLDiabled.Text = Program.Lang("Send");
                 btnPortalSetting.Text = Program.Lang("Update");
                 btnWebURLOpen.Text = Program.Lang("Open");
+                buttonCancel.Text = Program.Lang("Cancel");
                 btnStopRecording.Text = Program.Lang("Update");
                 this.Text = Program.Lang("CI_MinolorMeetingSettingsTitle");
                 groupBoxVidyoSetting.Text = Program.Lang("VidyoBridge");

@@ -30,7 +30,8 @@ namespace Minolor
 
             public Color ControlBackColor { get; set; } = Color.White;
 
-            public Color ButtonBackColor { get; set; } = Color.White;
+            // No branding colour (alpha 0): plain buttons keep their designer colours.
+            public Color ButtonBackColor { get; set; } = Color.Empty;
 
             public Color BorderColor { get; set; } = Color.Gray;
 
