@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using global::VidyoClientAPI.VidyoObserver;
 using MinolorClient.VidyoPortalUserService;
 using VidyoClient.Net.Enums;
@@ -33,6 +34,7 @@ namespace VidyoClientAPI
         private const int RingTimeout = 30000;
         private const uint JoinSteps = 4;
         private const string CommandFileName = "engine-commands.txt";
+        private const string ConfigurationFileName = "VidyoClientConfig.xml";
 
         private static readonly Dictionary<string, Conference> conferences = new Dictionary<string, Conference>();
         private static VidyoClientAPI current;
@@ -309,6 +311,7 @@ namespace VidyoClientAPI
                 }
                 started = true;
                 dataDirectory = directory;
+                LoadConfiguration();
                 // The engine keeps its own log in the Vidyo folder of the data folder.
                 logFile = Path.Combine(Directory.CreateDirectory(Path.Combine(directory ?? string.Empty, "Vidyo")).FullName, "VidyoClient.log");
                 worker = new Thread(Work) { IsBackground = true, Name = "Conference engine" };
@@ -1087,6 +1090,7 @@ namespace VidyoClientAPI
                 c.currentMicrophone = c.currentMicrophone < old.microphones.Length ? c.currentMicrophone : old.currentMicrophone;
                 c.currentCamera = c.currentCamera < old.cameras.Length ? c.currentCamera : old.currentCamera;
                 configuration = c;
+                SaveConfiguration();
                 if (c.currentSpeaker != old.currentSpeaker)
                 {
                     DeviceSelected(VidyoClientDeviceType.VIDYO_CLIENT_DEVICE_TYPE_AUDIO_OUT, c.speakers[c.currentSpeaker]);
@@ -1114,7 +1118,45 @@ namespace VidyoClientAPI
                 configuration.enableAutoAnswer = c.enableAutoAnswer;
                 configuration.enableEntryTone = c.enableEntryTone;
                 configuration.enableShowConfParticipantName = c.enableShowConfParticipantName;
+                SaveConfiguration();
                 return 0;
+            }
+        }
+
+        /// <summary>
+        /// The engine keeps its configuration (media ports, proxy, call options ...) in the data folder, as XML, and reads it
+        /// back when it starts; the device lists are always the machine's own.
+        /// </summary>
+        private void LoadConfiguration()
+        {
+            string file = Path.Combine(dataDirectory ?? string.Empty, ConfigurationFileName);
+            if (dataDirectory == null || !File.Exists(file))
+            {
+                return;
+            }
+            VidyoClientRequestConfiguration saved;
+            using (FileStream stream = File.OpenRead(file))
+            {
+                saved = (VidyoClientRequestConfiguration)new XmlSerializer(typeof(VidyoClientRequestConfiguration)).Deserialize(stream);
+            }
+            saved.speakers = configuration.speakers;
+            saved.microphones = configuration.microphones;
+            saved.cameras = configuration.cameras;
+            saved.currentSpeaker = saved.currentSpeaker < saved.speakers.Length ? saved.currentSpeaker : 0;
+            saved.currentMicrophone = saved.currentMicrophone < saved.microphones.Length ? saved.currentMicrophone : 0;
+            saved.currentCamera = saved.currentCamera < saved.cameras.Length ? saved.currentCamera : 0;
+            configuration = saved;
+        }
+
+        private void SaveConfiguration()
+        {
+            if (dataDirectory == null)
+            {
+                return;
+            }
+            using (FileStream stream = File.Create(Path.Combine(dataDirectory, ConfigurationFileName)))
+            {
+                new XmlSerializer(typeof(VidyoClientRequestConfiguration)).Serialize(stream, configuration);
             }
         }
 

@@ -96,7 +96,7 @@ namespace Minolor.Tests
         [Fact]
         public void NetworkPageSavesMediaPortsAndRefusesAPortOverTheLimit()
         {
-            Start();
+            string folder = Start();
             NetworkSettingPage page = new NetworkSettingPage();
             Form form = Host(page);
             Field<NumericUpDown>(page, "numericUpDownLowPort").Value = 6000;
@@ -109,6 +109,14 @@ namespace Minolor.Tests
             Field<NumericUpDown>(page, "numericUpDownHighPort").Value = 20000;
             Assert.Equal(new[] { Program.Lang("InvalidMediaPort") }, Click(page, "buttonApply_Click"));
             Assert.Equal(6100, (int)Program.vidyoClientAPI.GetConfiguration().mediaHighPort);
+            form.Close();
+
+            // After a restart the engine has its configuration again and the page shows it.
+            Program.vidyoClientAPI = new GUI_VidyoClientAPI(new MinolorClientClass(folder + "\\", folder));
+            Program.vidyoClientAPI.Start(new Panel(), folder, folder, "Minolor", 0);
+            page = new NetworkSettingPage();
+            form = Host(page);
+            Assert.Equal(6100, Field<NumericUpDown>(page, "numericUpDownHighPort").Value);
             form.Close();
         }
 
@@ -130,10 +138,12 @@ namespace Minolor.Tests
             Field<TextBox>(page, "txbProxyIpAddress").Text = "127.0.0.1";
             Field<TextBox>(page, "txbProxyIpAddressPort").Text = "3128";
             Field<TextBox>(page, "txbProxyUsername").Text = "alice";
+            Field<TextBox>(page, "txtProxyPassword").Text = "secret";
             Assert.Empty(Click(page, "btnApply_Click"));
             VidyoClientRequestConfiguration configuration = Program.vidyoClientAPI.GetConfiguration();
             Assert.Equal("127.0.0.1", configuration.webProxyAddress);
             Assert.Equal("3128", Program.optionTableManager.GetOptions("webProxyPort"));
+            Assert.Equal("secret", Program.optionTableManager.GetOptions("webProxyPassword"));
             Assert.True(form.IsDisposed);
 
             page = new SecuritySettingPage();
@@ -154,7 +164,9 @@ namespace Minolor.Tests
             Form form = Host(page);
             Field<CheckBox>(page, "checkBoxAutostart").Checked = true;
             Field<CheckBox>(page, "checkBoxAutoAnswer").Checked = true;
+            Field<CheckBox>(page, "checkBoxShowWebcamLabels").Checked = true;
             Assert.Equal(new[] { Program.Lang("str_mess_publicSearchURLIsUpdated") }, Click(page, "buttonApply_Click"));
+            Assert.Equal("True", Program.optionTableManager.GetOptions("ShowWebcamLabels"));
             Assert.Equal("http://127.0.0.1/search", Global.PublicRoomSearchTarget);
             Assert.NotNull(Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run").GetValue("Minolor"));
             Assert.True(form.IsDisposed);
@@ -171,6 +183,9 @@ namespace Minolor.Tests
         public void RecordPageSavesFolderIsoAndMicrophoneButNotAMissingPublicFolder()
         {
             string folder = Start();
+            Program.ConfigFile = Path.Combine(folder, "Config.cfg");
+            Program.recorder = new A.YW();
+            Program.ReadConfigFile();
             RecordPage page = new RecordPage();
             Form form = Host(page);
             Field<TextBox>(page, "textBoxFolder").Text = folder;
@@ -178,9 +193,11 @@ namespace Minolor.Tests
             Field<CheckBox>(page, "checkBoxRecordMicrophone").Checked = false;
             Click(page, "SavePage");
             Assert.Equal(folder, OptionManager.GetInstance().GetOption(Options.RecordFolder));
-            Assert.Equal(3, RecordController.RecordControllerInstance.currentISOFocusIdex);
-            Assert.False(RecordController.RecordControllerInstance.recordMicrophone);
             Assert.True(form.IsDisposed);
+            Program.recorder = new A.YW();
+            Program.ReadConfigFile();
+            Assert.Equal(3, Program.recorder.FPS);
+            Assert.False(Program.recorder.recordMicrophone);
 
             page = new RecordPage();
             form = Host(page);

@@ -130,8 +130,8 @@ namespace Minolor
 
                 // NumericUpDown throws if the value lies outside its Minimum and Maximum, which
                 // are not set here; the catch then skips filling every later field.
-                numericUpDownISO.Value = Convert.ToDecimal(RecordController.RecordControllerInstance.currentISOFocusIdex);
-                checkBoxRecordMicrophone.Checked = RecordController.RecordControllerInstance.recordMicrophone;
+                numericUpDownISO.Value = Convert.ToDecimal(Program.recorder.FPS);
+                checkBoxRecordMicrophone.Checked = Program.recorder.recordMicrophone;
                 string value = optionManager.GetOption(Options.PublicRecordFolder);
                 if (!String.IsNullOrEmpty(value))
                 {
@@ -168,10 +168,12 @@ namespace Minolor
 
             try
             {
-                // Convert.ToInt16 rounds the decimal and throws if it falls outside the Int16
+                // Convert.ToByte rounds the decimal and throws if it falls outside the byte
                 // range.
-                RecordController.RecordControllerInstance.currentISOFocusIdex = Convert.ToInt16(numericUpDownISO.Value);
-                RecordController.RecordControllerInstance.recordMicrophone = checkBoxRecordMicrophone.Checked;
+                Program.recorder.FPS = Convert.ToByte(numericUpDownISO.Value);
+                Program.recorder.recordMicrophone = checkBoxRecordMicrophone.Checked;
+                // Config.cfg keeps them ([RecFPS], [RecMic]); the next start reads them back.
+                Program.WriteConfigFile();
                 bool recordPublic = checkBoxRecordPublicDefaultPath.Checked;
                 optionManager.SaveOption(Options.PublicRecordFolder, recordPublic.ToString());
                 // PublicRecordFolder is saved before this check, so a missing folder leaves that

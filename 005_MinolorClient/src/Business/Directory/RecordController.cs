@@ -1,7 +1,8 @@
 namespace MinolorClient.Business.Directory
 {
     /// <summary>
-    /// The recorder settings that the record page shows and changes, kept for the running program.
+    /// Whether the conference may be recorded and whether the camera is given to the recorder (the record page's
+    /// frame rate and microphone choice are the recorder's own, kept in Config.cfg).
     /// </summary>
     public class RecordController
     {
@@ -13,8 +14,6 @@ namespace MinolorClient.Business.Directory
         }
 
         public bool canRecord;
-        public short currentISOFocusIdex;
-        public bool recordMicrophone;
 
         /// <summary>
         /// Whether the camera is given to the recorder.

@@ -19,6 +19,7 @@ namespace Minolor.Variables.Globals
             Program.optionTableManager.SetOptions("webProxyAddress", configuration.webProxyAddress ?? string.Empty);
             Program.optionTableManager.SetOptions("webProxyPort", configuration.webProxyPort ?? string.Empty);
             Program.optionTableManager.SetOptions("webProxyUsername", configuration.webProxyUsername ?? string.Empty);
+            Program.optionTableManager.SetOptions("webProxyPassword", configuration.webProxyPassword ?? string.Empty);
         }
     }
 }
