@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Minolor.Infrastructure.Cache;
@@ -179,6 +180,20 @@ namespace Minolor.Tests
                 Application.DoEvents();
             }
             Assert.Equal(2, grid.Rows.Count);
+            page.Dispose();
+        }
+
+        [Fact]
+        public void HostShareDecisionShowsItsNotice()
+        {
+            NewConference();
+            Program.CurrentDirectory = Path.GetDirectoryName(new Uri(typeof(Program).Assembly.CodeBase).LocalPath) + Path.DirectorySeparatorChar;
+            Assert.False(Program.ReadLanguage());
+            string text = Program.Lang("PERMISSION_SCREEN_SHARING_DISABLE");
+            Assert.NotEmpty(text);
+            ParticipantsPage page = new ParticipantsPage(null);
+            page.SetPermission(ParticipantPermission.ScreenSharing, false);
+            Application.OpenForms.OfType<MessageForm>().Single(f => Field<Label>(f, "messageLabel").Text == text).Close();
             page.Dispose();
         }
 

@@ -169,6 +169,8 @@ namespace Minolor
         {
             MessageForm form = GetMessageForm(string.Empty, message);
             form.buttonPanel.Visible = false;
+            // The callers shrink a pop-up to a quarter of its height; the text keeps the whole of it.
+            form.messageLabel.Padding = new Padding(0);
             form.FormBorderStyle = FormBorderStyle.None;
             form.ShowInTaskbar = false;
             form.CloseAfter(milliseconds);
