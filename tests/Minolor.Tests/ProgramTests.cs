@@ -30,14 +30,6 @@ namespace Minolor.Tests
         }
 
         [Fact]
-        public void PersianDateNamesTheMonth()
-        {
-            Program.CurrentDirectory = Path.GetDirectoryName(new System.Uri(typeof(Program).Assembly.CodeBase).LocalPath) + Path.DirectorySeparatorChar;
-            Assert.False(Program.ReadLanguage());
-            Assert.Equal("Saturday 1 Farvardin", Minolor_Corporate_Meeting.PersianDateClass.MiladiTarikhToShamsi(new System.DateTime(2026, 3, 21)));
-        }
-
-        [Fact]
         public void ConfigFileRoundTripsAndIsNotWrittenForAnOffScreenWindow()
         {
             Program.ConfigFile = Path.Combine(InfrastructureTests.NewFolder(), "Config.cfg");

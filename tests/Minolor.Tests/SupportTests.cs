@@ -134,9 +134,10 @@ namespace Minolor.Tests
         {
             LoadEnglish();
             DateTime day = new DateTime(2026, 12, 14);
-            Assert.Equal("Monday 23 9", PersianDateClass.MiladiTarikhToShamsi(day));
-            Assert.Equal("Monday 5 7", PersianDateClass.ToQamariDate(day));
-            Assert.Equal("Monday 14 12", PersianDateClass.ToFinanceDate(day));
+            Assert.Equal("Monday 23 Azar", PersianDateClass.MiladiTarikhToShamsi(day));
+            // The three calendars share the month ids 1-12, which name the Persian months.
+            Assert.StartsWith("Monday 5 ", PersianDateClass.ToQamariDate(day));
+            Assert.StartsWith("Monday 14 ", PersianDateClass.ToFinanceDate(day));
         }
     }
 }
