@@ -70,6 +70,37 @@ namespace Minolor.Tests
         }
 
         [Fact]
+        public void FullScreenLeavesAStripThatSlidesTheToolbarInToLeaveIt()
+        {
+            ConferenceForm form = NewConference();
+            form.Show();
+            Call(form, "btnFullScreen_Click", null, EventArgs.Empty);
+            TableLayoutPanel toolbar = Field<TableLayoutPanel>(form, "tlpToolbar");
+            Assert.Equal(4, toolbar.Height);
+            Call(form, "Toolbar_MouseEnter", toolbar, EventArgs.Empty);
+            Assert.True(Field<bool>(form, "_toolbarExpanded"));
+            Call(form, "btnFullScreen_Click", null, EventArgs.Empty);
+            Assert.False(Field<bool>(form, "_switchToFullScreenIssue"));
+            form.Hide();
+        }
+
+        [Fact]
+        public void ReconnectRestoresTheButtonsFromBeforeTheConferenceWasLost()
+        {
+            ConferenceForm form = NewConference();
+            ParticipantsPage page = new ParticipantsPage(null);
+            form.Show();
+            Call(form, "ApplyParticipantPermissions");
+            form.OnConferenceEnded();
+            CacheManager.SetConferenceStatus(ConferenceStatus.Reconnecting);
+            form.ResetConference();
+            Application.DoEvents();
+            Call(form, "ApplyParticipantPermissions");
+            Assert.True(form.micButton.Enabled && form.cameraButton.Enabled && Field<Button>(form, "btnShare").Enabled);
+            page.Dispose();
+        }
+
+        [Fact]
         public void AloneClockStartsWithOneParticipantAndResetsWithTwo()
         {
             ConferenceForm form = NewConference();
@@ -133,6 +164,20 @@ namespace Minolor.Tests
             ConferenceForm form = NewConference();
             form.ShareAbilityChange(false);
             Assert.False(form.IsShareEnabled());
+        }
+
+        [Fact]
+        public void HostShareDecisionShowsItsNotice()
+        {
+            NewConference();
+            Program.CurrentDirectory = Path.GetDirectoryName(new Uri(typeof(Program).Assembly.CodeBase).LocalPath) + Path.DirectorySeparatorChar;
+            Assert.False(Program.ReadLanguage());
+            string text = Program.Lang("PERMISSION_SCREEN_SHARING_DISABLE");
+            Assert.NotEmpty(text);
+            ParticipantsPage page = new ParticipantsPage(null);
+            page.SetPermission(ParticipantPermission.ScreenSharing, false);
+            Application.OpenForms.OfType<MessageForm>().Single(f => Field<Label>(f, "messageLabel").Text == text).Close();
+            page.Dispose();
         }
 
         [Fact]

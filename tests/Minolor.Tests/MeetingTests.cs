@@ -284,6 +284,19 @@ namespace Minolor.Tests
         }
 
         [Fact]
+        public void MeetingLockButtonShowsWhenTheConferenceStarts()
+        {
+            SignIn();
+            MainPage main = new MainPage();
+            Show(main);
+            Control lockButton = Find<Control>(Find<MeetingPage>(main), "MeetingLockButton");
+            Assert.False(lockButton.Visible);
+            typeof(GUI_VidyoClientAPI).GetMethod("OnConferenceActive", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Program.vidyoClientAPI, null);
+            Program.vidyoClientAPI.StopMonitoring();
+            Assert.True(Until(() => lockButton.Visible));
+        }
+
+        [Fact]
         public void InviteListsContactsAndGoesBackAfterInviting()
         {
             SignIn();
@@ -313,6 +326,20 @@ namespace Minolor.Tests
             Find<TextBox>(settings, "txtMeetingNameWithPrefix").Text = again;
             Find<Button>(settings, "buttonOk").PerformClick();
             Assert.True(Until(() => MyRoomPin() == result));
+        }
+
+        [Fact]
+        public void RoomSettingsShowsItsLowerButtonsInsideTheForm()
+        {
+            SignIn();
+            RoomSettingsForm settings = new RoomSettingsForm(Program.client.PortalService.searchByEntityID("10"));
+            Show(settings);
+            Panel main = Find<Panel>(settings, "panelMain");
+            foreach (string name in new[] { "btnRoomRecording", "btnPortalSetting", "buttonCancel" })
+            {
+                Button button = Find<Button>(main, name);
+                Assert.True(button.Visible && main.ClientRectangle.Contains(button.Bounds), name);
+            }
         }
 
         [Fact]

@@ -384,11 +384,11 @@ namespace Minolor
             {
                 LogManager.Log(LogSender.ConferenceForm, "Clicked button: " + btnFullScreen.Text + ".", LogType.Info, LoggedFor.ConferenceForm);
                 // _switchToFullScreenIssue holds whether full screen is on. The toolbar collapses
-                // to 0 in full screen and returns to 52 on restore.
+                // to a 4-px strip in full screen, which the mouse enters to slide it in, and returns to 52 on restore.
                 if (!_switchToFullScreenIssue)
                 {
                     formSizeManager.SwitchToFullScreen(PageManager.FloatingForm?.Location ?? Location);
-                    tlpToolbar.Height = 0;
+                    tlpToolbar.Height = 4;
                 }
                 else
                 {
@@ -753,7 +753,7 @@ namespace Minolor
                         micEnabled = false;
                         break;
                 }
-                // A reconnect reuses the snapshot saved in FormClosing instead of the role
+                // A reconnect reuses the snapshot saved when the conference ended instead of the role
                 // defaults.
                 if (PageManager.ConnectionState == ConferenceConnectionState.Reconnecting)
                 {
@@ -1767,12 +1767,6 @@ namespace Minolor
                     }
                     WindowState = FormWindowState.Normal;
                     formSizeManager.SetParametersInitialization();
-                    Program.Invoke(this, new MethodInvoker(delegate
-                    {
-                        // This snapshot is what ApplyParticipantPermissions reads back on
-                        // reconnect, so it must be taken before ResetConference.
-                        CacheManager.SetLastParticipantPermission(new ParticipantsPermissionsAndStatus(micButton.Enabled, isMicMute, btnShare.Enabled, cameraButton.Enabled, isCameraMute, btnRecord.Enabled, btnSpeaker.Enabled, isSpeakerMute, default(VidyoClientParticipantVideoMode), default(VidyoClientVideoPreferences), default(VidyoClientParticipantVideoMode)));
-                    }));
                     PageManager.ResetConference();
                     // While reconnecting, the meeting is not left and the main page is not shown,
                     // so the session can resume in this form.
@@ -2057,9 +2051,9 @@ namespace Minolor
         {
             if (!_toolbarExpanded)
             {
-                // The toolbar slides in and out only in a maximized window. The two flags keep
+                // The toolbar slides in and out only in a maximized window or in full screen. The two flags keep
                 // repeated enter and leave events from restarting the same slide.
-                if (WindowState == FormWindowState.Maximized)
+                if (WindowState == FormWindowState.Maximized || _switchToFullScreenIssue)
                 {
                     _toolbarCollapsed = false;
                     _toolbarExpanded = true;
@@ -2088,7 +2082,7 @@ namespace Minolor
             }
             if (!_toolbarCollapsed)
             {
-                if (WindowState == FormWindowState.Maximized)
+                if (WindowState == FormWindowState.Maximized || _switchToFullScreenIssue)
                 {
                     _toolbarExpanded = false;
                     _toolbarCollapsed = true;
@@ -2414,6 +2408,9 @@ namespace Minolor
         {
             try
             {
+                // This snapshot is what ApplyParticipantPermissions reads back on reconnect, so it is
+                // taken here, before the end of the conference disables the buttons.
+                CacheManager.SetLastParticipantPermission(new ParticipantsPermissionsAndStatus(micButton.Enabled, isMicMute, btnShare.Enabled, cameraButton.Enabled, isCameraMute, btnRecord.Enabled, btnSpeaker.Enabled, isSpeakerMute, default(VidyoClientParticipantVideoMode), default(VidyoClientVideoPreferences), default(VidyoClientParticipantVideoMode)));
                 micButton.Invoke(new MethodInvoker(delegate { micButton.Enabled = false; }));
                 cameraButton.Invoke(new MethodInvoker(delegate { cameraButton.Enabled = false; }));
                 btnShare.Invoke(new MethodInvoker(delegate { btnShare.Enabled = false; }));
