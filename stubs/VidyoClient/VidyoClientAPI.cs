@@ -34,7 +34,8 @@ namespace VidyoClientAPI
         private const int RingTimeout = 30000;
         private const uint JoinSteps = 4;
         private const string CommandFileName = "engine-commands.txt";
-        private const string ConfigurationFileName = "VidyoClientConfig.xml";
+        // Beside the engine's log, apart from the program's session logs (*.xml at the top of the data folder).
+        private static readonly string ConfigurationFileName = Path.Combine("Vidyo", "VidyoClientConfig.xml");
 
         private static readonly Dictionary<string, Conference> conferences = new Dictionary<string, Conference>();
         private static VidyoClientAPI current;
@@ -537,7 +538,17 @@ namespace VidyoClientAPI
                 }
                 Entity caller = incomingCaller;
                 incomingCaller = null;
-                EndConference();
+                if (call == CallState.InConference)
+                {
+                    // Answered during a conference: the engine leaves it and goes straight on with the join sequence
+                    // (engine.md 9.5), with no OnConferenceEnded, which would make the program leave the new call too.
+                    RemoveSelf();
+                    Trace("left the conference");
+                }
+                else
+                {
+                    EndConference();
+                }
                 BeginJoin(DirectKey(caller.name), caller.displayName, displayName, new Member(caller.name, caller.displayName, null));
             }
         }
@@ -1134,7 +1145,7 @@ namespace VidyoClientAPI
         }
 
         /// <summary>
-        /// The engine keeps its configuration (media ports, proxy, call options ...) in the data folder, as XML, and reads it
+        /// The engine keeps its configuration (media ports, proxy, call options ...) in the data folder's Vidyo folder, as XML, and reads it
         /// back when it starts; the device lists are always the machine's own.
         /// </summary>
         private void LoadConfiguration()

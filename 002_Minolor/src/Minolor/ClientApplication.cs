@@ -1,23 +1,30 @@
 using Minolor.Infrastructure.Cache;
+using MinolorClient.VidyoPortalUserService;
 
 namespace Minolor
 {
     public static class ClientApplication
     {
         /// <summary>
-        /// The room of the current conference, from the conference state; null when no room is
-        /// joined.
+        /// The portal's entity of the room being joined or joined; set by the room card's join (member
+        /// or guest), cleared when the portal refuses the join or the conference ends.
+        /// </summary>
+        public static Entity JoinedRoom { get; set; }
+
+        /// <summary>
+        /// The room of the current conference (its name, link and the PIN typed for it); null when no
+        /// room is joined.
         /// </summary>
         public static ConferenceBriefInfo ConferenceBrief
         {
             get
             {
-                string roomId = CacheManager.GetJoinedRoomId();
-                if (string.IsNullOrEmpty(roomId))
+                Entity room = JoinedRoom;
+                if (room == null)
                 {
                     return null;
                 }
-                return new ConferenceBriefInfo(CacheManager.GetJoinedRoomOwnerName(), roomId, CacheManager.GetJoinedRoomEntityPassword());
+                return new ConferenceBriefInfo(room.name, room.roomURL, CacheManager.GetJoinedRoomEntityPassword());
             }
         }
 

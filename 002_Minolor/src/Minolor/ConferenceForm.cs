@@ -335,10 +335,15 @@ namespace Minolor
             _scrollDownTimerVideoArea = new Timer();
             _scrollDownTimerVideoArea.Interval = 10;
             _scrollDownTimerVideoArea.Tick += new EventHandler(ScrollDownToVideoArea_Tick);
-            // The status page of the conference (name, room, info, link, end) above the video.
+            // The status page of the conference (name, room, info, link, end) below the video. It is docked
+            // after the chat, so the chat keeps its full height and the video area the window's top-left.
             statusPage = new StatusControlPage();
-            statusPage.Dock = DockStyle.Top;
+            statusPage.Dock = DockStyle.Bottom;
             pnlContent.Controls.Add(statusPage);
+            pnlContent.Controls.SetChildIndex(statusPage, pnlContent.Controls.GetChildIndex(pnlChat));
+            // The content docks after the toolbar, so the chat's message box and Send button lie above the toolbar,
+            // and the toolbar's height changes the video area's size (RefreshSize).
+            pnlMain.BringToFront();
         }
 
         public void SetPosition()

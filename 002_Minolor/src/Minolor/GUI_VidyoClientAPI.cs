@@ -1989,6 +1989,8 @@ namespace Minolor
                         CacheManager.SetJoinigConfrenceType(JoinigConfrenceType.Failed);
                         break;
                 }
+                // The refused room is not joined.
+                MinolorClientManager.ClearConference();
                 if (!string.IsNullOrEmpty(message))
                 {
                     Program.Invoke(Program.mainForm, () =>

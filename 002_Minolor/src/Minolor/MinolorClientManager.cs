@@ -8,12 +8,13 @@ namespace Minolor
     internal static class MinolorClientManager
     {
         /// <summary>
-        /// Forgets the conference that has ended: its room, owner, PIN, share mode and participant
+        /// Forgets the conference that has ended, or the join the portal refused: its room, owner, PIN, share mode and participant
         /// count.
         /// </summary>
         public static void ClearConference()
         {
             CacheManager.SetJoinedRoomId(null);
+            ClientApplication.JoinedRoom = null;
             CacheManager.SetJoinedRoomOwnerName(null);
             CacheManager.SetJoinedRoomEntityPassword(null);
             CacheManager.SetInShareMode(false);

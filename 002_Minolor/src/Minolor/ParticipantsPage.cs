@@ -144,6 +144,8 @@ namespace Minolor
                 rollCallButton.Click += delegate { Program.rollCallForm.Show(); };
                 GobackTableLayoutPanel.Controls.Add(rollCallButton, 0, 5);
                 GobackTableLayoutPanel.SetColumnSpan(rollCallButton, 2);
+                // Two of the 20 px rows, so the button is tall enough to draw its text.
+                GobackTableLayoutPanel.SetRowSpan(rollCallButton, 2);
 
                 displayNameCheckBox.Checked = true;
                 sortParticipant = SortParticipant.DisplayName;

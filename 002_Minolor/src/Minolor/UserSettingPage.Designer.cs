@@ -178,7 +178,7 @@ namespace Minolor
             this.logoPictureBox.BackColor = System.Drawing.Color.Transparent;
             this.logoPictureBox.Cursor = System.Windows.Forms.Cursors.Default;
             this.logoPictureBox.Image = global::Minolor.Properties.Resources.logo_336;
-            this.logoPictureBox.Location = new System.Drawing.Point(8, 233);
+            this.logoPictureBox.Location = new System.Drawing.Point(8, 190);
             this.logoPictureBox.Margin = new System.Windows.Forms.Padding(20, 30, 20, 30);
             this.logoPictureBox.Name = "logoPictureBox";
             this.logoPictureBox.Size = new System.Drawing.Size(110, 33);
@@ -188,10 +188,11 @@ namespace Minolor
             // 
             // logoutLabel
             // 
+            this.logoutLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.logoutLabel.AutoSize = true;
             this.logoutLabel.BackColor = System.Drawing.Color.Transparent;
             this.logoutLabel.Font = new System.Drawing.Font("B Yekan", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.logoutLabel.Location = new System.Drawing.Point(31, 246);
+            this.logoutLabel.Location = new System.Drawing.Point(336, 210);
             this.logoutLabel.Name = "logoutLabel";
             this.logoutLabel.Size = new System.Drawing.Size(110, 13);
             this.logoutLabel.TabIndex = 95;

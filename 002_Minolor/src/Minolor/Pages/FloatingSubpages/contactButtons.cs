@@ -149,7 +149,7 @@ namespace Minolor.Pages.FloatingSubpages
             try
             {
                 LogManager.Log(LogSender.GUI, "AudioBtnPressed", LogType.Info, LoggedFor.Programmer);
-                MinolorClient.UserCall.CallSource = entity.name; Program.userCall.Call();
+                MinolorClient.UserCall.CallSource = entity.name; MinolorClient.UserCall.IsConfrenceCall = false; Program.userCall.Call();
             }
             catch (System.Threading.ThreadAbortException)
             {
@@ -459,7 +459,7 @@ namespace Minolor.Pages.FloatingSubpages
                     }
                 }
                 // The second argument is true for every non-vendor contact and false for vendors.
-                MinolorClient.UserCall.CallSource = entity.name; Program.userCall.Call();
+                MinolorClient.UserCall.CallSource = entity.name; MinolorClient.UserCall.IsConfrenceCall = false; Program.userCall.Call();
                 // BeginInvoke queues UpdateInformation on the control's thread and returns without
                 // waiting, so the label and button text may change after this method has finished.
                 IAsyncResult result = this.BeginInvoke(new MethodInvoker(this.UpdateInformation));

@@ -128,6 +128,7 @@ namespace Minolor.Pages.FloatingSubpages
                 // The room to join is read from the editable text box, not from the room entity.
                 MinolorClient.UserCall.CallSource = this.roomName.Text;
                 CacheManager.SetJoinedRoomEntityPassword(this.owner.Text);
+                ClientApplication.JoinedRoom = this.room;
                 // A guest click joins this once as a guest, under the user's display name.
                 if (Minolor.Models.MinolorModel.IsGuest)
                 {
