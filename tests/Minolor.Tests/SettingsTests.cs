@@ -135,6 +135,9 @@ namespace Minolor.Tests
             form = Host(page);
             Assert.Equal(6100, Field<NumericUpDown>(page, "numericUpDownHighPort").Value);
             form.Close();
+            // The engine's saved configuration is not taken for the last session's log, which the start checks.
+            Assert.True(LogManager.TestLastSuccessfullTermination(folder));
+            LogManager.SuccessfullTermination();
         }
 
         [Fact]

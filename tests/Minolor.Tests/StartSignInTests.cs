@@ -171,6 +171,56 @@ namespace Minolor.Tests
             Assert.Equal(RoomStatus.Free, Program.client.PortalService.searchByEntityID("10").id);
         }
 
+        private static bool InConference()
+        {
+            return global::VidyoClientAPI.VidyoClientAPI.GetParticipantsName(Program.vidyoClientAPI).Contains("Alice Brown");
+        }
+
+        private static void EndCall()
+        {
+            ((Button)Program.conferenceForm.Controls.Find("btnEndCall", true)[0]).PerformClick();
+            // The program has handled the end of the conference once it forgets its room.
+            WaitFor(() => ClientApplication.ConferenceBrief == null);
+        }
+
+        [Fact]
+        public void StatusPageNamesAndCopiesTheRoomJoinedAsMemberOrGuestAfterARefusedJoin()
+        {
+            SignIn("a1");
+            foreach (string join in new[] { "joinButton", "guestModeButton" })
+            {
+                Click("2003", "", "joinButton");
+                Close(Program.Lang("RoomLocked"));
+                Assert.Null(ClientApplication.ConferenceBrief);
+                Click("2001", "", join);
+                WaitFor(InConference);
+                Assert.Equal("Alice Room", ClientApplication.ConferenceBrief.Name);
+                ((Button)Program.conferenceForm.statusPage.Controls.Find("copyLinkButton", true)[0]).PerformClick();
+                Assert.Equal("http://127.0.0.1/room/10", Clipboard.GetText());
+                EndCall();
+            }
+        }
+
+        [Fact]
+        public void ContactCardCallsTheContactAfterARoomJoin()
+        {
+            SignIn("a1");
+            Click("2001", "", "joinButton");
+            WaitFor(InConference);
+            EndCall();
+            FloatingForm card = new FloatingForm(Program.client.PortalService.searchByEntityID("2"));
+            cards.Add(card);
+            card.Show();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                // A failed call's message is modal: closed, so that the wait below ends.
+                timer.Tick += delegate { Application.OpenForms.OfType<MessageForm>().ToList().ForEach(form => form.Close()); };
+                timer.Start();
+                ((Button)card.Controls.Find("FunctionBasicButton", true)[0]).PerformClick();
+                WaitFor(() => global::VidyoClientAPI.VidyoClientAPI.GetParticipantsName(Program.vidyoClientAPI).Contains("Bob Green"));
+            }
+        }
+
         [Fact]
         public void MainWindowKeepsItsPlaceWhenItCloses()
         {
