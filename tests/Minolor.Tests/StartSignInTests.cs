@@ -160,6 +160,14 @@ namespace Minolor.Tests
             WaitFor(() => Program.client.PortalService.searchByEntityID("20").id == RoomStatus.InConference);
         }
 
+        /// <summary>
+        /// Whether the engine's conference has a participant of this name.
+        /// </summary>
+        private static bool InConferenceWith(string name)
+        {
+            return global::VidyoClientAPI.VidyoClientAPI.GetParticipantsName(Program.vidyoClientAPI).Contains(name);
+        }
+
         [Fact]
         public void GuestButtonOfTheOwnRoomJoinsItAsAGuest()
         {
@@ -167,13 +175,8 @@ namespace Minolor.Tests
             roomButtons card = Click("2001", "", "guestModeButton");
             Assert.EndsWith(Program.Lang("ADMIN_MESSAGE_TOME"), card.Controls.Find("ownerLabel", true)[0].Text);
             Assert.Equal(JoinigConfrenceType.Guest, CacheManager.GetJoinigConfrenceType());
-            WaitFor(() => global::VidyoClientAPI.VidyoClientAPI.GetParticipantsName(Program.vidyoClientAPI).Contains("Alice Brown"));
+            WaitFor(() => InConferenceWith("Alice Brown"));
             Assert.Equal(RoomStatus.Free, Program.client.PortalService.searchByEntityID("10").id);
-        }
-
-        private static bool InConference()
-        {
-            return global::VidyoClientAPI.VidyoClientAPI.GetParticipantsName(Program.vidyoClientAPI).Contains("Alice Brown");
         }
 
         private static void EndCall()
@@ -193,7 +196,7 @@ namespace Minolor.Tests
                 Close(Program.Lang("RoomLocked"));
                 Assert.Null(ClientApplication.ConferenceBrief);
                 Click("2001", "", join);
-                WaitFor(InConference);
+                WaitFor(() => InConferenceWith("Alice Brown"));
                 Assert.Equal("Alice Room", ClientApplication.ConferenceBrief.Name);
                 ((Button)Program.conferenceForm.statusPage.Controls.Find("copyLinkButton", true)[0]).PerformClick();
                 Assert.Equal("http://127.0.0.1/room/10", Clipboard.GetText());
@@ -206,7 +209,7 @@ namespace Minolor.Tests
         {
             SignIn("a1");
             Click("2001", "", "joinButton");
-            WaitFor(InConference);
+            WaitFor(() => InConferenceWith("Alice Brown"));
             EndCall();
             FloatingForm card = new FloatingForm(Program.client.PortalService.searchByEntityID("2"));
             cards.Add(card);
@@ -217,7 +220,7 @@ namespace Minolor.Tests
                 timer.Tick += delegate { Application.OpenForms.OfType<MessageForm>().ToList().ForEach(form => form.Close()); };
                 timer.Start();
                 ((Button)card.Controls.Find("FunctionBasicButton", true)[0]).PerformClick();
-                WaitFor(() => global::VidyoClientAPI.VidyoClientAPI.GetParticipantsName(Program.vidyoClientAPI).Contains("Bob Green"));
+                WaitFor(() => InConferenceWith("Bob Green"));
             }
         }
 
