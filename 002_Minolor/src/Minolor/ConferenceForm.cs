@@ -1772,6 +1772,8 @@ namespace Minolor
                     }
                     WindowState = FormWindowState.Normal;
                     formSizeManager.SetParametersInitialization();
+                    // The next conference starts out of full screen, as the size does.
+                    _switchToFullScreenIssue = false;
                     PageManager.ResetConference();
                     // While reconnecting, the meeting is not left and the main page is not shown,
                     // so the session can resume in this form.

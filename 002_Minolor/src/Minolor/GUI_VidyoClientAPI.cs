@@ -590,6 +590,10 @@ namespace Minolor
                     if (onCall)
                     {
                         isDirectCall = true;
+                        // The conference that the answer leaves ends with no event: its room is forgotten here,
+                        // also on the status page, which is already visible.
+                        MinolorClientManager.ClearConference();
+                        Program.Invoke(Program.conferenceForm, () => Program.conferenceForm.statusPage.VisibleChangedHandler(null, EventArgs.Empty));
                     }
                     AnswerCall();
                     Program.searchUser.CancelSearch();

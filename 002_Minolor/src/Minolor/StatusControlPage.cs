@@ -78,7 +78,7 @@ namespace Minolor
         /// <summary>
         /// Called when the visibility of the control changes.
         /// </summary>
-        private void VisibleChangedHandler(object sender, EventArgs eventArgs)
+        internal void VisibleChangedHandler(object sender, EventArgs eventArgs)
         {
             try
             {

@@ -52,13 +52,16 @@ namespace Minolor.Infrastructure.Log
         // Queue of Logs
         private static volatile Queue<LogEntity> _messageQueue = new Queue<LogEntity>();
 
+        // The writer that CreateNew starts, which SuccessfullTermination waits for.
+        private static Thread writerThread;
+
         /// <summary>
         /// Must run after TestLastSuccessfullTermination, which sets fileName. The writer opens
         /// that file in append mode and begins with an XML declaration.
         /// </summary>
         public static void CreateNew()
         {
-            ThreadManager.NewThreadStart(
+            writerThread = ThreadManager.NewThread(
                 delegate ()
                 {
                     try
@@ -192,12 +195,16 @@ namespace Minolor.Infrastructure.Log
                         _firstLog = false;
                     }
                 }, null);
+            writerThread.Start();
         }
 
         public static void SuccessfullTermination()
         {
             _firstLog = false;
             messages.Release();
+            // Returns once the writer has written the queued entries and the end marker, so the
+            // threads that are aborted after it do not cut them off.
+            writerThread?.Join();
         }
 
         public static void LogAsync(LogSender sender, string message, LogType type = LogType.Info, LoggedFor loggedFor = LoggedFor.Programmer)
