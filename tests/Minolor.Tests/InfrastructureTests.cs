@@ -37,11 +37,14 @@ namespace Minolor.Tests
             Assert.True(LogManager.TestLastSuccessfullTermination(folder));
             LogManager.CreateNew();
             WaitFor(() => Directory.GetFiles(folder, "*.xml").Length == 1);
-            LogManager.Log(LogSender.GUI, "first run");
+            for (int i = 0; i < 300; i++)
+                LogManager.Log(LogSender.GUI, "run " + i);
+            // At the end the queued events and the marker are written before the threads are aborted.
             LogManager.SuccessfullTermination();
             string file = Directory.GetFiles(folder, "*.xml")[0];
-            WaitFor(() => File.ReadAllText(file).EndsWith("\0"));
-            Assert.Contains("<Message>first run</Message>", File.ReadAllText(file));
+            string text = File.ReadAllText(file);
+            Assert.Contains("<Message>run 299</Message>", text);
+            Assert.EndsWith("\0", text);
             Assert.True(LogManager.TestLastSuccessfullTermination(folder));
             LogManager.SuccessfullTermination();
         }

@@ -225,6 +225,37 @@ namespace Minolor.Tests
         }
 
         [Fact]
+        public void CallAnsweredInARoomLeavesTheRoomOffTheStatusPage()
+        {
+            SignIn("a1");
+            Click("2001", "", "joinButton");
+            WaitFor(() => InConferenceWith("Alice Brown"));
+            Clipboard.Clear();
+            Assert.True(Program.vidyoClientAPI.SimulateIncomingCall("bob"));
+            Func<QuestionForm> question = () => Application.OpenForms.OfType<QuestionForm>().FirstOrDefault(f => f.Visible);
+            WaitFor(() => question() != null);
+            question().DialogResult = DialogResult.OK;
+            WaitFor(() => InConferenceWith("Bob Green"));
+            Assert.DoesNotContain("Alice Room", Program.conferenceForm.statusPage.Controls.Find("conferenceNameLabel", true)[0].Text);
+            ((Button)Program.conferenceForm.statusPage.Controls.Find("copyLinkButton", true)[0]).PerformClick();
+            Assert.Equal("", Clipboard.GetText());
+        }
+
+        [Fact]
+        public void ConferenceAfterOneEndedInFullScreenEntersFullScreenWithOneClick()
+        {
+            SignIn("a1");
+            for (int join = 0; join < 2; join++)
+            {
+                Click("2001", "", "joinButton");
+                WaitFor(() => InConferenceWith("Alice Brown"));
+                ((Button)Program.conferenceForm.Controls.Find("btnFullScreen", true)[0]).PerformClick();
+                Assert.Equal(Screen.FromControl(Program.conferenceForm).Bounds.Size, Program.conferenceForm.Size);
+                EndCall();
+            }
+        }
+
+        [Fact]
         public void MainWindowKeepsItsPlaceWhenItCloses()
         {
             Program.mainForm.Show();
