@@ -289,7 +289,8 @@ namespace Minolor
                 LogManager.Log(LogSender.GUI, Program.Lang("PrintingPage"),
                                           LogType.Info, LoggedFor.Auditor);
 
-                string title = Program.Lang("RollCallFileTitle");
+                // The page draws its own date beside the title, so the file's separator, date and line break stay empty.
+                string title = string.Format(Program.Lang("RollCallFileTitle"), string.Empty, string.Empty, string.Empty);
                 int startColumn, counter;
 
                 // Right-to-left walks the columns from last to first, so the last column lands in
