@@ -60,7 +60,7 @@ namespace A
                 if (disposing)
                 {
                     // Clean up any components being used.
-                    if(this.iconBitmap != null)
+                    if(this.iconBitmap != null && !object.ReferenceEquals(this.iconBitmap, JT.H))
                     {
                         this.iconBitmap.Dispose();
                         iconBitmap = null;
