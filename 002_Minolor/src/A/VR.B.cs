@@ -78,14 +78,14 @@ namespace A
                 
                 System.String target = "";
                 
-                // The altered first part is never read afterwards, because the loop starts at 4.
+                // The altered first part is read first, because the loop starts at 0.
                 parts[0] = parts[0] + String_0.JR;
 
                 System.Int32 b = 0;
-                // Joins parts 4 to Length-4 with String_0.KR, then appends the next part. With 8
-                // parts it joins parts 4 and then appends part 5; with fewer than 5 parts the loop
-                // is skipped and b = 4 is out of range.
-                for (b = 4; b < parts.Length - 3; b++) {
+                // Joins parts 0 to Length-4 with String_0.KR, then appends the next part. With 8
+                // parts it joins parts 0 to 4 and then appends part 5; with 3 or fewer parts the
+                // loop is skipped and only part 0 is appended.
+                for (b = 0; b < parts.Length - 3; b++) {
                     target += parts[b] + String_0.KR;
                 }
                 
