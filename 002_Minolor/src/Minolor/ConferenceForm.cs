@@ -321,7 +321,7 @@ namespace Minolor
 
         private void ConferenceForm_MouseActivity(object sender, EventArgs e)
         {
-            PageManager.GoOutOfMeeting(ConferenceEndedType.Disconnect);
+            Toolbar_MouseEnter(sender, e);
         }
 
         protected override void OnLoad(EventArgs e)
