@@ -270,21 +270,21 @@ namespace Minolor.Controls
             }
             else
             {
-                // Both branches hide the logo and disable the close button, so after either call
-                // the close icon is gone until CloseBox is set again.
+                // Leaving share mode shows the logo and the close button again and enables the
+                // close button.
                 this.titlebar.BackColor = ResourceController.GetTopBarColor();
 
                 // Logo
-                this.pbLogo.Visible = false;
+                this.pbLogo.Visible = true;
 
                 // Header
                 this.titlebar.Height = 25;
 
                 // Close button visibility
-                this.pbClose.Visible = false;
+                this.pbClose.Visible = true;
 
                 // Close button state
-                this.pbClose.Enabled = false;
+                this.pbClose.Enabled = true;
             }
         }
 
@@ -300,7 +300,7 @@ namespace Minolor.Controls
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
-                // A double click, not a single press, starts a drag of the window from the title
+                // A press of the left button starts a drag of the window from the title
                 // bar.
                 this.MoveForm();
             }
@@ -371,7 +371,7 @@ namespace Minolor.Controls
             this.titlebar.Size = new Size(600, 25);
             this.titlebar.TabIndex = 0;
             this.titlebar.Visible = false;
-            this.titlebar.MouseDoubleClick += new MouseEventHandler(this.titlebar_MouseDoubleClick);
+            this.titlebar.MouseDown += new MouseEventHandler(this.titlebar_MouseDoubleClick);
             // 
             // pbClose
             // 
@@ -402,7 +402,7 @@ namespace Minolor.Controls
             this.pbLogo.TabIndex = 0;
             this.pbLogo.TabStop = false;
             this.pbLogo.Visible = false;
-            this.pbLogo.MouseDoubleClick += new MouseEventHandler(this.pbLogo_MouseDoubleClick);
+            this.pbLogo.MouseDown += new MouseEventHandler(this.pbLogo_MouseDoubleClick);
             // 
             // ConferenceCustomForm
             // 
