@@ -21,7 +21,7 @@ namespace Minolor.Controls
         {
             // Outside design mode, this message is answered with 12 and not passed on. The
             // designer keeps the default handling.
-            if (m.Msg == 0x1329)
+            if (m.Msg == TCM_ADJUSTRECT)
             {
                 if (!DesignMode)
                 {
