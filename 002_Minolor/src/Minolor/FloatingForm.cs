@@ -686,6 +686,7 @@ namespace Minolor
             {
                 ;
             }
+            base.OnHandleDestroyed(e);
         }
 
         protected override void Dispose(bool disposing)
