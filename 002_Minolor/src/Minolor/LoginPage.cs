@@ -144,6 +144,7 @@ namespace Minolor
                     this.txtPassword.Text = Settings.Default.SeninGeciciSifren;
                 else
                     this.txtPassword.Text = password;
+                this.OnlyPassword = this.txtPassword.Text;
 
                 // The help link is shown for English only.
                 if (Program.language != "English")
@@ -181,9 +182,9 @@ namespace Minolor
                 {
                     this.btnLogIn.Visible = true;
                     this.btnLogIn.Enabled = true;
-                    this.txtPassword.Text = string.Empty;
+                    this.txtPassword.Text = this.OnlyPassword = string.Empty;
                 }
-                else if (this.chkRememberMe.Checked && !isStarted)
+                else if (this.chkRememberMe.Checked && !isStarted && !this.LoginAttemptTimer.Enabled)
                 {
                     // isStarted is static, so auto sign-in fires at most once per process, even if
                     // another LoginPage is created later.
