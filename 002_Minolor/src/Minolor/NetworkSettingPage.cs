@@ -139,11 +139,11 @@ namespace Minolor
                 _clientConfiguration.mediaLowPort = UtilitiesRepository.ConvertInt64ToIntiger(numericUpDownLowPort.Value);
                 _clientConfiguration.mediaHighPort = UtilitiesRepository.ConvertInt64ToIntiger(numericUpDownHighPort.Value);
 
-                // Every proxy flag is cleared before the write, whatever the checkboxes show.
-                UtilitiesRepository.SetProxyAutoDetect(ref _clientConfiguration, false);
-                UtilitiesRepository.SetProxyScript(ref _clientConfiguration, false);
-                UtilitiesRepository.SetWebProxyInUse(ref _clientConfiguration, false);
-                UtilitiesRepository.SetProxyStatic(ref _clientConfiguration, false);
+                // Every proxy flag is written from the controls before the write.
+                UtilitiesRepository.SetProxyAutoDetect(ref _clientConfiguration, checkBoxProxyAutoDetect.Checked);
+                UtilitiesRepository.SetProxyScript(ref _clientConfiguration, checkBoxProxyScript.Checked);
+                UtilitiesRepository.SetWebProxyInUse(ref _clientConfiguration, radioButtonProxy.Checked);
+                UtilitiesRepository.SetProxyStatic(ref _clientConfiguration, checkBoxProxyStaticServer.Checked);
 
                 _clientConfiguration.webProxyIeScriptUrl = textBoxPacUrl.Text;
                 _clientConfiguration.webProxyAddress = textBoxProxyAddress.Text;
@@ -153,8 +153,8 @@ namespace Minolor
                 // Reload so the check below reads what the store holds, not the edited copy.
                 _clientConfiguration = Program.vidyoClientAPI.GetConfiguration();
 
-                // The static-proxy flag was just written as false and the copy was reloaded, so
-                // this branch is taken when the store holds false and the checkbox is unchecked;
+                // The static-proxy flag was just written from the checkbox and the copy was
+                // reloaded, so this branch is taken when the store matches the checkbox;
                 // any other outcome only asks for a restart.
                 if (UtilitiesRepository.IsProxyStatic(ref _clientConfiguration) == checkBoxProxyStaticServer.Checked)
                 {
