@@ -58,6 +58,7 @@ namespace Minolor.Pages.FloatingSubpages
             try
             {
                 this.room = entity;
+                this.joinButton.Enabled = true;
                 this.roomName.Text = entity.name;
                 // The label is rebuilt from its caption on every call, so repeated loads do not
                 // append twice. An unlisted status leaves only the caption and colon.
@@ -103,8 +104,7 @@ namespace Minolor.Pages.FloatingSubpages
                     this.joinButton.Enabled = false;
                 }
                 // The checks above can only turn joining off, and the link is validated only if
-                // none of them did. A button disabled by an earlier LoadEntity call is never
-                // re-enabled here.
+                // none of them did. The button is re-enabled at the start of each LoadEntity call.
                 if (this.joinButton.Enabled)
                 {
                     this.joinButton.Enabled = entity.IsValidLink();
