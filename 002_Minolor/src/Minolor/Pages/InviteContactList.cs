@@ -43,10 +43,10 @@ namespace Minolor.Pages
             {
                 try
                 {
-                    // Only rows whose entity is AWAY can be toggled, and the base handler is never
+                    // Only rows whose entity is ONLINE can be toggled, and the base handler is never
                     // called, so clicks on any other row leave the selection unchanged. A row ID
                     // missing from Entities throws here and is only logged.
-                    if ((parentClass.Entities[parentClass.tableContactList[EntityIDColumn, e.RowIndex].Value.ToString()].status == MemberStatus.AWAY))
+                    if ((parentClass.Entities[parentClass.tableContactList[EntityIDColumn, e.RowIndex].Value.ToString()].status == MemberStatus.ONLINE))
                     {
                         Rows[e.RowIndex].Selected = !Rows[e.RowIndex].Selected;
                         if (Rows[e.RowIndex].Selected)
@@ -388,10 +388,10 @@ namespace Minolor.Pages
         {
             try
             {
-                // Searches run only while the parent form is visible and in the Normal state, so a
-                // minimized or maximized window skips the refresh.
+                // Searches run only while the parent form is visible and not minimized, so a
+                // minimized window skips the refresh.
                 if (this.ParentForm != null &&
-                    this.ParentForm.WindowState == FormWindowState.Normal &&
+                    this.ParentForm.WindowState != FormWindowState.Minimized &&
                     this.ParentForm.Visible)
                 {
                     if (string.IsNullOrEmpty(this.txtSearch.Text) ||
