@@ -169,10 +169,10 @@ namespace Minolor
             {
                 if (!String.IsNullOrEmpty(value))
                 {
-                    // Only the first assignment while display_Name is still null sends the status
-                    // message and sets the global display name and entity. Later names only update
-                    // the field and the row marker.
-                    if (display_Name == null)
+                    // Only the first assignment while display_Name is still null or empty sends the
+                    // status message and sets the global display name and entity. Later names only
+                    // update the field and the row marker.
+                    if (string.IsNullOrEmpty(display_Name))
                     {
                         LogManager.Log(LogSender.MEDIAEVENT, "OwnerName: " + value, LogType.INFO,
                             LoggedFor.CONFERENCE);
@@ -253,10 +253,10 @@ namespace Minolor
                 lock (_lock)
                 {
                     list = _participants;
-                    var args = new ParticipantListChangedEventArgs();
-                    args.Participants = list;
-                    LN(null, args);
                 }
+                var args = new ParticipantListChangedEventArgs();
+                args.Participants = list;
+                LN(null, args);
             }
             catch (Exception)
             {
@@ -529,6 +529,11 @@ namespace Minolor
         {
             try
             {
+                if (InvokeRequired)
+                {
+                    BeginInvoke(new MethodInvoker(SetMyName));
+                    return;
+                }
                 var index = 0;
                 while (index < participantsDataGridView.Rows.Count)
                 {
