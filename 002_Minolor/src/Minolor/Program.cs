@@ -705,7 +705,7 @@ namespace Minolor
             {
                 // Single quotes are doubled because DataTable.Select takes a filter expression. A
                 // null id is treated as empty.
-                DataRow[] dataRowArray = Program.languageDataSet.Tables[1].Select("id = '" + (id ?? "").Replace("'", "''") + "'");
+                DataRow[] dataRowArray = Program.languageDataSet == null ? null : Program.languageDataSet.Tables[1].Select("id = '" + (id ?? "").Replace("'", "''") + "'");
                 if ((dataRowArray != null) && (dataRowArray.Length != 0))
                 {
                     DataRow dataRow = dataRowArray[0];
