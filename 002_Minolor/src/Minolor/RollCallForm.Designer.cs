@@ -129,7 +129,7 @@ namespace Minolor
             // joinTimeColumn
             // 
             this.joinTimeColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            dataGridViewCellStyle1.Format = "dd/MM/yyyy hh:mm:ss";
+            dataGridViewCellStyle1.Format = "dd/MM/yyyy HH:mm:ss";
             dataGridViewCellStyle1.NullValue = "";
             this.joinTimeColumn.DefaultCellStyle = dataGridViewCellStyle1;
             this.joinTimeColumn.HeaderText = "Entry Time";
@@ -156,7 +156,7 @@ namespace Minolor
             // exitTimeColumn
             // 
             this.exitTimeColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            dataGridViewCellStyle3.Format = "dd/MM/yyyy hh:mm:ss";
+            dataGridViewCellStyle3.Format = "dd/MM/yyyy HH:mm:ss";
             this.exitTimeColumn.DefaultCellStyle = dataGridViewCellStyle3;
             this.exitTimeColumn.HeaderText = "Exit Time";
             this.exitTimeColumn.Name = "exitTimeColumn";
