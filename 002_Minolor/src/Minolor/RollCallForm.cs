@@ -128,7 +128,7 @@ namespace Minolor
                 // first arrival, and the accumulated duration is kept so ParticipantLeft can add
                 // to it.
                 this.dataGridView.Rows[i].Cells["entryTimeColumn"].Value = DateTime.Now;
-                this.dataGridView.Rows[i].Cells["exitTimeColumn"].Value = string.Empty;
+                this.dataGridView.Rows[i].Cells["exitTimeColumn"].Value = null;
             }
             else
             {
@@ -605,7 +605,7 @@ namespace Minolor
         {
             try
             {
-                this.SaveFile();
+                this.Close();
             }
             catch (Exception exc)
             {
