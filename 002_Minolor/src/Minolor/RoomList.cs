@@ -338,7 +338,7 @@ namespace Minolor
         {
             for (int i = 0; i < s.Count; i++)
             {
-                if ((s[i].displayName != newSource[i].displayName) || (s[i].id != newSource[i].id) || ((s[i].extensionObject != null) && ((s[i].extensionObject.isPin != newSource[i].extensionObject.isPin) || (s[i].extensionObject.isDydamicPin != newSource[i].extensionObject.isDydamicPin))))
+                if ((s[i].displayName != newSource[i].displayName) || (s[i].id != newSource[i].id) || ((s[i].extensionObject != null) && ((newSource[i].extensionObject == null) || (s[i].extensionObject.isPin != newSource[i].extensionObject.isPin) || (s[i].extensionObject.isDydamicPin != newSource[i].extensionObject.isDydamicPin))))
                 {
                     return false;
                 }
