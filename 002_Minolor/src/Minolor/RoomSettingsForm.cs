@@ -365,12 +365,12 @@ namespace Minolor
                         recordingPrefixesComboBox.Items.Add(recorder.id + Program.Lang("RecorderNameSeparator") + recorder.name.Substring(1, recorder.name.Length - 2));
 
                     // The index is static, so every later dialog preselects the recorder last
-                    // used. It must be below the new item count, or the assignment throws and the
-                    // record button is never enabled.
-                    recordingPrefixesComboBox.SelectedIndex = recorderNamePrefix_index;
+                    // used. It is limited to the new item count, and no item is selected when the
+                    // list is empty.
+                    recordingPrefixesComboBox.SelectedIndex = Math.Min(recorderNamePrefix_index, recordingPrefixesComboBox.Items.Count - 1);
                     // The participants reply feeds SetStartRecordButtonProperties, which sets
                     // IsRecording and then enables the record button. The button therefore only
-                    // becomes usable after a recorder is selected.
+                    // becomes usable after the recorder list is loaded.
                     ControlConferenceManager.GetParticipants(MinolorController_RoomControl.Instance, ControlConferenceManager.GetRoomID(entity),
                                                              new GetParticipantsReady(SetStartRecordButtonProperties), ParticipantsRequest.Default);
                 }
