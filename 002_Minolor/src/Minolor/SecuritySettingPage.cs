@@ -570,6 +570,8 @@ namespace Minolor
             this.rdbManuallyProxySetting.TabIndex = 3;
             this.rdbManuallyProxySetting.UseVisualStyleBackColor = true;
             this.rdbManuallyProxySetting.AutoSize = true;
+            // Mono, which runs the program, turns a radio button without AutoCheck on and off at each click.
+            this.rdbManuallyProxySetting.AutoCheck = false;
             this.rdbManuallyProxySetting.CheckedChanged += new EventHandler(this.rdbManuallyProxySetting_CheckedChanged);
             // 
             // picProxySetting
