@@ -34,6 +34,8 @@ namespace Minolor
                         progress = new ProgressDialog(Program.Lang("Compressing_File"), Program.Lang("Compress"));
                         progress.progressBar1.Maximum = 100;
                         progress.greenButton1.Visible = false;
+                        ManualResetEvent shown = new ManualResetEvent(false);
+                        progress.Shown += delegate { shown.Set(); };
                         // The dialog blocks its own thread, so the save continues on this one. A
                         // result of No comes from zip_ZipError and leads to the retry question. OK
                         // means the save finished.
@@ -54,7 +56,12 @@ namespace Minolor
                             {
                                 Program.HandleException(exp);
                             }
+                            finally
+                            {
+                                shown.Set();
+                            }
                         });
+                        shown.WaitOne();
                     }
                     else
                     {
@@ -98,6 +105,12 @@ namespace Minolor
             catch (Exception exp)
             {
                 Program.HandleException(exp);
+                if (progress != null)
+                    Program.Invoke(progress, delegate
+                    {
+                        progress.DialogResult = DialogResult.No;
+                        progress.Close();
+                    });
             }
         }
 
