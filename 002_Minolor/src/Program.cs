@@ -631,7 +631,7 @@ internal static class Program
         }
         catch (System.Exception exception)
         {
-            HandleError(exception);
+            LogWriter.Send(LogSender.Client, exception.ToString(), LogType.Error, LoggedFor.Developer);
         }
         LogWriter.Send(LogSender.Client, Resources.MsgTextNotFound + key, LogType.Warning, LoggedFor.Developer);
         return "";
