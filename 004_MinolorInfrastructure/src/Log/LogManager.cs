@@ -110,10 +110,16 @@ namespace Minolor.Infrastructure.Log
                                         }
 
                                         FileMutex.WaitOne();
-                                        // Holding FileMutex keeps SaveLogFile from copying the
-                                        // file partway through an append.
-                                        File.AppendAllText(LogManager.fileName, sb + Environment.NewLine, System.Text.Encoding.UTF8);
-                                        FileMutex.ReleaseMutex();
+                                        try
+                                        {
+                                            // Holding FileMutex keeps SaveLogFile from copying the
+                                            // file partway through an append.
+                                            File.AppendAllText(LogManager.fileName, sb + Environment.NewLine, System.Text.Encoding.UTF8);
+                                        }
+                                        finally
+                                        {
+                                            FileMutex.ReleaseMutex();
+                                        }
                                     }
                                 }
                                 else
@@ -261,14 +267,20 @@ namespace Minolor.Infrastructure.Log
                     LogManager.fileName = logfiles[logfiles.Length - 1];
                     string lastLine = null;
                     FileMutex.WaitOne();
-                    using (StreamReader logReader = new StreamReader(LogManager.fileName, System.Text.Encoding.UTF8))
+                    try
                     {
-                        while (!logReader.EndOfStream)
+                        using (StreamReader logReader = new StreamReader(LogManager.fileName, System.Text.Encoding.UTF8))
                         {
-                            lastLine = logReader.ReadLine();
+                            while (!logReader.EndOfStream)
+                            {
+                                lastLine = logReader.ReadLine();
+                            }
                         }
                     }
-                    FileMutex.ReleaseMutex();
+                    finally
+                    {
+                        FileMutex.ReleaseMutex();
+                    }
 
                     if (lastLine != "\0")
                     {
@@ -315,9 +327,15 @@ namespace Minolor.Infrastructure.Log
             FileMutex.WaitOne();
             // File.Copy without overwrite throws if the target exists, hence the delete first.
             // File.Delete does nothing for a missing file.
-            File.Delete(fileName);
-            File.Copy(LogManager.fileName, fileName);
-            FileMutex.ReleaseMutex();
+            try
+            {
+                File.Delete(fileName);
+                File.Copy(LogManager.fileName, fileName);
+            }
+            finally
+            {
+                FileMutex.ReleaseMutex();
+            }
         }
     }
 }
