@@ -72,15 +72,29 @@ namespace Minolor.Infrastructure.Threads
 
         public static void CloseAllThreads()
         {
+            bool abortSelf = false;
             _threadsListMutex.WaitOne();
-            foreach (Thread thread in _threadsList)
+            try
             {
-                // The mutex is held throughout, so a thread that finishes meanwhile waits on it
-                // before removing itself. Abort does not wait for the thread to end.
-                thread.Abort();
+                foreach (Thread thread in _threadsList)
+                {
+                    // The mutex is held throughout, so a thread that finishes meanwhile waits on it
+                    // before removing itself. Abort does not wait for the thread to end.
+                    if (thread == Thread.CurrentThread)
+                    {
+                        abortSelf = true;
+                        continue;
+                    }
+                    thread.Abort();
+                }
+            }
+            finally
+            {
+                _threadsListMutex.ReleaseMutex();
             }
 
-            _threadsListMutex.ReleaseMutex();
+            if (abortSelf)
+                Thread.CurrentThread.Abort();
         }
 
         public static void CallAsync(ThreadStart method)
