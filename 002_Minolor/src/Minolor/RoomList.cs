@@ -548,9 +548,9 @@ namespace Minolor
             {
                 if (this.ParentForm != null)
                 {
-                    // Refresh runs only while the parent form is visible and in the Normal state,
-                    // so a minimized or maximized window skips every tick.
-                    if (this.ParentForm.WindowState == FormWindowState.Normal)
+                    // Refresh runs only while the parent form is visible and not minimized, so a
+                    // minimized window skips every tick.
+                    if (this.ParentForm.WindowState != FormWindowState.Minimized)
                     {
                         if (this.ParentForm.Visible)
                         {
