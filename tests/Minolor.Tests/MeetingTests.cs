@@ -306,6 +306,10 @@ namespace Minolor.Tests
             InviteContactList invite = Find<InviteContactList>(ownRoom);
             DataGridView grid = Find<DataGridView>(invite);
             Assert.True(Until(() => grid.Rows.Count == 2));
+            // A click on a contact who is online picks it.
+            int online = grid.Rows.Cast<DataGridViewRow>().First(row => invite.Entities[row.Cells[2].Value.ToString()].status == MemberStatus.ONLINE).Index;
+            typeof(DataGridView).GetMethod("OnCellMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(0, online, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+            Assert.True(grid.Rows[online].Selected);
             grid.Rows[1].Selected = true;
             Find<Button>(invite, "btnInvite").PerformClick();
             Assert.True(Until(() => invite.IsDisposed));

@@ -183,6 +183,17 @@ namespace Minolor.Tests
             Assert.True(Field<RadioButton>(page, "rdbManuallyProxySetting").Checked);
             Assert.Equal("alice", Field<TextBox>(page, "txbProxyUsername").Text);
             form.Close();
+
+            // The network page's Apply keeps the proxy of the security page.
+            NetworkSettingPage network = new NetworkSettingPage();
+            form = Host(network);
+            Field<NumericUpDown>(network, "numericUpDownLowPort").Value = 6000;
+            Field<NumericUpDown>(network, "numericUpDownHighPort").Value = 6100;
+            Click(network, "buttonApply_Click");
+            form.Close();
+            form = Host(page = new SecuritySettingPage());
+            Assert.True(Field<RadioButton>(page, "rdbManuallyProxySetting").Checked);
+            form.Close();
         }
 
         [Fact]

@@ -95,6 +95,10 @@ namespace Minolor.Tests
                 LogManager.SaveLogFile(copy);
                 return File.ReadAllText(copy).Contains("<Message>viewer line</Message>");
             });
+            // A copy that fails leaves the log free for the writer.
+            Assert.ThrowsAny<IOException>(() => LogManager.SaveLogFile(Path.Combine(folder, "missing", "copy.txt")));
+            LogManager.Log(LogSender.BugReport, "after a failed copy", LogType.Info, LoggedFor.Support);
+            WaitFor(() => File.ReadAllText(Directory.GetFiles(folder, "SHLog_*.xml")[0]).Contains("after a failed copy"));
             LogManager.SuccessfullTermination();
             WaitFor(() => File.ReadAllText(Directory.GetFiles(folder, "SHLog_*.xml")[0]).EndsWith("\0"));
         }
