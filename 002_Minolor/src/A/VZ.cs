@@ -22,11 +22,11 @@ namespace A
             {
                 // The WorkerThread set here is replaced by the created thread on the next line
                 // before it starts.
-                VZ.TestWorker worker = new VZ.TestWorker() { Owner = this, WorkerThread = PNU.H };
+                VZ.TestWorker worker = new VZ.TestWorker() { Owner = this, WorkerThread = null };
                 // WorkerThread is stored before the thread starts so that DialogState.OpenDialog
                 // can reach it and stop the test when the dialog returns the cancel result.
                 worker.WorkerThread = ThreadManager.NewThread(new System.Threading.ThreadStart(worker.Run), null);
-                CCO.G(worker.WorkerThread);
+                worker.WorkerThread.Start();
             }
             catch (System.Threading.ThreadAbortException)
             {
@@ -45,58 +45,58 @@ namespace A
             long jitter = EmbeddedConstants.GetInt32(16428);
             float loss = EmbeddedConstants.GetSingle(16432);
             string address = Program.currentRouter;
-            LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16436), QY.J(EmbeddedStrings.Get(18375), address), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16440), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16444));
-            host = AN.J(host, EmbeddedStrings.Get(5077), Program.Lang(EmbeddedStrings.Get(18388)));
+            LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16436), string.Concat(EmbeddedStrings.Get(18375), address), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16440), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16444));
+            host = host.Replace(EmbeddedStrings.Get(5077), Program.Lang(EmbeddedStrings.Get(18388)));
             progress.Dialog = new Minolor.ProgressDialog(host, Program.Lang(EmbeddedStrings.Get(18429)));
-            OCA.J(progress.Dialog.progressBar1, EmbeddedConstants.GetInt32(16448));
+            progress.Dialog.progressBar1.Maximum = EmbeddedConstants.GetInt32(16448);
             ThreadManager.NewThreadStart(new System.Threading.ThreadStart(progress.Open), null);
             try
             {
                 VZ.ProgressTicker ticker = new VZ.ProgressTicker();
                 ticker.State = progress;
-                ticker.Start = OY.J();
+                ticker.Start = System.DateTime.Now;
                 long previousRoundTrip = EmbeddedConstants.GetInt32(16452);
                 int pingCount = EmbeddedConstants.GetInt32(16456);
-                System.TimeSpan elapsed = NCO.J(OY.J(), ticker.Start);
+                System.TimeSpan elapsed = System.DateTime.Now - ticker.Start;
                 // The test runs for a fixed time rather than a fixed number of pings. Elapsed is
                 // recomputed at the end of each pass, so the last ping can run past Duration.
-                while (GUA.J(ref elapsed) < ticker.State.Duration)
+                while (elapsed.TotalMilliseconds < ticker.State.Duration)
                 {
                     System.Net.NetworkInformation.PingReply reply;
                     try
                     {
-                        reply = FCA.J(pinger, address, EmbeddedConstants.GetInt32(16460));
-                        if (XUA.J(reply) != System.Net.NetworkInformation.IPStatus.Success)
+                        reply = pinger.Send(address, EmbeddedConstants.GetInt32(16460));
+                        if (reply.Status != System.Net.NetworkInformation.IPStatus.Success)
                         {
                             // A failed reply and an exception from the ping both add the same kind
                             // of increment to loss. Both also count toward pingCount, so loss is
                             // later scaled against every attempt.
-                            object[] failedEntry = UKU.H(EmbeddedConstants.GetInt32(16468));
+                            object[] failedEntry = new object[EmbeddedConstants.GetInt32(16468)];
                             failedEntry[EmbeddedConstants.GetInt32(16472)] = EmbeddedStrings.Get(18460);
-                            failedEntry[EmbeddedConstants.GetInt32(16476)] = XUA.J(reply);
+                            failedEntry[EmbeddedConstants.GetInt32(16476)] = reply.Status;
                             failedEntry[EmbeddedConstants.GetInt32(16480)] = EmbeddedStrings.Get(18495);
-                            failedEntry[EmbeddedConstants.GetInt32(16484)] = NUA.J(reply);
-                            LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16464), JUA.J(failedEntry), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16488), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16492));
+                            failedEntry[EmbeddedConstants.GetInt32(16484)] = reply.RoundtripTime;
+                            LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16464), string.Concat(failedEntry), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16488), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16492));
                             loss += EmbeddedConstants.GetSingle(16496);
                         }
                         else
                         {
-                            object[] successEntry = UKU.H(EmbeddedConstants.GetInt32(16504));
+                            object[] successEntry = new object[EmbeddedConstants.GetInt32(16504)];
                             successEntry[EmbeddedConstants.GetInt32(16508)] = EmbeddedStrings.Get(18460);
-                            successEntry[EmbeddedConstants.GetInt32(16512)] = XUA.J(reply);
+                            successEntry[EmbeddedConstants.GetInt32(16512)] = reply.Status;
                             successEntry[EmbeddedConstants.GetInt32(16516)] = EmbeddedStrings.Get(18495);
-                            successEntry[EmbeddedConstants.GetInt32(16520)] = NUA.J(reply);
-                            LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16500), JUA.J(successEntry), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16524), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16528));
-                            roundTrip = SUA.J(roundTrip, NUA.J(reply));
+                            successEntry[EmbeddedConstants.GetInt32(16520)] = reply.RoundtripTime;
+                            LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16500), string.Concat(successEntry), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16524), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16528));
+                            roundTrip = System.Math.Max(roundTrip, reply.RoundtripTime);
                             // previousRoundTrip still holds its start value until the first
                             // successful reply, so that reply adds no jitter. It is only updated
                             // on success, so jitter compares consecutive successful replies and
                             // skips failed ones in between.
                             if (previousRoundTrip != EmbeddedConstants.GetInt32(16532))
                             {
-                                jitter = SUA.J(jitter, YUA.J(NUA.J(reply) - previousRoundTrip));
+                                jitter = System.Math.Max(jitter, System.Math.Abs(reply.RoundtripTime - previousRoundTrip));
                             }
-                            previousRoundTrip = NUA.J(reply);
+                            previousRoundTrip = reply.RoundtripTime;
                         }
                     }
                     catch (System.Threading.ThreadAbortException)
@@ -105,29 +105,29 @@ namespace A
                     }
                     catch (System.Exception ex)
                     {
-                        LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16540), QY.J(EmbeddedStrings.Get(18514), ZAO.J(ex)), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16544), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16548));
+                        LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16540), string.Concat(EmbeddedStrings.Get(18514), ex.Message), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16544), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16548));
                         loss += EmbeddedConstants.GetSingle(16552);
                     }
                     // The progress bar belongs to the UI thread, so the update is invoked on the
                     // dialog instead of being set from this loop.
                     Program.Invoke(ticker.State.Dialog, new System.Windows.Forms.MethodInvoker(ticker.UpdateProgress));
-                    KUA.J(EmbeddedConstants.GetInt32(16556));
+                    System.Threading.Thread.Sleep(EmbeddedConstants.GetInt32(16556));
                     // pingCount goes up on every pass, whether the ping succeeded, failed or
                     // threw. It is the divisor used at line 103.
                     pingCount += EmbeddedConstants.GetInt32(16560);
-                    elapsed = NCO.J(OY.J(), ticker.Start);
+                    elapsed = System.DateTime.Now - ticker.Start;
                 }
                 // Loss is turned into a ratio of the failure total over every pass counted in
                 // pingCount, then compared with the threshold below.
                 loss *= EmbeddedConstants.GetSingle(16564) / pingCount;
-                object[] summary = UKU.H(EmbeddedConstants.GetInt32(16572));
+                object[] summary = new object[EmbeddedConstants.GetInt32(16572)];
                 summary[EmbeddedConstants.GetInt32(16576)] = EmbeddedStrings.Get(18545);
                 summary[EmbeddedConstants.GetInt32(16580)] = roundTrip;
                 summary[EmbeddedConstants.GetInt32(16584)] = EmbeddedStrings.Get(18596);
                 summary[EmbeddedConstants.GetInt32(16588)] = loss;
                 summary[EmbeddedConstants.GetInt32(16592)] = EmbeddedStrings.Get(18615);
                 summary[EmbeddedConstants.GetInt32(16596)] = jitter;
-                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16568), JUA.J(summary), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16600), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16604));
+                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16568), string.Concat(summary), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16600), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16604));
                 // High loss starts the full multi-step test with its own dialog. Otherwise only
                 // one TCP check is made against the pinged address.
                 if (loss > EmbeddedConstants.GetSingle(16608))
@@ -137,7 +137,7 @@ namespace A
                 else
                 {
                     FO(address, EmbeddedConstants.GetInt32(16612));
-                    VUA.J(Program.Lang(EmbeddedStrings.Get(18640)));
+                    System.Windows.Forms.MessageBox.Show(Program.Lang(EmbeddedStrings.Get(18640)));
                 }
                 // The progress dialog is closed after either branch. It is not closed if an
                 // exception above skips to the catch blocks.
@@ -162,21 +162,21 @@ namespace A
                 }
                 // Three substrings are stripped from host before DNS resolution. FO applies the
                 // same stripping, so both resolve the same name.
-                host = YAO.J(YAO.J(YAO.J(host, EmbeddedStrings.Get(18687), ""), EmbeddedStrings.Get(18698), ""), EmbeddedStrings.Get(18701), "");
-                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16624), QY.J(EmbeddedStrings.Get(18375), host), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16628), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16632));
-                System.Net.IPHostEntry entry = DCA.J(host);
+                host = host.Replace(EmbeddedStrings.Get(18687), "").Replace(EmbeddedStrings.Get(18698), "").Replace(EmbeddedStrings.Get(18701), "");
+                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16624), string.Concat(EmbeddedStrings.Get(18375), host), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16628), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16632));
+                System.Net.IPHostEntry entry = System.Net.Dns.GetHostEntry(host);
                 // Only one entry of the resolved address list is pinged; other addresses of the
                 // host are never tried.
-                return PingAddress(CCA.J(entry)[EmbeddedConstants.GetInt32(16636)]);
+                return PingAddress(entry.AddressList[EmbeddedConstants.GetInt32(16636)]);
             }
             catch (System.Threading.ThreadAbortException ex)
             {
-                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16640), QY.J(EmbeddedStrings.Get(18514), ZAO.J(ex)), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16644), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16648));
+                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16640), string.Concat(EmbeddedStrings.Get(18514), ex.Message), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16644), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16648));
                 return EmbeddedConstants.GetInt32(16652) != 0;
             }
             catch (System.Exception ex)
             {
-                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16656), QY.J(EmbeddedStrings.Get(18514), ZAO.J(ex)), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16660), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16664));
+                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16656), string.Concat(EmbeddedStrings.Get(18514), ex.Message), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16660), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16664));
                 return EmbeddedConstants.GetInt32(16668) != 0;
             }
         }
@@ -184,33 +184,33 @@ namespace A
         {
             try
             {
-                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16672), EOO.J(EmbeddedStrings.Get(18375), address), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16676), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16680));
+                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16672), string.Concat(EmbeddedStrings.Get(18375), address), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16676), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16680));
                 // The loop stops at the first successful reply. It returns false only after every
                 // attempt has failed.
                 for (int attempt = EmbeddedConstants.GetInt32(16684); attempt < EmbeddedConstants.GetInt32(16772); attempt += EmbeddedConstants.GetInt32(16768))
                 {
-                    System.Net.NetworkInformation.PingReply reply = LCA.J(pinger, address, EmbeddedConstants.GetInt32(16688));
-                    if (XUA.J(reply) == System.Net.NetworkInformation.IPStatus.Success)
+                    System.Net.NetworkInformation.PingReply reply = pinger.Send(address, EmbeddedConstants.GetInt32(16688));
+                    if (reply.Status == System.Net.NetworkInformation.IPStatus.Success)
                     {
-                        object[] successEntry = UKU.H(EmbeddedConstants.GetInt32(16696));
+                        object[] successEntry = new object[EmbeddedConstants.GetInt32(16696)];
                         successEntry[EmbeddedConstants.GetInt32(16700)] = EmbeddedStrings.Get(18460);
-                        successEntry[EmbeddedConstants.GetInt32(16704)] = XUA.J(reply);
+                        successEntry[EmbeddedConstants.GetInt32(16704)] = reply.Status;
                         successEntry[EmbeddedConstants.GetInt32(16708)] = EmbeddedStrings.Get(18495);
-                        successEntry[EmbeddedConstants.GetInt32(16712)] = NUA.J(reply);
-                        LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16692), JUA.J(successEntry), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16716), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16720));
+                        successEntry[EmbeddedConstants.GetInt32(16712)] = reply.RoundtripTime;
+                        LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16692), string.Concat(successEntry), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16716), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16720));
                         return EmbeddedConstants.GetInt32(16724) != 0;
                     }
-                    object[] failedEntry = UKU.H(EmbeddedConstants.GetInt32(16732));
+                    object[] failedEntry = new object[EmbeddedConstants.GetInt32(16732)];
                     failedEntry[EmbeddedConstants.GetInt32(16736)] = EmbeddedStrings.Get(18460);
-                    failedEntry[EmbeddedConstants.GetInt32(16740)] = XUA.J(reply);
+                    failedEntry[EmbeddedConstants.GetInt32(16740)] = reply.Status;
                     failedEntry[EmbeddedConstants.GetInt32(16744)] = EmbeddedStrings.Get(18495);
-                    failedEntry[EmbeddedConstants.GetInt32(16748)] = NUA.J(reply);
-                    LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16728), JUA.J(failedEntry), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16752), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16756));
+                    failedEntry[EmbeddedConstants.GetInt32(16748)] = reply.RoundtripTime;
+                    LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16728), string.Concat(failedEntry), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16752), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16756));
                     // The pause before the next attempt is skipped for one specific status value,
                     // so that failure is retried at once.
-                    if ((int)XUA.J(reply) != EmbeddedConstants.GetInt32(16760))
+                    if ((int)reply.Status != EmbeddedConstants.GetInt32(16760))
                     {
-                        KUA.J(EmbeddedConstants.GetInt32(16764));
+                        System.Threading.Thread.Sleep(EmbeddedConstants.GetInt32(16764));
                     }
                 }
                 return EmbeddedConstants.GetInt32(16776) != 0;
@@ -222,7 +222,7 @@ namespace A
             }
             catch (System.Exception ex)
             {
-                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16788), QY.J(EmbeddedStrings.Get(18514), ZAO.J(ex)), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16792), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16796));
+                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16788), string.Concat(EmbeddedStrings.Get(18514), ex.Message), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16792), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16796));
                 return EmbeddedConstants.GetInt32(16800) != 0;
             }
         }
@@ -234,15 +234,15 @@ namespace A
                 {
                     return EmbeddedConstants.GetInt32(16804) != 0;
                 }
-                host = YAO.J(YAO.J(YAO.J(host, EmbeddedStrings.Get(18687), ""), EmbeddedStrings.Get(18698), ""), EmbeddedStrings.Get(18701), "");
-                object[] entry = UKU.H(EmbeddedConstants.GetInt32(16812));
+                host = host.Replace(EmbeddedStrings.Get(18687), "").Replace(EmbeddedStrings.Get(18698), "").Replace(EmbeddedStrings.Get(18701), "");
+                object[] entry = new object[EmbeddedConstants.GetInt32(16812)];
                 entry[EmbeddedConstants.GetInt32(16816)] = EmbeddedStrings.Get(18714);
                 entry[EmbeddedConstants.GetInt32(16820)] = host;
                 entry[EmbeddedConstants.GetInt32(16824)] = EmbeddedStrings.Get(2477);
                 entry[EmbeddedConstants.GetInt32(16828)] = port;
-                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16808), JUA.J(entry), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16832), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16836));
+                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16808), string.Concat(entry), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16832), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16836));
                 // Like K, this connects to a single entry of the resolved address list.
-                return ConnectTcp(CCA.J(DCA.J(host))[EmbeddedConstants.GetInt32(16840)], port);
+                return ConnectTcp(System.Net.Dns.GetHostEntry(host).AddressList[EmbeddedConstants.GetInt32(16840)], port);
             }
             catch (System.Threading.ThreadAbortException)
             {
@@ -250,7 +250,7 @@ namespace A
             }
             catch (System.Exception ex)
             {
-                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16848), QY.J(EmbeddedStrings.Get(18747), ZAO.J(ex)), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16852), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16856));
+                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16848), string.Concat(EmbeddedStrings.Get(18747), ex.Message), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16852), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16856));
                 return EmbeddedConstants.GetInt32(16860) != 0;
             }
         }
@@ -261,36 +261,36 @@ namespace A
             target.Port = port;
             try
             {
-                object[] entry = UKU.H(EmbeddedConstants.GetInt32(16868));
+                object[] entry = new object[EmbeddedConstants.GetInt32(16868)];
                 entry[EmbeddedConstants.GetInt32(16872)] = EmbeddedStrings.Get(18714);
                 entry[EmbeddedConstants.GetInt32(16876)] = target.Address;
                 entry[EmbeddedConstants.GetInt32(16880)] = EmbeddedStrings.Get(2477);
                 entry[EmbeddedConstants.GetInt32(16884)] = target.Port;
-                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16864), JUA.J(entry), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16888), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16892));
+                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16864), string.Concat(entry), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16888), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16892));
                 for (int attempt = EmbeddedConstants.GetInt32(16896); attempt < EmbeddedConstants.GetInt32(16944); attempt += EmbeddedConstants.GetInt32(16940))
                 {
                     // A new client is made for every attempt. The finally block disposes it even
                     // when the attempt returns true.
                     VZ.ConnectAttempt connectAttempt = new VZ.ConnectAttempt();
                     connectAttempt.Target = target;
-                    connectAttempt.Client = QCA.J();
+                    connectAttempt.Client = new System.Net.Sockets.TcpClient();
                     try
                     {
-                        System.DateTime startTime = OY.J();
+                        System.DateTime startTime = System.DateTime.Now;
                         // The connect runs on its own thread and is joined with a timeout, so a
                         // connect that hangs cannot hold this loop longer than that wait. The
                         // thread can still be running when the client is checked and disposed.
                         System.Threading.Thread connectThread = ThreadManager.NewThread(new System.Threading.ThreadStart(connectAttempt.Run), null);
-                        CCO.G(connectThread);
-                        UCO.J(connectThread, EmbeddedConstants.GetInt32(16900));
-                        System.TimeSpan elapsed = NCO.J(OY.J(), startTime);
-                        int elapsedMilliseconds = (int)MCA.J(ref elapsed);
+                        connectThread.Start();
+                        connectThread.Join(EmbeddedConstants.GetInt32(16900));
+                        System.TimeSpan elapsed = System.DateTime.Now - startTime;
+                        int elapsedMilliseconds = (int)elapsed.TotalMilliseconds;
                         // Success is judged from the client's state after the join, not from the
                         // connect thread's result. A connect that finishes after the timeout
                         // counts as a failure.
-                        if (RCA.J(connectAttempt.Client))
+                        if (connectAttempt.Client.Connected)
                         {
-                            LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16904), EOO.J(EmbeddedStrings.Get(18768), elapsedMilliseconds), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16908), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16912));
+                            LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16904), string.Concat(EmbeddedStrings.Get(18768), elapsedMilliseconds), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16908), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16912));
                             return EmbeddedConstants.GetInt32(16916) != 0;
                         }
                         LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16920), EmbeddedStrings.Get(18835), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16924), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16928));
@@ -298,7 +298,7 @@ namespace A
                         // is slept, so fast refusals are not retried back to back.
                         if (elapsedMilliseconds < EmbeddedConstants.GetInt32(16932))
                         {
-                            KUA.J(EmbeddedConstants.GetInt32(16936) - elapsedMilliseconds);
+                            System.Threading.Thread.Sleep(EmbeddedConstants.GetInt32(16936) - elapsedMilliseconds);
                         }
                     }
                     finally
@@ -306,7 +306,7 @@ namespace A
                         // The client can be null if creating it failed.
                         if (connectAttempt.Client != null)
                         {
-                            AV.J(connectAttempt.Client);
+                            connectAttempt.Client.Close();
                         }
                     }
                 }
@@ -318,7 +318,7 @@ namespace A
             }
             catch (System.Exception ex)
             {
-                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16956), QY.J(EmbeddedStrings.Get(18747), ZAO.J(ex)), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16960), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16964));
+                LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(16956), string.Concat(EmbeddedStrings.Get(18747), ex.Message), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(16960), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(16964));
                 return EmbeddedConstants.GetInt32(16968) != 0;
             }
         }
@@ -342,9 +342,9 @@ namespace A
             internal void OpenDialog()
             {
                 Dialog = new Minolor.NetworkTestDialog(Program.Lang(EmbeddedStrings.Get(9338)), Program.Lang(EmbeddedStrings.Get(18429)));
-                OCA.J(Dialog.progressBar1, EmbeddedConstants.GetInt32(51256));
-                LY.K(Dialog, (System.Windows.Forms.DialogResult)EmbeddedConstants.GetInt32(51260));
-                System.Windows.Forms.DialogResult result = SK.G(Dialog);
+                Dialog.progressBar1.Maximum = EmbeddedConstants.GetInt32(51256);
+                Dialog.DialogResult = (System.Windows.Forms.DialogResult)EmbeddedConstants.GetInt32(51260);
+                System.Windows.Forms.DialogResult result = Dialog.ShowDialog();
                 if ((int)result == EmbeddedConstants.GetInt32(51264))
                 {
                     LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(51272), EmbeddedStrings.Get(53515), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(51276), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(51280));
@@ -353,49 +353,49 @@ namespace A
                     // assigned skips the stop instead of failing.
                     if (Worker.WorkerThread != null)
                     {
-                        OEU.J(Worker.WorkerThread);
+                        Worker.WorkerThread.Abort();
                     }
                 }
                 else if ((int)result == EmbeddedConstants.GetInt32(51268))
                 {
-                    SK.K(WNO.J(Program.Lang(EmbeddedStrings.Get(18230))));
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(Program.Lang(EmbeddedStrings.Get(18230))));
                 }
             }
             internal void MarkPingStarted()
             {
-                NV.K(Dialog.pictureBox1, (!Program.rtl) ? Minolor.Properties.Resources.right : Minolor.Properties.Resources.left);
+                Dialog.pictureBox1.Image = (!Program.rtl) ? Minolor.Properties.Resources.right : Minolor.Properties.Resources.left;
             }
             internal void ShowPingResult()
             {
-                NV.K(Dialog.pictureBox1, (!PingPassed) ? Minolor.Properties.Resources.internet_off : Minolor.Properties.Resources.internet_on);
+                Dialog.pictureBox1.Image = (!PingPassed) ? Minolor.Properties.Resources.internet_off : Minolor.Properties.Resources.internet_on;
                 System.Windows.Forms.ProgressBar progressBar1 = Dialog.progressBar1;
-                int progressValue = NGO.J(progressBar1);
-                KGO.J(progressBar1, progressValue + EmbeddedConstants.GetInt32(51284));
-                NV.K(Dialog.pictureBox2, Program.rtl ? Minolor.Properties.Resources.left : Minolor.Properties.Resources.right);
+                int progressValue = progressBar1.Value;
+                progressBar1.Value = progressValue + EmbeddedConstants.GetInt32(51284);
+                Dialog.pictureBox2.Image = Program.rtl ? Minolor.Properties.Resources.left : Minolor.Properties.Resources.right;
             }
             internal void ShowPortalResult()
             {
-                NV.K(Dialog.pictureBox2, (!PortalPassed) ? Minolor.Properties.Resources.portal_off : Minolor.Properties.Resources.portal_on);
+                Dialog.pictureBox2.Image = (!PortalPassed) ? Minolor.Properties.Resources.portal_off : Minolor.Properties.Resources.portal_on;
                 System.Windows.Forms.ProgressBar progressBar1 = Dialog.progressBar1;
-                int progressValue = NGO.J(progressBar1);
-                KGO.J(progressBar1, progressValue + EmbeddedConstants.GetInt32(51288));
-                NV.K(Dialog.pictureBox3, Program.rtl ? Minolor.Properties.Resources.left : Minolor.Properties.Resources.right);
+                int progressValue = progressBar1.Value;
+                progressBar1.Value = progressValue + EmbeddedConstants.GetInt32(51288);
+                Dialog.pictureBox3.Image = Program.rtl ? Minolor.Properties.Resources.left : Minolor.Properties.Resources.right;
             }
             internal void ShowFirstPortResult()
             {
-                NV.K(Dialog.pictureBox3, (!FirstPortPassed) ? Minolor.Properties.Resources.signal_off : Minolor.Properties.Resources.signal_on);
+                Dialog.pictureBox3.Image = (!FirstPortPassed) ? Minolor.Properties.Resources.signal_off : Minolor.Properties.Resources.signal_on;
                 System.Windows.Forms.ProgressBar progressBar1 = Dialog.progressBar1;
-                int progressValue = NGO.J(progressBar1);
-                KGO.J(progressBar1, progressValue + EmbeddedConstants.GetInt32(51292));
-                NV.K(Dialog.pictureBox4, Program.rtl ? Minolor.Properties.Resources.left : Minolor.Properties.Resources.right);
+                int progressValue = progressBar1.Value;
+                progressBar1.Value = progressValue + EmbeddedConstants.GetInt32(51292);
+                Dialog.pictureBox4.Image = Program.rtl ? Minolor.Properties.Resources.left : Minolor.Properties.Resources.right;
             }
             internal void ShowSecondPortResult()
             {
-                NV.K(Dialog.pictureBox4, (!SecondPortPassed) ? Minolor.Properties.Resources.up_off : Minolor.Properties.Resources.up_on);
+                Dialog.pictureBox4.Image = (!SecondPortPassed) ? Minolor.Properties.Resources.up_off : Minolor.Properties.Resources.up_on;
                 System.Windows.Forms.ProgressBar progressBar1 = Dialog.progressBar1;
-                int progressValue = NGO.J(progressBar1);
-                KGO.J(progressBar1, progressValue + EmbeddedConstants.GetInt32(51296));
-                NV.K(Dialog.pictureBox5, Program.rtl ? Minolor.Properties.Resources.left : Minolor.Properties.Resources.right);
+                int progressValue = progressBar1.Value;
+                progressBar1.Value = progressValue + EmbeddedConstants.GetInt32(51296);
+                Dialog.pictureBox5.Image = Program.rtl ? Minolor.Properties.Resources.left : Minolor.Properties.Resources.right;
             }
             /// <summary>
             /// The fifth picture box reflects ThirdPortPassed. This is the last step, so it also
@@ -403,17 +403,17 @@ namespace A
             /// </summary>
             internal void ShowFinalResult()
             {
-                NV.K(Dialog.pictureBox5, (!ThirdPortPassed) ? Minolor.Properties.Resources.up_off : Minolor.Properties.Resources.up_on);
+                Dialog.pictureBox5.Image = (!ThirdPortPassed) ? Minolor.Properties.Resources.up_off : Minolor.Properties.Resources.up_on;
                 System.Windows.Forms.ProgressBar progressBar1 = Dialog.progressBar1;
-                int progressValue = NGO.J(progressBar1);
-                KGO.J(progressBar1, progressValue + EmbeddedConstants.GetInt32(51300));
-                HG.G(Dialog.YesButton, EmbeddedConstants.GetInt32(51304) != 0);
-                HG.G(Dialog.noButton, EmbeddedConstants.GetInt32(51308) != 0);
+                int progressValue = progressBar1.Value;
+                progressBar1.Value = progressValue + EmbeddedConstants.GetInt32(51300);
+                Dialog.YesButton.Visible = EmbeddedConstants.GetInt32(51304) != 0;
+                Dialog.noButton.Visible = EmbeddedConstants.GetInt32(51308) != 0;
                 if (!JT.OA)
                 {
-                    AG.J(Dialog.labeltext, Program.Lang(EmbeddedStrings.Get(53574)));
+                    Dialog.labeltext.Text = Program.Lang(EmbeddedStrings.Get(53574));
                 }
-                HG.G(Dialog.labeltext, EmbeddedConstants.GetInt32(51312) != 0);
+                Dialog.labeltext.Visible = EmbeddedConstants.GetInt32(51312) != 0;
             }
         }
 
@@ -434,15 +434,15 @@ namespace A
                 {
                     VZ.DialogState state = new VZ.DialogState();
                     state.Worker = this;
-                    state.Dialog = WYU.H;
+                    state.Dialog = null;
                     Program.Invoke(Program.mainForm, new System.Windows.Forms.MethodInvoker(state.OpenDialog));
 
                     // OpenDialog runs through an invoke and sets Dialog on the UI side, so this
                     // thread polls until the dialog exists and passes the check; every later
                     // invoke targets that dialog and needs it in place first.
-                    while (state.Dialog == null || !RRA.G(state.Dialog))
+                    while (state.Dialog == null || !state.Dialog.IsHandleCreated)
                     {
-                        KUA.J(EmbeddedConstants.GetInt32(51316));
+                        System.Threading.Thread.Sleep(EmbeddedConstants.GetInt32(51316));
                     }
                     Program.Invoke(state.Dialog, new System.Windows.Forms.MethodInvoker(state.MarkPingStarted));
                     // The steps below keep a fixed order. Each Show method sets the icon for its
@@ -450,7 +450,7 @@ namespace A
                     // running, so this order must match pictureBox1 to pictureBox5.
                     state.PingPassed = Owner.K(EmbeddedStrings.Get(53605));
                     Program.Invoke(state.Dialog, new System.Windows.Forms.MethodInvoker(state.ShowPingResult));
-                    string hostPort = HOO.J(Program.client.RequestConfiguration.portalAddress, EmbeddedStrings.Get(30339));
+                    string hostPort = string.Concat(Program.client.RequestConfiguration.portalAddress, EmbeddedStrings.Get(30339));
                     state.PortalPassed = Owner.FO(hostPort, EmbeddedConstants.GetInt32(51320));
                     Program.Invoke(state.Dialog, new System.Windows.Forms.MethodInvoker(state.ShowPortalResult));
                     state.FirstPortPassed = Owner.FO(EmbeddedStrings.Get(53620), EmbeddedConstants.GetInt32(51324));
@@ -480,13 +480,13 @@ namespace A
 
             internal void Open()
             {
-                SK.G(Dialog);
+                Dialog.ShowDialog();
             }
             internal void CloseDialog()
             {
                 try
                 {
-                    DY.K(Dialog);
+                    Dialog.Close();
                 }
                 catch (System.Threading.ThreadAbortException)
                 {
@@ -510,13 +510,13 @@ namespace A
             {
                 try
                 {
-                    System.TimeSpan ts = NCO.J(OY.J(), Start);
+                    System.TimeSpan ts = System.DateTime.Now - Start;
                     // This is elapsed time as a share of Duration, scaled to the bar. Past the
                     // cap, a fixed value is set instead of num, so the bar stays in range once the
                     // run overshoots Duration.
-                    double num = GUA.J(ref ts) * EmbeddedConstants.GetDouble(51344) / State.Duration;
+                    double num = ts.TotalMilliseconds * EmbeddedConstants.GetDouble(51344) / State.Duration;
                     System.Windows.Forms.ProgressBar progressBar1 = State.Dialog.progressBar1;
-                    KGO.J(progressBar1, (!(num <= EmbeddedConstants.GetDouble(51352))) ? EmbeddedConstants.GetInt32(51360) : ((int)num));
+                    progressBar1.Value = (!(num <= EmbeddedConstants.GetDouble(51352))) ? EmbeddedConstants.GetInt32(51360) : ((int)num);
                 }
                 catch (System.Threading.ThreadAbortException)
                 {
@@ -545,14 +545,14 @@ namespace A
                 {
                     // An abort ends the connect quietly. Other exceptions are only logged, and the
                     // caller sees them as a client that is not connected.
-                    ZEU.J(Client, Target.Address, Target.Port);
+                    Client.Connect(Target.Address, Target.Port);
                 }
                 catch (System.Threading.ThreadAbortException)
                 {
                 }
                 catch (System.Exception ex)
                 {
-                    LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(51368), QY.J(EmbeddedStrings.Get(18747), ZAO.J(ex)), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(51372), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(51376));
+                    LogManager.Log((Minolor.Infrastructure.Log.LogSender)EmbeddedConstants.GetInt32(51368), string.Concat(EmbeddedStrings.Get(18747), ex.Message), (Minolor.Infrastructure.Log.LogType)EmbeddedConstants.GetInt32(51372), (Minolor.Infrastructure.Log.LoggedFor)EmbeddedConstants.GetInt32(51376));
                 }
             }
         }
