@@ -101,9 +101,9 @@ namespace Minolor
                         index += EmbeddedConstants.GetInt32(4672);
                     }
 
-                    US.J(answersGrid, EmbeddedConstants.GetInt32(4676) != 0);
-                    TS.J(answersGrid, EmbeddedConstants.GetInt32(4680) != 0);
-                    AS.J(answersGrid, EmbeddedConstants.GetInt32(4684) != 0);
+                    answersGrid.AllowUserToAddRows = EmbeddedConstants.GetInt32(4676) != 0;
+                    answersGrid.ReadOnly = EmbeddedConstants.GetInt32(4680) != 0;
+                    answersGrid.RowHeadersVisible = EmbeddedConstants.GetInt32(4684) != 0;
                     answersGrid.Visible = EmbeddedConstants.GetInt32(4688) != 0;
                 }
                 else
@@ -161,13 +161,13 @@ namespace Minolor
                 // each take their own colour. Reordering these lines mixes the colours up.
                 DescriptiveTextBox.SelectionColor = Color.FromArgb(EmbeddedConstants.GetInt32(3824), EmbeddedConstants.GetInt32(3828), EmbeddedConstants.GetInt32(3832));
                 DescriptiveTextBox.AppendText(DisplayName + EmbeddedStrings.Get(5881));
-                if (PMO.J(message, EmbeddedStrings.Get(5077)))
+                if (message.Contains(EmbeddedStrings.Get(5077)))
                 {
-                    DescriptiveTextBox.AppendText(MMO.J());
+                    DescriptiveTextBox.AppendText(Environment.NewLine);
                 }
 
-                DescriptiveTextBox.SelectionColor = YX.J(XX.J());
-                DescriptiveTextBox.AppendText(message + MMO.J());
+                DescriptiveTextBox.SelectionColor = Color.FromKnownColor(KnownColor.SteelBlue);
+                DescriptiveTextBox.AppendText(message + Environment.NewLine);
             }
             catch (ThreadAbortException)
             {
@@ -195,7 +195,7 @@ namespace Minolor
                     if (replyTotal == 0 || replyCounts[row] == 0)
                     {
                         answersGrid[EmbeddedStrings.Get(5886), row].Value = EmbeddedStrings.Get(5901);
-                        answersGrid[EmbeddedStrings.Get(5906), row].Value = IMO.J();
+                        answersGrid[EmbeddedStrings.Get(5906), row].Value = new Bitmap(1, 1);
                     }
                     else
                     {
@@ -212,7 +212,7 @@ namespace Minolor
                         // The graphics and brush are disposed before the bitmap is handed to the
                         // cell. The bitmap itself stays in use as the cell value.
                         using (Graphics graphics = Graphics.FromImage(bar))
-                        using (SolidBrush brush = new SolidBrush(TMO.J(this)))
+                        using (SolidBrush brush = new SolidBrush(this.ForeColor))
                         {
                             graphics.FillRectangle(brush, EmbeddedConstants.GetInt32(3856), EmbeddedConstants.GetInt32(3860),
                                 percent * bar.Width / EmbeddedConstants.GetInt32(3864), bar.Height);
@@ -260,11 +260,11 @@ namespace Minolor
                 // says so. It is checked before the descriptive path.
                 if (choicesRadioButton.Checked || isChoicePoll)
                 {
-                    if (!JMO.J(senderUri))
+                    if (!string.IsNullOrEmpty(senderUri))
                     {
-                        if (CDO.J(ON.J(answersGrid)) > EmbeddedConstants.GetInt32(3876))
+                        if (answersGrid.SelectedRows.Count > EmbeddedConstants.GetInt32(3876))
                         {
-                            Program.vidyoClientAPI.SendPrivateChat(senderUri, EmbeddedStrings.Get(5924) + XK.J(FN.J(ON.J(answersGrid), EmbeddedConstants.GetInt32(3880))));
+                            Program.vidyoClientAPI.SendPrivateChat(senderUri, EmbeddedStrings.Get(5924) + answersGrid.SelectedRows[EmbeddedConstants.GetInt32(3880)].Index);
                             // This is the same call the close button makes.
                             Close();
                         }
@@ -280,8 +280,8 @@ namespace Minolor
                         int row = EmbeddedConstants.GetInt32(3888);
                         while (row < answersGrid.RowCount)
                         {
-                            string answer = BAO.J(answersGrid[EmbeddedStrings.Get(6001), row].Value);
-                            if (!JMO.J(answer))
+                            string answer = Convert.ToString(answersGrid[EmbeddedStrings.Get(6001), row].Value);
+                            if (!string.IsNullOrEmpty(answer))
                             {
                                 // Empty answer cells are left out of the message. replyCounts
                                 // still has one slot for every grid row.
@@ -298,8 +298,8 @@ namespace Minolor
                         descriptiveRadioButton.Visible = EmbeddedConstants.GetInt32(3896) != 0;
                         choicesRadioButton.Visible = EmbeddedConstants.GetInt32(3900) != 0;
                         warningLabel.Visible = EmbeddedConstants.GetInt32(3904) != 0;
-                        US.J(answersGrid, EmbeddedConstants.GetInt32(3908) != 0);
-                        TS.J(answersGrid, EmbeddedConstants.GetInt32(3912) != 0);
+                        answersGrid.AllowUserToAddRows = EmbeddedConstants.GetInt32(3908) != 0;
+                        answersGrid.ReadOnly = EmbeddedConstants.GetInt32(3912) != 0;
                         answersGrid.Columns[EmbeddedStrings.Get(5886)].Visible = EmbeddedConstants.GetInt32(3916) != 0;
                         answersGrid.Columns[EmbeddedStrings.Get(5906)].Visible = EmbeddedConstants.GetInt32(3920) != 0;
                         RefreshAnswersGrid();
@@ -310,9 +310,9 @@ namespace Minolor
                 }
                 else if (descriptiveRadioButton.Checked || isDescriptivePoll)
                 {
-                    if (!JMO.J(senderUri))
+                    if (!string.IsNullOrEmpty(senderUri))
                     {
-                        if (!JMO.J(DescriptiveTextBox.Text))
+                        if (!string.IsNullOrEmpty(DescriptiveTextBox.Text))
                         {
                             Program.vidyoClientAPI.SendPrivateChat(senderUri, EmbeddedStrings.Get(6019) + DescriptiveTextBox.Text);
                             Close();
@@ -400,7 +400,7 @@ namespace Minolor
                 choicesRadioButton.Checked = EmbeddedConstants.GetInt32(4000) != 0;
                 // Recomputes postButton.Enabled from the answer grid, because the descriptive
                 // handler may have changed it.
-                AnswersGrid_RowsAdded(null, CKU.H);
+                AnswersGrid_RowsAdded(null, new DataGridViewRowsAddedEventArgs(0, 1));
             }
         }
 
@@ -422,7 +422,7 @@ namespace Minolor
         /// </summary>
         private void AnswersGrid_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
-            if (!JMO.J(BAO.J(answersGrid[EmbeddedStrings.Get(6087), EmbeddedConstants.GetInt32(4024)].Value)))
+            if (!string.IsNullOrEmpty(Convert.ToString(answersGrid[EmbeddedStrings.Get(6087), EmbeddedConstants.GetInt32(4024)].Value)))
             {
                 postButton.Enabled = EmbeddedConstants.GetInt32(4028) != 0;
                 return;
@@ -438,10 +438,10 @@ namespace Minolor
         {
             if (e.RowIndex >= EmbeddedConstants.GetInt32(4036))
             {
-                if (JMO.J(BAO.J(answersGrid[EmbeddedStrings.Get(6087), e.RowIndex].Value)))
+                if (string.IsNullOrEmpty(Convert.ToString(answersGrid[EmbeddedStrings.Get(6087), e.RowIndex].Value)))
                 {
                     answersGrid.Rows.RemoveAt(e.RowIndex);
-                    AnswersGrid_RowsAdded(null, CKU.H);
+                    AnswersGrid_RowsAdded(null, new DataGridViewRowsAddedEventArgs(0, 1));
                 }
             }
         }
@@ -502,7 +502,7 @@ namespace Minolor
             designPanel.Name = EmbeddedStrings.Get(47);
             designPanel.Size = new Size(EmbeddedConstants.GetInt32(4052), EmbeddedConstants.GetInt32(4056));
             designPanel.TabIndex = EmbeddedConstants.GetInt32(4060);
-            DescriptiveTextBox.BackColor = WJ.J();
+            DescriptiveTextBox.BackColor = Color.White;
             DescriptiveTextBox.Location = new Point(EmbeddedConstants.GetInt32(4064), EmbeddedConstants.GetInt32(4068));
             DescriptiveTextBox.Multiline = EmbeddedConstants.GetInt32(4072) != 0;
             DescriptiveTextBox.Name = EmbeddedStrings.Get(6102);
@@ -528,7 +528,7 @@ namespace Minolor
             choicesRadioButton.Text = EmbeddedStrings.Get(6220);
             choicesRadioButton.UseVisualStyleBackColor = EmbeddedConstants.GetInt32(4180) != 0;
             choicesRadioButton.CheckedChanged += ChoicesRadioButton_CheckedChanged;
-            warningLabel.ForeColor = DQO.J();
+            warningLabel.ForeColor = Color.Red;
             warningLabel.Location = new Point(EmbeddedConstants.GetInt32(4184), EmbeddedConstants.GetInt32(4188));
             warningLabel.Name = EmbeddedStrings.Get(6245);
             warningLabel.Size = new Size(EmbeddedConstants.GetInt32(4192), EmbeddedConstants.GetInt32(4196));
@@ -555,26 +555,26 @@ namespace Minolor
             answersLabel.Text = EmbeddedStrings.Get(6598);
             answersLabel.TextAlign = (ContentAlignment)EmbeddedConstants.GetInt32(4280);
             answersLabel.Visible = EmbeddedConstants.GetInt32(4284) != 0;
-            CQO.J(answersGrid, EmbeddedConstants.GetInt32(4288) != 0);
-            UQO.J(answersGrid, EmbeddedConstants.GetInt32(4292) != 0);
-            answersGrid.BackgroundColor = WJ.J();
+            answersGrid.AllowUserToAddRows = EmbeddedConstants.GetInt32(4288) != 0;
+            answersGrid.AllowUserToDeleteRows = EmbeddedConstants.GetInt32(4292) != 0;
+            answersGrid.BackgroundColor = Color.White;
             answersGrid.BorderStyle = (BorderStyle)EmbeddedConstants.GetInt32(4296);
             answersGrid.ColumnHeadersHeightSizeMode = (DataGridViewColumnHeadersHeightSizeMode)EmbeddedConstants.GetInt32(4300);
-            AQO.J(answersGrid, EmbeddedConstants.GetInt32(4304) != 0);
+            answersGrid.ColumnHeadersVisible = EmbeddedConstants.GetInt32(4304) != 0;
             DataGridViewColumn[] columns = new DataGridViewColumn[EmbeddedConstants.GetInt32(4308)];
             columns[EmbeddedConstants.GetInt32(4312)] = answerColumn;
             columns[EmbeddedConstants.GetInt32(4316)] = replyCountColumn;
             columns[EmbeddedConstants.GetInt32(4320)] = progressColumn;
             answersGrid.Columns.AddRange(columns);
             answersGrid.Location = new Point(EmbeddedConstants.GetInt32(4324), EmbeddedConstants.GetInt32(4328));
-            CS.J(answersGrid, EmbeddedConstants.GetInt32(4332) != 0);
+            answersGrid.MultiSelect = EmbeddedConstants.GetInt32(4332) != 0;
             answersGrid.Name = EmbeddedStrings.Get(6625);
-            AS.J(answersGrid, EmbeddedConstants.GetInt32(4336) != 0);
+            answersGrid.RowHeadersVisible = EmbeddedConstants.GetInt32(4336) != 0;
             answersGrid.SelectionMode = (DataGridViewSelectionMode)EmbeddedConstants.GetInt32(4340);
             answersGrid.Size = new Size(EmbeddedConstants.GetInt32(4344), EmbeddedConstants.GetInt32(4348));
             answersGrid.TabIndex = EmbeddedConstants.GetInt32(4352);
             answersGrid.Visible = EmbeddedConstants.GetInt32(4356) != 0;
-            OQO.J(answersGrid, new DataGridViewCellEventHandler(RemoveEmptyAnswerRow));
+            answersGrid.CellEndEdit += new DataGridViewCellEventHandler(RemoveEmptyAnswerRow);
             answersGrid.RowsAdded += AnswersGrid_RowsAdded;
             answerColumn.AutoSizeMode = (DataGridViewAutoSizeColumnMode)EmbeddedConstants.GetInt32(4360);
             answerColumn.HeaderText = EmbeddedStrings.Get(6087);
@@ -595,60 +595,60 @@ namespace Minolor
             questionLabel.TabIndex = EmbeddedConstants.GetInt32(4404);
             questionLabel.Text = EmbeddedStrings.Get(6648);
             questionLabel.TextAlign = (ContentAlignment)EmbeddedConstants.GetInt32(4408);
-            questionTextBox.BackColor = WJ.J();
+            questionTextBox.BackColor = Color.White;
             questionTextBox.Location = new Point(EmbeddedConstants.GetInt32(4412), EmbeddedConstants.GetInt32(4416));
             questionTextBox.Multiline = EmbeddedConstants.GetInt32(4420) != 0;
             questionTextBox.Name = EmbeddedStrings.Get(6685);
             questionTextBox.ScrollBars = (ScrollBars)EmbeddedConstants.GetInt32(4424);
             questionTextBox.Size = new Size(EmbeddedConstants.GetInt32(4428), EmbeddedConstants.GetInt32(4432));
             questionTextBox.TabIndex = EmbeddedConstants.GetInt32(4436);
-            MFO.J(closeButton, QFO.J(XX.J()));
+            closeButton.BackColor = Color.FromKnownColor(KnownColor.SteelBlue);
             closeButton.BackgroundImageLayout = (ImageLayout)EmbeddedConstants.GetInt32(4440);
-            RFO.J(closeButton, EmbeddedConstants.GetInt32(4444));
-            KN.J(closeButton, (uint)EmbeddedConstants.GetInt32(4448));
+            closeButton.BorderSize = EmbeddedConstants.GetInt32(4444);
+            closeButton.CornerRadius = (uint)EmbeddedConstants.GetInt32(4448);
             closeButton.FlatAppearance.BorderSize = EmbeddedConstants.GetInt32(4452);
-            GJ.J(closeButton.FlatAppearance, VJ.J());
-            JJ.J(closeButton.FlatAppearance, VJ.J());
+            closeButton.FlatAppearance.MouseDownBackColor = Color.LightSteelBlue;
+            closeButton.FlatAppearance.MouseOverBackColor = Color.LightSteelBlue;
             closeButton.FlatStyle = (FlatStyle)EmbeddedConstants.GetInt32(4456);
             closeButton.Font = new Font(EmbeddedStrings.Get(60), EmbeddedConstants.GetSingle(4460), (FontStyle)EmbeddedConstants.GetInt32(4464), (GraphicsUnit)EmbeddedConstants.GetInt32(4468));
-            closeButton.ForeColor = WJ.J();
+            closeButton.ForeColor = Color.White;
             closeButton.Location = new Point(EmbeddedConstants.GetInt32(4472), EmbeddedConstants.GetInt32(4476));
             closeButton.Name = EmbeddedStrings.Get(1240);
             closeButton.Size = new Size(EmbeddedConstants.GetInt32(4480), EmbeddedConstants.GetInt32(4484));
             closeButton.TabIndex = EmbeddedConstants.GetInt32(4488);
             closeButton.Text = EmbeddedStrings.Get(1263);
-            AFO.J(closeButton, EmbeddedConstants.GetInt32(4492) != 0);
+            closeButton.UseVisualStyleBackColor = EmbeddedConstants.GetInt32(4492) != 0;
             closeButton.Click += CloseButton_Click;
-            MFO.J(postButton, QFO.J(XX.J()));
+            postButton.BackColor = Color.FromKnownColor(KnownColor.SteelBlue);
             postButton.BackgroundImageLayout = (ImageLayout)EmbeddedConstants.GetInt32(4496);
-            RFO.J(postButton, EmbeddedConstants.GetInt32(4500));
-            KN.J(postButton, (uint)EmbeddedConstants.GetInt32(4504));
+            postButton.BorderSize = EmbeddedConstants.GetInt32(4500);
+            postButton.CornerRadius = (uint)EmbeddedConstants.GetInt32(4504);
             postButton.FlatAppearance.BorderSize = EmbeddedConstants.GetInt32(4508);
-            GJ.J(postButton.FlatAppearance, VJ.J());
-            JJ.J(postButton.FlatAppearance, VJ.J());
+            postButton.FlatAppearance.MouseDownBackColor = Color.LightSteelBlue;
+            postButton.FlatAppearance.MouseOverBackColor = Color.LightSteelBlue;
             postButton.FlatStyle = (FlatStyle)EmbeddedConstants.GetInt32(4512);
             postButton.Font = new Font(EmbeddedStrings.Get(60), EmbeddedConstants.GetSingle(4516), (FontStyle)EmbeddedConstants.GetInt32(4520), (GraphicsUnit)EmbeddedConstants.GetInt32(4524));
-            postButton.ForeColor = WJ.J();
+            postButton.ForeColor = Color.White;
             postButton.Location = new Point(EmbeddedConstants.GetInt32(4528), EmbeddedConstants.GetInt32(4532));
             postButton.Name = EmbeddedStrings.Get(6702);
             postButton.Size = new Size(EmbeddedConstants.GetInt32(4536), EmbeddedConstants.GetInt32(4540));
             postButton.TabIndex = EmbeddedConstants.GetInt32(4544);
             postButton.Text = EmbeddedStrings.Get(6725);
-            AFO.J(postButton, EmbeddedConstants.GetInt32(4548) != 0);
+            postButton.UseVisualStyleBackColor = EmbeddedConstants.GetInt32(4548) != 0;
             postButton.Click += PostButton_Click;
             AutoScaleMode = (AutoScaleMode)EmbeddedConstants.GetInt32(4552);
-            BackColor = WJ.J();
+            BackColor = Color.White;
             ClientSize = new Size(EmbeddedConstants.GetInt32(4556), EmbeddedConstants.GetInt32(4560));
             ControlBox = EmbeddedConstants.GetInt32(4564) != 0;
             Controls.Add(designPanel);
             Font = new Font(EmbeddedStrings.Get(60), EmbeddedConstants.GetSingle(4568), (FontStyle)EmbeddedConstants.GetInt32(4572), (GraphicsUnit)EmbeddedConstants.GetInt32(4576), (byte)EmbeddedConstants.GetInt32(4580));
-            EN.J(this, EmbeddedConstants.GetInt32(4584) != 0);
+            this.MaximizeBox = EmbeddedConstants.GetInt32(4584) != 0;
             Name = EmbeddedStrings.Get(6752);
             RightToLeft = (RightToLeft)EmbeddedConstants.GetInt32(4588);
             Text = EmbeddedStrings.Get(6769);
-            WN.J(this, EmbeddedConstants.GetInt32(4592) != 0);
-            KG.J(this, new EventHandler(ClearAnswerSelection));
-            ZN.J(Controls, designPanel, EmbeddedConstants.GetInt32(4596));
+            this.TopMost = EmbeddedConstants.GetInt32(4592) != 0;
+            this.Shown += new EventHandler(ClearAnswerSelection);
+            Controls.SetChildIndex(designPanel, EmbeddedConstants.GetInt32(4596));
             designPanel.ResumeLayout(EmbeddedConstants.GetInt32(4600) != 0);
             designPanel.PerformLayout();
             ((ISupportInitialize)answersGrid).EndInit();
