@@ -72,7 +72,7 @@ internal static class Program
     {
         try
         {
-            RE splash = null;
+            SplashForm splash = null;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.ThreadException += new ThreadExceptionEventHandler(Program.Application_ThreadException);
@@ -103,7 +103,7 @@ internal static class Program
             Theme.Load();
             icon = Theme.Icon != null ? Theme.Icon : Theme.CreateDefaultIcon();
             ThreadStart ts = new ThreadStart(() => {
-                splash = new RE();
+                splash = new SplashForm();
                 DialogResult diagRes = splash.ShowDialog();
             });
             Thread st = new Thread(ts);

@@ -43,7 +43,7 @@ namespace Minolor.Tests
             Program.myEntity = account;
             Api api = new Api(Program.client);
             Program.vidyoClientAPI = api;
-            Program.userCall = new A.CE(Program.client, api);
+            Program.userCall = new A.GUIUserCall(Program.client, api);
             Program.searchUser = new SearchUser(Program.client);
             Program.mainForm = new MainForm();
             Assert.NotEqual(IntPtr.Zero, Program.mainForm.Handle);

@@ -34,7 +34,7 @@ namespace Minolor.Tests
             Program.client = new MinolorClientClass(folder, folder);
             Program.client.InitializeDataBase();
             new OptionTableManager(Program.client).SetOptions("participantsLimit", "8");
-            typeof(Program).GetField("recorder").SetValue(null, Activator.CreateInstance(typeof(Program).Assembly.GetType("A.YW"), true));
+            typeof(Program).GetField("recorder").SetValue(null, Activator.CreateInstance(typeof(Program).Assembly.GetType("A.GUIRecorder"), true));
             Program.voiceCall = false;
             Program.vidyoClientAPI = new GUI_VidyoClientAPI(Program.client);
             ConferenceForm form = new ConferenceForm();

@@ -30,7 +30,7 @@ namespace Minolor.Tests
             Program.client.InitializeDataBase();
             Program.myEntity = me;
             new SearchUser(Program.client);
-            Program.iMManager = new A.LE(Program.client, new TestPortal.Engine());
+            Program.iMManager = new A.GUI_IMManager(Program.client, new TestPortal.Engine());
             string folder = InfrastructureTests.NewFolder();
             Program.CurrentDirectory = folder + Path.DirectorySeparatorChar;
             Program.language = "English";

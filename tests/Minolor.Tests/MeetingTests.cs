@@ -36,7 +36,7 @@ namespace Minolor.Tests
         /// <summary>
         /// The program's session manager, telling when the account is ready.
         /// </summary>
-        private class Session : A.DE
+        private class Session : A.GUISessionManager
         {
             public readonly ManualResetEventSlim Ready = new ManualResetEventSlim();
 
@@ -51,7 +51,7 @@ namespace Minolor.Tests
             }
         }
 
-        private class Calls : A.CE
+        private class Calls : A.GUIUserCall
         {
             public readonly BlockingCollection<UserCallResult> Results = new BlockingCollection<UserCallResult>();
 
@@ -93,8 +93,8 @@ namespace Minolor.Tests
             Assert.True(session.Ready.Wait(5000));
             CacheManager.SetConferenceStatus(ConferenceStatus.Unkown);
             Program.searchUser = new SearchUser(Program.client);
-            Program.roomControl = new A.FE(Program.client);
-            Program.controlConference = new A.NW(Program.client);
+            Program.roomControl = new A.GUIRoomControl(Program.client);
+            Program.controlConference = new A.GUIControlConference(Program.client);
             // The room controllers are made once per run, on the client of that time.
             foreach (Type type in new[] { typeof(MinolorController_ControlConference), typeof(MinolorController_RoomControl) })
                 type.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -171,7 +171,7 @@ namespace Minolor.Tests
             // Signed in, the main window shows the main page.
             Assert.True(Until(() => Find<MainPage>(Program.mainForm) != null));
             Program.rollCallForm = new RollCallForm();
-            Program.iMManager = new A.LE(Program.client, Program.vidyoClientAPI);
+            Program.iMManager = new A.GUI_IMManager(Program.client, Program.vidyoClientAPI);
             new OptionTableManager(Program.client).SetOptions("participantsLimit", "8");
             Program.myFirstDisplayName = null;
             UserCall.CallSource = "Alice Room";

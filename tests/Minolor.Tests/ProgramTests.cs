@@ -33,7 +33,7 @@ namespace Minolor.Tests
         public void ConfigFileRoundTripsAndIsNotWrittenForAnOffScreenWindow()
         {
             Program.ConfigFile = Path.Combine(InfrastructureTests.NewFolder(), "Config.cfg");
-            Program.recorder = new A.YW();
+            Program.recorder = new A.GUIRecorder();
             Program.left = 1;
             Program.top = 2;
             Program.language = "Arabic";

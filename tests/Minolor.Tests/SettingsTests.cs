@@ -144,7 +144,7 @@ namespace Minolor.Tests
         public void NetworkTestRunsFromTheNetworkPageAndStopsAtItsHiddenConstants()
         {
             string folder = Start();
-            Program.networkTest = new A.VZ();
+            Program.networkTest = new A.NetworkTest();
             LogManager.TestLastSuccessfullTermination(folder);
             LogManager.CreateNew();
             List<string> logged = new List<string>();
@@ -227,7 +227,7 @@ namespace Minolor.Tests
         {
             string folder = Start();
             Program.ConfigFile = Path.Combine(folder, "Config.cfg");
-            Program.recorder = new A.YW();
+            Program.recorder = new A.GUIRecorder();
             Program.ReadConfigFile();
             RecordPage page = new RecordPage();
             Form form = Host(page);
@@ -237,7 +237,7 @@ namespace Minolor.Tests
             Click(page, "SavePage");
             Assert.Equal(folder, OptionManager.GetInstance().GetOption(Options.RecordFolder));
             Assert.True(form.IsDisposed);
-            Program.recorder = new A.YW();
+            Program.recorder = new A.GUIRecorder();
             Program.ReadConfigFile();
             Assert.Equal(3, Program.recorder.FPS);
             Assert.False(Program.recorder.recordMicrophone);

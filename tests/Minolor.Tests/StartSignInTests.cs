@@ -38,7 +38,7 @@ namespace Minolor.Tests
             Program.DataDirectory = folder + Path.DirectorySeparatorChar;
             Program.ConfigFile = Program.DataDirectory + "Config.cfg";
             Program.bugReport = false;
-            Program.recorder = new A.YW();
+            Program.recorder = new A.GUIRecorder();
             Program.ReadConfigFile();
             Assert.False(Program.ReadLanguage());
             Program.conferenceForm = new ConferenceForm();
@@ -47,9 +47,9 @@ namespace Minolor.Tests
             Program.vidyoClientAPI = new GUI_VidyoClientAPI(Program.client);
             Program.client.vidyoAPI = Program.vidyoClientAPI;
             Assert.True(Program.vidyoClientAPI.Start(Program.conferenceForm.pnlVideoArea, Program.DataDirectory, Program.CurrentDirectory, "Minolor Desktop", 43457));
-            Program.sessionManager = new A.DE(Program.client, Program.vidyoClientAPI);
-            Program.userAccount = new A.AE(Program.client);
-            Program.userCall = new A.CE(Program.client, Program.vidyoClientAPI);
+            Program.sessionManager = new A.GUISessionManager(Program.client, Program.vidyoClientAPI);
+            Program.userAccount = new A.GUIUserAccount(Program.client);
+            Program.userCall = new A.GUIUserCall(Program.client, Program.vidyoClientAPI);
             Program.mainForm = new MainForm();
             Assert.NotEqual(IntPtr.Zero, Program.mainForm.Handle);
         }

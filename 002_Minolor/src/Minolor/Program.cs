@@ -12,15 +12,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Minolor.Infrastructure.Log;
 using Minolor.Infrastructure.Threads;
-using GUISessionManager = A.DE;
-using GUIUserCall = A.CE;
-using GUIUserAccount = A.AE;
-using GUIRoomControl = A.FE;
-using GUIControlConference = A.NW;
-using GUI_IMManager = A.LE;
-using GUIRecorder = A.YW;
-using NetworkTest = A.VZ;
-using SplashForm = A.RE;
+using A;
 
 namespace Minolor
 {

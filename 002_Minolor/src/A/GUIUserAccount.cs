@@ -10,12 +10,12 @@ namespace A
     /// Shows password change results on the user settings page H: hides the spinner and colours the
     /// report label by outcome.
     /// </summary>
-    internal class AE : UserAccount
+    internal class GUIUserAccount : UserAccount
     {
         public Minolor.UserSettingPage H;
         public Minolor.MainPage J;
 
-        public AE(MinolorClient.MinolorClientClass client) : base(client)
+        public GUIUserAccount(MinolorClient.MinolorClientClass client) : base(client)
         {
         }
 

@@ -7,12 +7,12 @@ namespace A
     using Minolor.Business.Login;
     using Minolor.Business.Options;
 
-    internal class DE : SessionManager
+    internal class GUISessionManager : SessionManager
     {
         private readonly LoginManager loginManager;
         private readonly OptionManager optionManager;
 
-        public DE(MinolorClient.MinolorClientClass client, VidyoClientAPI.VidyoClientAPI api) : base(client, api)
+        public GUISessionManager(MinolorClient.MinolorClientClass client, VidyoClientAPI.VidyoClientAPI api) : base(client, api)
         {
             this.loginManager = new LoginManager();
             this.optionManager = new OptionManager();

@@ -4,13 +4,13 @@ namespace A
     using Minolor.Infrastructure.Threads;
     using Program = Minolor.Program;
 
-    internal class VZ
+    internal class NetworkTest
     {
         /// <summary>
         /// Ping Object Responsible for ICMP ping.
         /// </summary>
         System.Net.NetworkInformation.Ping pinger = new System.Net.NetworkInformation.Ping();
-        public VZ()
+        public NetworkTest()
         {
         }
         /// <summary>
@@ -22,7 +22,7 @@ namespace A
             {
                 // The WorkerThread set here is replaced by the created thread on the next line
                 // before it starts.
-                VZ.TestWorker worker = new VZ.TestWorker() { Owner = this, WorkerThread = null };
+                NetworkTest.TestWorker worker = new NetworkTest.TestWorker() { Owner = this, WorkerThread = null };
                 // WorkerThread is stored before the thread starts so that DialogState.OpenDialog
                 // can reach it and stop the test when the dialog returns the cancel result.
                 worker.WorkerThread = ThreadManager.NewThread(new System.Threading.ThreadStart(worker.Run), null);
@@ -39,7 +39,7 @@ namespace A
         }
         public void G(string host)
         {
-            VZ.ProgressState progress = new VZ.ProgressState();
+            NetworkTest.ProgressState progress = new NetworkTest.ProgressState();
             progress.Duration = EmbeddedConstants.GetInt32(16420);
             long roundTrip = EmbeddedConstants.GetInt32(16424);
             long jitter = EmbeddedConstants.GetInt32(16428);
@@ -52,7 +52,7 @@ namespace A
             ThreadManager.NewThreadStart(new System.Threading.ThreadStart(progress.Open), null);
             try
             {
-                VZ.ProgressTicker ticker = new VZ.ProgressTicker();
+                NetworkTest.ProgressTicker ticker = new NetworkTest.ProgressTicker();
                 ticker.State = progress;
                 ticker.Start = System.DateTime.Now;
                 long previousRoundTrip = EmbeddedConstants.GetInt32(16452);
@@ -256,7 +256,7 @@ namespace A
         }
         private static bool ConnectTcp(System.Net.IPAddress address, int port)
         {
-            VZ.TcpTarget target = new VZ.TcpTarget();
+            NetworkTest.TcpTarget target = new NetworkTest.TcpTarget();
             target.Address = address;
             target.Port = port;
             try
@@ -271,7 +271,7 @@ namespace A
                 {
                     // A new client is made for every attempt. The finally block disposes it even
                     // when the attempt returns true.
-                    VZ.ConnectAttempt connectAttempt = new VZ.ConnectAttempt();
+                    NetworkTest.ConnectAttempt connectAttempt = new NetworkTest.ConnectAttempt();
                     connectAttempt.Target = target;
                     connectAttempt.Client = new System.Net.Sockets.TcpClient();
                     try
@@ -335,7 +335,7 @@ namespace A
             public bool FirstPortPassed;
             public bool SecondPortPassed;
             public bool ThirdPortPassed;
-            public VZ.TestWorker Worker;
+            public NetworkTest.TestWorker Worker;
             public DialogState()
             {
             }
@@ -420,7 +420,7 @@ namespace A
         private sealed class TestWorker
         {
             public System.Threading.Thread WorkerThread;
-            public VZ Owner;
+            public NetworkTest Owner;
             public TestWorker()
             {
             }
@@ -432,7 +432,7 @@ namespace A
             {
                 try
                 {
-                    VZ.DialogState state = new VZ.DialogState();
+                    NetworkTest.DialogState state = new NetworkTest.DialogState();
                     state.Worker = this;
                     state.Dialog = null;
                     Program.Invoke(Program.mainForm, new System.Windows.Forms.MethodInvoker(state.OpenDialog));
@@ -501,7 +501,7 @@ namespace A
         private sealed class ProgressTicker
         {
             public System.DateTime Start;
-            public VZ.ProgressState State;
+            public NetworkTest.ProgressState State;
             public ProgressTicker()
             {
             }
@@ -531,7 +531,7 @@ namespace A
         private sealed class ConnectAttempt
         {
             public System.Net.Sockets.TcpClient Client;
-            public VZ.TcpTarget Target;
+            public NetworkTest.TcpTarget Target;
             public ConnectAttempt()
             {
             }

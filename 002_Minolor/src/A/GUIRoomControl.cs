@@ -12,14 +12,14 @@ namespace A
     /// Room control events for the OwnRoom page G and the room settings form K; also names and
     /// downloads recordings into a folder under My Documents.
     /// </summary>
-    internal class FE : RoomControl
+    internal class GUIRoomControl : RoomControl
     {
         private string recordName;
         private readonly Minolor.Business.Options.OptionManager optionManager;
         public Minolor.Pages.MeetingSubpages.OwnRoom G;
         public Minolor.RoomSettingsForm K;
 
-        public FE(MinolorClient.MinolorClientClass client) : base(client)
+        public GUIRoomControl(MinolorClient.MinolorClientClass client) : base(client)
         {
             this.optionManager = new Minolor.Business.Options.OptionManager();
         }

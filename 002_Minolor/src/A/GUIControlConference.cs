@@ -9,11 +9,11 @@ namespace A
     /// Relays conference control events to the OwnRoom page H; each handler only repaints H,
     /// marshalled through ZW.IA because events may arrive off the UI thread.
     /// </summary>
-    internal class NW : ControlConference
+    internal class GUIControlConference : ControlConference
     {
         public Minolor.Pages.MeetingSubpages.OwnRoom H;
 
-        public NW(MinolorClient.MinolorClientClass client) : base(client)
+        public GUIControlConference(MinolorClient.MinolorClientClass client) : base(client)
         {
         }
 

@@ -12,11 +12,11 @@ namespace A
     /// Recorder bound to this executable's folder and process id; reports start, stop, progress and
     /// errors to the home and main forms.
     /// </summary>
-    internal class YW : Recorder
+    internal class GUIRecorder : Recorder
     {
         public Minolor.ProgressDialog HO;
 
-        public YW() : base(Application.StartupPath, System.Diagnostics.Process.GetCurrentProcess().Id)
+        public GUIRecorder() : base(Application.StartupPath, System.Diagnostics.Process.GetCurrentProcess().Id)
         {
         }
 

@@ -12,12 +12,12 @@ namespace A
     /// Base fixed-size, centered dialog form that uses the custom icon JT.H when set, else the app
     /// icon.
     /// </summary>
-    internal class RE : CustomForm
+    internal class SplashForm : CustomForm
     {
         
         private Bitmap iconBitmap;
 
-        public RE()
+        public SplashForm()
         {
             try
             {

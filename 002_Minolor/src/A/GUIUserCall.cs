@@ -12,14 +12,14 @@ namespace A
     /// Fans call results out to the room buttons H, contact buttons J and dial pad G, and to the
     /// OwnRoom page K when it is on screen.
     /// </summary>
-    internal class CE : UserCall
+    internal class GUIUserCall : UserCall
     {
         public Minolor.Pages.FloatingSubpages.roomButtons H;
         public Minolor.Pages.FloatingSubpages.contactButtons J;
         public Minolor.DialPadPage G;
         public Minolor.Pages.MeetingSubpages.OwnRoom K;
 
-        public CE(MinolorClient.MinolorClientClass client, VidyoClientAPI.VidyoClientAPI api) : base(client, api)
+        public GUIUserCall(MinolorClient.MinolorClientClass client, VidyoClientAPI.VidyoClientAPI api) : base(client, api)
         {
         }
 
