@@ -540,8 +540,8 @@ namespace VidyoClientAPI
                 incomingCaller = null;
                 if (call == CallState.InConference)
                 {
-                    // Answered during a conference: the engine leaves it and goes straight on with the join sequence
-                    // (engine.md 9.5), with no OnConferenceEnded, which would make the program leave the new call too.
+                    // Answered during a conference: the engine leaves it and goes straight on with the join sequence,
+                    // with no OnConferenceEnded, which would make the program leave the new call too.
                     RemoveSelf();
                     Trace("left the conference");
                 }
