@@ -141,7 +141,7 @@ namespace Minolor.Controls
             MinolorClient.User32.ReleaseCapture();
 
             // Lets the system drag the window by its caption.
-            MinolorClient.User32.SendMessage(this.Handle, 0xA1, 0x2, 0);
+            MinolorClient.User32.SendMessage(this.Handle, MinolorClient.User32.WM_NCLBUTTONDOWN, MinolorClient.User32.HT_CAPTION, 0);
         }
 
         /// <summary>

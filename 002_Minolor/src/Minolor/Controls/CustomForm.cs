@@ -185,7 +185,7 @@ namespace Minolor.Controls
             // Releases the panel's mouse capture, then sends WM_NCLBUTTONDOWN with HTCAPTION so
             // Windows drags the form as if by its caption.
             MinolorClient.User32.ReleaseCapture();
-            MinolorClient.User32.SendMessage(this.Handle, 0xA1, 0x2, 0);
+            MinolorClient.User32.SendMessage(this.Handle, MinolorClient.User32.WM_NCLBUTTONDOWN, MinolorClient.User32.HT_CAPTION, 0);
         }
         public void ChangeCloseIconVisibility(bool visibility)
         {
