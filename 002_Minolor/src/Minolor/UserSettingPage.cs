@@ -125,7 +125,7 @@ namespace Minolor
 
         public bool IsInChangedPassword
         {
-            get { return !logoutButton.Enabled; ; }
+            get { return !logoutButton.Enabled; }
             set
             {
                 this.logoutButton.Enabled = value ? false : true;
