@@ -289,14 +289,14 @@ namespace Minolor.Controls
         }
 
         // Supporting code:
-        #region MouseDoubleClick
+        #region MouseDown
 
         /// <summary>
-        /// Handles the MouseDoubleClick event of the titlebar control.
+        /// Handles the MouseDown event of the titlebar control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="MouseEventArgs"/> instance containing the event data.</param>
-        private void titlebar_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void titlebar_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
@@ -307,11 +307,11 @@ namespace Minolor.Controls
         }
 
         /// <summary>
-        /// Handles the MouseDoubleClick event of the pbLogo control.
+        /// Handles the MouseDown event of the pbLogo control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="MouseEventArgs"/> instance containing the event data.</param>
-        private void pbLogo_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void pbLogo_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
@@ -371,7 +371,7 @@ namespace Minolor.Controls
             this.titlebar.Size = new Size(600, 25);
             this.titlebar.TabIndex = 0;
             this.titlebar.Visible = false;
-            this.titlebar.MouseDown += new MouseEventHandler(this.titlebar_MouseDoubleClick);
+            this.titlebar.MouseDown += new MouseEventHandler(this.titlebar_MouseDown);
             // 
             // pbClose
             // 
@@ -402,7 +402,7 @@ namespace Minolor.Controls
             this.pbLogo.TabIndex = 0;
             this.pbLogo.TabStop = false;
             this.pbLogo.Visible = false;
-            this.pbLogo.MouseDown += new MouseEventHandler(this.pbLogo_MouseDoubleClick);
+            this.pbLogo.MouseDown += new MouseEventHandler(this.pbLogo_MouseDown);
             // 
             // ConferenceCustomForm
             // 
