@@ -20,9 +20,7 @@ namespace A
         {
             try
             {
-                // The WorkerThread set here is replaced by the created thread on the next line
-                // before it starts.
-                NetworkTest.TestWorker worker = new NetworkTest.TestWorker() { Owner = this, WorkerThread = null };
+                NetworkTest.TestWorker worker = new NetworkTest.TestWorker() { Owner = this };
                 // WorkerThread is stored before the thread starts so that DialogState.OpenDialog
                 // can reach it and stop the test when the dialog returns the cancel result.
                 worker.WorkerThread = ThreadManager.NewThread(new System.Threading.ThreadStart(worker.Run), null);
@@ -434,7 +432,6 @@ namespace A
                 {
                     NetworkTest.DialogState state = new NetworkTest.DialogState();
                     state.Worker = this;
-                    state.Dialog = null;
                     Program.Invoke(Program.mainForm, new System.Windows.Forms.MethodInvoker(state.OpenDialog));
 
                     // OpenDialog runs through an invoke and sets Dialog on the UI side, so this
