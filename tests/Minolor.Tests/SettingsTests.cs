@@ -191,7 +191,8 @@ namespace Minolor.Tests
             Field<NumericUpDown>(network, "numericUpDownHighPort").Value = 6100;
             Click(network, "buttonApply_Click");
             form.Close();
-            form = Host(page = new SecuritySettingPage());
+            page = new SecuritySettingPage();
+            form = Host(page);
             Assert.True(Field<RadioButton>(page, "rdbManuallyProxySetting").Checked);
             form.Close();
         }
