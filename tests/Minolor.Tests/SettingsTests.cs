@@ -235,7 +235,7 @@ namespace Minolor.Tests
             Field<TextBox>(page, "textBoxFolder").Text = folder;
             Field<NumericUpDown>(page, "numericUpDownISO").Value = 3;
             Field<CheckBox>(page, "checkBoxRecordMicrophone").Checked = false;
-            Click(page, "SavePage");
+            Field<Button>(page, "buttonApply").PerformClick();
             Assert.Equal(folder, OptionManager.GetInstance().GetOption(Options.RecordFolder));
             Assert.True(form.IsDisposed);
             Program.recorder = new A.GUIRecorder();

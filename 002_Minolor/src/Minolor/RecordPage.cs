@@ -450,7 +450,7 @@ namespace Minolor
             this.buttonApply.TabIndex = 2;
             this.buttonApply.Text = "Apply";
             this.buttonApply.UseVisualStyleBackColor = false;
-            this.buttonApply.Click += new System.EventHandler(this.ClosePage);
+            this.buttonApply.Click += new System.EventHandler(this.SavePage);
             // 
             // panelBottomLine
             // 
