@@ -217,6 +217,23 @@ namespace Minolor.Tests
         }
 
         [Fact]
+        public void WhenOneOfTwoSharesEndsTheOtherIsViewed()
+        {
+            JoinAliceRoom();
+            Program.vidyoClientAPI.SimulateParticipantJoin("Bob Green");
+            Program.vidyoClientAPI.SimulateParticipantJoin("Guest");
+            FieldInfo viewed = typeof(global::VidyoClientAPI.VidyoClientAPI).GetField("viewedShare", BindingFlags.NonPublic | BindingFlags.Instance);
+            Func<string> share = () => (string)viewed.GetValue(Program.vidyoClientAPI);
+            Program.vidyoClientAPI.SimulateShareAdded("Bob Green");
+            Assert.True(Until(() => share() != null));
+            string bobs = share();
+            Program.vidyoClientAPI.SimulateShareAdded("Guest");
+            Assert.True(Until(() => share() != bobs));
+            Program.vidyoClientAPI.SimulateShareRemoved("Guest");
+            Assert.True(Until(() => share() == bobs));
+        }
+
+        [Fact]
         public void RollCallListsTheConferencesJoinsAndLeavesAndShowsFromTheParticipantsPage()
         {
             JoinAliceRoom();

@@ -1263,7 +1263,7 @@ namespace Minolor
                         {
                             if (urls[count] != uri)
                             {
-                                ViewShare(uri);
+                                ViewShare(urls[count]);
                             }
                         }
                     }
