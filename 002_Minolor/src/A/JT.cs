@@ -106,6 +106,9 @@ namespace A
 
 		public static Color TA;
 
+		// Set once a bad checksum has refetched the theme; a good load clears it.
+		private static bool refetched;
+
 		/// <summary>
 		/// Returns true when the server's theme version differs from the local file's; any failure
 		/// returns false so no download is attempted.
@@ -318,6 +321,7 @@ namespace A
 					if (b2 == b)
 					{
 						LogManager.Log(LogSender.Client, EmbeddedStrings.Get(4064), LogType.Info, LoggedFor.Developer);
+						JT.refetched = false;
 						JT.GO = text3;
 						JT.KO = text4;
 						JT.H = JT.HA(array);
@@ -406,9 +410,13 @@ namespace A
 							{
 								string path = Program.login_information.UserName.Replace(EmbeddedStrings.Get(3454), "").Replace(EmbeddedStrings.Get(3469), "").Replace(EmbeddedStrings.Get(3486), "") + EmbeddedStrings.Get(3489);
 								File.Delete(Path.Combine(Environment.CurrentDirectory, path));
-								// Runs the refetch again, so a checksum that keeps failing on the
-								// server causes a fresh check each time this path is reached.
-								JT.GA(Program.login_information.UserName);
+								// Refetches once, so a checksum that keeps failing on the server
+								// does not download again without end.
+								if (!JT.refetched)
+								{
+									JT.refetched = true;
+									JT.GA(Program.login_information.UserName);
+								}
 							}
 						}
 					}
